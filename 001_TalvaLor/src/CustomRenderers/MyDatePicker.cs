@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace TalvaLor.CustomRenderers
+{
+    public class MyDatePicker : Xamarin.Forms.DatePicker
+    {
+        public MyDatePicker()
+        {
+            BackgroundColor = Color.Green;
+        }
+    }
+
+}

@@ -1,0 +1,10 @@
+using System.Threading.Tasks;
+using Xamarin.Forms;
+
+namespace TalvaLor.Helpers
+{
+    public interface IAdmobInterstitialAds
+    {
+        Task Display(string adId);
+    }
+}

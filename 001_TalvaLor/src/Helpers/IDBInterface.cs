@@ -1,0 +1,9 @@
+using SQLite;
+
+namespace TalvaLor.Helpers
+{
+    public interface IDBInterface
+    {
+        SQLiteConnection CreateConnection();
+    }
+}

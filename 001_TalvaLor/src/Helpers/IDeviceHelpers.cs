@@ -1,0 +1,9 @@
+using System;
+
+namespace TalvaLor.Helpers
+{
+    public interface IDeviceHelpers
+    {
+        String GetDeviceName();
+    }
+}

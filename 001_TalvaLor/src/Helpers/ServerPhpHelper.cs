@@ -1,0 +1,261 @@
+using TalvaLor.Helpers;
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+
+namespace TalvaLor.Helpers
+{
+    public class ServerPhpHelper {
+        public async Task<int> getIDfromServer(string FBKey) {
+            int NewUserID = 0;
+            if (FBKey != null && FBKey != "") {
+                string asas = await Task.Run(() => GetID(FBKey));
+                try {
+                    String temp = asas.ToString();
+                    NewUserID = Convert.ToInt32(temp);
+                }
+                catch (Exception ee)
+                {
+
+                }
+                if (NewUserID == 0) {
+                    Device.BeginInvokeOnMainThread(() => {
+                        Acr.UserDialogs.UserDialogs.Instance.Alert("Error SRV447772");
+                    });
+                }
+            }
+            return NewUserID;
+        }
+
+        public async Task<int> updateTokenAtServer(string FBKey,string userid) {
+            int NewUserID = 0;
+            if (FBKey != null && FBKey != "")  {                
+                string asas = await Task.Run(() => UpdateToken(FBKey,userid));
+                try {
+                    String temp = asas.ToString();
+                    NewUserID = Convert.ToInt32(temp);
+                }
+                catch (Exception ee)
+                {
+
+                }
+                if (NewUserID == 0)
+                {
+                    Device.BeginInvokeOnMainThread(() => {
+                        Acr.UserDialogs.UserDialogs.Instance.Alert("Error SRV43331");
+                    });
+                }
+            }
+            return NewUserID;
+        }
+
+        public int saveDeleteTeamfromServer(string FBKey,int userid,int teamid,String action)
+        {
+            int newuserid = 0;
+            string asas = Task.Run(() => TeamActionTOServer(FBKey,userid,teamid,action)).Result.ToString();
+            try
+            {
+                newuserid = Convert.ToInt32(asas);
+                if (newuserid == 0)
+                {
+                    Device.BeginInvokeOnMainThread(() => {
+                        Acr.UserDialogs.UserDialogs.Instance.Alert("Error SRV423906");
+                    });
+                }
+            }
+            catch (Exception e)
+            {
+
+            }
+            return newuserid;
+        }
+
+        private async Task<string> GetID(string FBKey) {
+            string newid = "0";
+            HttpClient client = new HttpClient();
+            try {
+                String txtUrl = Constants.getServerSaveUserUrl() + "?device=android&FB=" + FBKey;
+                string asd = await client.GetStringAsync(txtUrl);
+                if (asd != null && asd.ToString().Length < 9) {
+                    newid = asd.ToString(); 
+                    return newid;
+                }
+            }
+            catch (Exception ee) {
+            }
+            finally
+            {
+                client.Dispose();
+            }
+            return newid;
+        }
+
+        private async Task<string> UpdateToken(string FBKey,string userid)  {
+            string newid = "0";
+            HttpClient client = new HttpClient();
+            try {
+                String txtUrl = Constants.getServerUpdateUserTokenUrl() + "?device=android&FB=" + FBKey+"&usd="+userid;
+                string asd = await client.GetStringAsync(txtUrl);
+                if (asd != null) {
+                    newid = asd.ToString();
+                    return newid;
+                }
+            }
+            catch (Exception ee)  {
+            }
+            finally  {
+                client.Dispose();
+            }
+            return newid;
+        }
+
+        private async Task<String> TeamActionTOServer(string FBKey, int userid, int teamid, String action)
+        {
+            string newid = "0";
+            HttpClient client = new HttpClient();
+            try
+            {
+                String txtUrl = Constants.getServerDeleteSaveUserTeamUrl() + "?device=android&FB=" + FBKey + "&rakkam=" + userid + "&Trakam=" + teamid+"&islem="+action;
+                string asd = await client.GetStringAsync(txtUrl);
+                if (asd != null && asd.ToString().Length < 5)
+                {
+                    newid = asd.ToString();
+                    return newid;
+                }
+            }
+            catch (Exception ee)
+            {
+            }
+            finally
+            {
+                client.Dispose();
+            }
+            return newid;
+        }
+
+       public int activatedeactivateNotificationForUserAtServer(string FBKey, int userid, String action)
+        {
+            int newuserid = 0;
+            string asas = Task.Run(() => activateDeactiveNTFAtServer(FBKey, userid, action)).Result.ToString();
+            try
+            {
+                newuserid = Convert.ToInt32(asas);
+                if (newuserid == 0)
+                {
+                    Device.BeginInvokeOnMainThread(() => {
+                        Acr.UserDialogs.UserDialogs.Instance.Alert("Error SRV4228165");
+                    });
+                }
+            }
+            catch (Exception e)
+            {
+
+            }
+            return newuserid;
+        }
+
+        private async Task<String> activateDeactiveNTFAtServer(string FBKey, int userid, String action)
+        {
+            string newid = "0";          
+            try
+            {
+                Uri txtUrl = new Uri (Constants.getactivatedeactivateUserNTFUrl() + "?FB=" + FBKey + "&rakkam=" + userid + "&islem=" + action);
+                using (HttpClient client = new HttpClient())
+                {
+                    string asd = await client.GetStringAsync(txtUrl);
+                    if (asd != null && asd.ToString().Length < 9)
+                    {
+                        newid = asd.ToString();
+                        return newid;
+                    }
+                }
+            }
+            catch (Exception ee)
+            {
+            }            
+            return newid;
+        }
+
+        public int runChangesForNotificationAtServer(string FBKey, int userid, String action)
+        {
+            int newuserid = 0;
+            string asas = Task.Run(() => runChangesNTFAtServer(FBKey, userid, action)).Result.ToString();
+            try
+            {
+                newuserid = Convert.ToInt32(asas);
+                if (newuserid == 0)
+                {
+                    Device.BeginInvokeOnMainThread(() => {
+                        Acr.UserDialogs.UserDialogs.Instance.Alert("Error SRV4228341");
+                    });
+                }
+            }
+            catch (Exception e)
+            {
+
+            }
+            return newuserid;
+        }
+
+        private async Task<String> runChangesNTFAtServer(string FBKey, int userid, String action)
+        {
+            string newid = "0";
+            try
+            {
+                Uri txtUrl = new Uri( Constants.getInnerNTFSettingsUrl() + "?FB=" + FBKey + "&rakkam=" + userid + "&islem=" + action);
+                using (HttpClient client = new HttpClient())
+                {
+                    string asd = await client.GetStringAsync(txtUrl);
+                    if (asd != null && asd.ToString().Length < 9)
+                    {
+                        newid = asd.ToString();
+                        return newid;
+                    }
+                }
+            }
+            catch (Exception ee)
+            {
+            }
+            return newid;
+        }
+
+        public double getMinimumRequiredVersionAndroidAtServer()
+        {
+            double newversion = 0;
+            string asas = Task.Run(() => rungetMinimumRequiredVersionAndroidAtServer()).Result;
+            try
+            {
+                newversion = Convert.ToDouble(asas.ToString());
+            }
+            catch (Exception e)
+            {
+                System.Console.WriteLine(e.ToString());
+
+            }
+            return newversion;
+        }
+
+        private async Task<String> rungetMinimumRequiredVersionAndroidAtServer()
+        {
+            string newid = "0";
+            try
+            {
+                Uri txtUrl = new Uri(Constants.getAndroidMinimumVersionCheckUrl());
+                using (HttpClient client = new HttpClient())
+                {
+                    string asd = await client.GetStringAsync(txtUrl);
+                    if (asd != null && asd.ToString().Length < 9)
+                    {
+                        newid = asd.ToString();
+                        return newid;
+                    }
+                }
+            }
+            catch (Exception ee)
+            {
+            }
+            return newid;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace TalvaLor.Services
+{
+    /// <summary>
+    /// Holds no members or behaviour of its own.
+    /// </summary>
+    public class ServiceGameDetailsSquad
+    {
+        public ServiceGameDetailsSquad() { }
+       
+    }
+}

@@ -1,0 +1,131 @@
+using System;
+using TalvaLor.Model;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Syncfusion.SfTabView.XForms;
+using FFImageLoading.Forms;
+using Plugin.InAppBilling;
+using System.Threading.Tasks;
+using Toasts.Forms.Plugin.Abstractions;
+using Newtonsoft.Json;
+using TalvaLor.Helpers;
+using System.Security.Cryptography;
+using Acr.UserDialogs;
+
+namespace TalvaLor.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class GameDetailsPage : BackbuttonContentPage
+    {
+        public String sporttype { get; set; }
+        public static GameDetailsObject _gamedetails;
+        public DatabaseManager _sqlmanager { get; set; }
+        public bool _madeChangedatFavoriteLeague = false;
+
+        /// <summary>
+        /// Toggles the cup between favourite and not, choosing the branch from the image shown on
+        /// the sender: the delete icon means it is currently a favourite.
+        /// </summary>
+        public void onimgAddCupToFavoriteClicked(object sender, EventArgs e)
+        {
+            try
+            {
+                if (sender == null)
+                {
+                    return;
+                }
+                // Throws if the sender is not an Image, since the cast then yields null; the
+                // exception is caught below and rethrown.
+                if ((sender as Xamarin.Forms.Image).Source.ToString().Contains("icon_favorites_delete.png"))
+                {
+                    FavoriteCountryCupNames xxg = new FavoriteCountryCupNames();
+                    xxg.Country = _gamedetails.Country;
+                    xxg.Cupname = _gamedetails.Cupname;
+                    xxg.Sporttype = this.sporttype;
+                    xxg.Leagueid = 0;
+                    // The lookup replaces the built object, so the delete works on the stored row
+                    // rather than on the unsaved fields.
+                    xxg = _sqlmanager.getFavoriteCountryCupNames(xxg);
+                    RemoveToFavoriteCountryCupNameList(xxg);
+
+
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
+                        imgAddCupToFavorite.Source = "favorite_round_128.png";
+                    });
+                    Acr.UserDialogs.UserDialogs.Instance.Alert(TranslateExtension.Translate("removed_favorite_leagues"));
+                    // Flips rather than sets the flag, so adding and then removing in one visit
+                    // leaves it false, meaning no net change.
+                    if (this._madeChangedatFavoriteLeague)
+                    {
+                        this._madeChangedatFavoriteLeague = false;
+                    }
+                    else
+                    {
+                        this._madeChangedatFavoriteLeague = true;
+                    }
+
+                }
+                else
+                {
+                    FavoriteCountryCupNames xxg = new FavoriteCountryCupNames();
+                    xxg.Country = _gamedetails.Country;
+                    xxg.Cupname = _gamedetails.Cupname;
+                    xxg.Sporttype = this.sporttype;
+                    xxg.Leagueid = 0;
+                    // The id comes from the database's current maximum before the insert.
+                    xxg.Id = _sqlmanager.getMaxFavoriteCountryCupNames();
+                    AddToFavoriteCountryCupNameList(xxg);
+
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
+                        imgAddCupToFavorite.Source = "icon_favorites_delete.png";
+                    });
+                    Acr.UserDialogs.UserDialogs.Instance.Alert(TranslateExtension.Translate("added_favorite_leagues"));
+                    if (this._madeChangedatFavoriteLeague)
+                    {
+                        this._madeChangedatFavoriteLeague = false;
+                    }
+                    else
+                    {
+                        this._madeChangedatFavoriteLeague = true;
+                    }
+
+                }
+
+            }
+            catch (Exception ex)
+            {
+                // Rethrowing with "throw ex" resets the stack trace to this method.
+                Acr.UserDialogs.UserDialogs.Instance.Alert("error 341FV2");
+                throw ex;
+            }
+        }
+
+        public bool AddToFavoriteCountryCupNameList(FavoriteCountryCupNames xx)
+        {
+            _sqlmanager.insertFavoriteCountryCupNames(xx);
+            return true;
+        }
+
+        public bool RemoveToFavoriteCountryCupNameList(FavoriteCountryCupNames xx)
+        {
+            _sqlmanager.deleteFromTeamsFavorite(xx);
+            return true;
+        }
+
+        public async Task<bool> start_on_timeline_async()
+        {
+            // ConfigureAwait(false) lets the rest run off the UI thread, so the binding step below
+            // may run on a worker thread.
+            await this.LoadTimeLineTabNORMAL().ConfigureAwait(false);
+
+            setBindingContextsAtLaterForTimeline(_gamedetails);
+
+            // Fires every 20 seconds and keeps repeating for as long as the callback returns true.
+            Device.StartTimer(TimeSpan.FromMilliseconds(20000), TimerElapsedforListeningFirebase);
+
+            return true;
+        }
+    }
+}
