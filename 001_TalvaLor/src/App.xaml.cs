@@ -58,7 +58,7 @@ namespace TalvaLor
                     // GameDetails is pushed onto an empty NavigationPage rather than set as its
                     // root.
                     MainPage = new NavigationPage();
-                    GameDetails goWebPage = new GameDetails(sporttype, gameid, true, _sqlmanager);
+                    GameDetailsPage goWebPage = new GameDetailsPage(sporttype, gameid, true, _sqlmanager);
                     NavigationPage.SetHasBackButton(goWebPage, true);
                     NavigationPage.SetHasNavigationBar(goWebPage, true);
                     MainPage.Navigation.PushAsync(goWebPage);

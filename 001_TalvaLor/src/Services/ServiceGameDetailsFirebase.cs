@@ -4,7 +4,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Firebase.Database;
 using Firebase.Database.Query;
-using TalvaLor.DB;
 using TalvaLor.Helpers;
 using TalvaLor.Model;
 using Newtonsoft.Json;
@@ -165,7 +164,7 @@ namespace TalvaLor.Services
                         if (_obhect != null)
                         {
 
-                            var _cupinfo = new FirebaseModel.CupDetails();
+                            var _cupinfo = new Model.FirebaseModel.CupDetails();
                             if (_obhect["cnt"] != null)
                             {
                                 _cupinfo.cnt = _obhect["cnt"].ToString();
@@ -270,7 +269,7 @@ namespace TalvaLor.Services
                         JObject _obhectTV = JObject.Parse(item.Object.ToString());
                         if (_obhectTV != null)
                         {
-                            var _tvinfo = new FirebaseModel.TV();
+                            var _tvinfo = new Model.FirebaseModel.TV();
                             if (_obhectTV["all"] != null)
                             {
                                 _tvinfo.all = _obhectTV["all"].ToString();

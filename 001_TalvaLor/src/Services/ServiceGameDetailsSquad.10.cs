@@ -9,7 +9,7 @@ using FFImageLoading.Work;
 
 namespace TalvaLor.Services
 {
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// Builds a 4-5-1 lineup as a Grid of four rows, each 80 units high, giving 320 in total.

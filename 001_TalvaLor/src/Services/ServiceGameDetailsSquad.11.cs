@@ -6,7 +6,7 @@ using Xamarin.Forms;
 
 namespace TalvaLor.Services
 {
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// Builds a fixed 4-3-3 view from the first eleven entries of homelinesup: index 0 is the

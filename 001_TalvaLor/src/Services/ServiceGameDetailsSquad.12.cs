@@ -7,7 +7,7 @@ using FFImageLoading.Forms;
 
 namespace TalvaLor.Services
 {
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// Lays out the away side as 2-3-5-1 rows from top to bottom, reading players from the end

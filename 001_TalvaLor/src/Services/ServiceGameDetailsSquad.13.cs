@@ -10,7 +10,7 @@ namespace TalvaLor.Services
     /// The class keeps no state, so separate calls do not affect each other. The views must still
     /// be created on the UI thread, as Xamarin.Forms requires.
     /// </summary>
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// Precondition: awaylinesup must hold at least eleven entries, because indices 0 through

@@ -10,7 +10,7 @@ namespace TalvaLor.Services
     /// Builds the away team's line-up grid for a 4-1-4-1 formation. The grid has one row per band
     /// of players, five in all, laid out as 1, 4, 1, 4, 1 from top to bottom.
     /// </summary>
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// The list must hold at least eleven players, indexed 0 to 10. Index 10 is read first, so

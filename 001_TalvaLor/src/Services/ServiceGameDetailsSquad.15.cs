@@ -7,7 +7,7 @@ using Xamarin.Forms;
 
 namespace TalvaLor.Services
 {
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// Builds the away 4-2-3-1 line-up as a five-row grid, top to bottom: forward, three

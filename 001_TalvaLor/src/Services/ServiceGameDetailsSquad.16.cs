@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using TalvaLor.Translater;
 using Newtonsoft.Json;
 using System.Net.Http;
 using FFImageLoading.Forms;
@@ -13,7 +12,7 @@ using Xamarin.Forms.Xaml;
 
 namespace TalvaLor.Services
 {
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// Lays out the away line-up top to bottom on a 5-row by 4-column pitch, with the lone

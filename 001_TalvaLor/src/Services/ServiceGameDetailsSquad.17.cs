@@ -14,7 +14,7 @@ namespace TalvaLor.Services
     /// are read by list index, not by any position field, so the caller's ordering decides who
     /// appears where.
     /// </summary>
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// The list must hold at least 11 players, because indices 0 through 10 are all read. With

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using TalvaLor.Model.GameDetailsModel;
 using Xamarin.Forms;
-using TalvaLor.ViewModel;
-using TalvaLor.Languages;
 using FFImageLoading.Forms;
-using TalvaLor.FFCircle;
 using FFImageLoading.Transformations;
 using Syncfusion.GridCommon.ScrollAxis;
 using FFImageLoading.Config;
@@ -15,7 +12,7 @@ using Syncfusion.SfDataGrid.XForms;
 
 namespace TalvaLor.Services
 {
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
 
     {
 

@@ -5,7 +5,7 @@ using TalvaLor.Model.GameDetailsModel;
 
 namespace TalvaLor.Services
 {
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// Builds the away side's 4-3-3 as a four-row grid. The list must hold at least eleven

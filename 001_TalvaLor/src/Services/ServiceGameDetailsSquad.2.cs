@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Firebase;
 using Firebase.Database;
 using TalvaLor.Model.GameDetailsModel;
-using TalvaLor.View;
 using Acr.UserDialogs;
 using Syncfusion.ListView.XForms;
 

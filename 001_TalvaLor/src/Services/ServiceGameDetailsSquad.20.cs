@@ -1,20 +1,16 @@
 using System;
 using System.Collections.Generic;
-using TalvaLor.Constants;
-using TalvaLor.Interfaces;
 using TalvaLor.Model;
-using TalvaLor.ViewModel;
 using Xamarin.Forms;
 using TalvaLor.CustomRenderers;
 using TalvaLor.Model.GameDetailsModel;
 using Xamarin.Forms.Xaml;
 using String = Syncfusion.DataSource.Extensions.String;
-using TalvaLor.UserDialogs;
 using Xamarin.Forms.Shapes;
 
 namespace TalvaLor.Services
 {
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
 
         /// <summary>

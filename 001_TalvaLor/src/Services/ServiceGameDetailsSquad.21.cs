@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TalvaLor.DatabaseLogic;
 using TalvaLor.Model.GameDetailsModel;
 using Firebase.Database;
 using Firebase.Database.Query;
@@ -10,7 +9,7 @@ using Xamarin.Forms;
 
 namespace TalvaLor.Services
 {
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// Builds the away side as a 4-4-2 grid of eleven photo-and-name cells. The list must hold

@@ -16,7 +16,7 @@ namespace TalvaLor.Services
     /// Static builder for the lineup view: it keeps no state, and each call returns a new Grid that
     /// is not attached to any page.
     /// </summary>
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
 
         /// <summary>

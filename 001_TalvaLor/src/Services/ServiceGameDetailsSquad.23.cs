@@ -3,7 +3,7 @@ namespace TalvaLor.Services
     /// <summary>
     /// Holds no members or behaviour of its own.
     /// </summary>
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         public ServiceGameDetailsSquad() { }
        

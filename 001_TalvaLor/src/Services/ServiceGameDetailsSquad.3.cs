@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TalvaLor.Model.GameDetailsModel;
-using TalvaLor.Model.ListHelper;
 using Xamarin.Forms;
 
 namespace TalvaLor.Services
 {
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// Builds a five-row 4-2-3-1 line-up from homelinesup, read strictly by position: index 0

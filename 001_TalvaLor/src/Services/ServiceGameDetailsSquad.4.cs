@@ -8,7 +8,7 @@ using Xamarin.Forms;
 
 namespace TalvaLor.Services
 {   
-        public class ServiceGameDetailsSquad
+        public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// Expects at least 11 players in fixed slots: index 0 goalkeeper, 1 to 4 defenders, 5 to 8

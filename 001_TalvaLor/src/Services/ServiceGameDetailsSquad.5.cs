@@ -6,7 +6,7 @@ using Xamarin.Forms;
 
 namespace TalvaLor.Services
 {
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// Lays out one team's 4-3-1-2 line-up as a fixed five-row grid, reading players by list

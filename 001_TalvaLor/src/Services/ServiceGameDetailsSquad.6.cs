@@ -10,7 +10,7 @@ using Xamarin.Forms;
 
 namespace TalvaLor.Services
 {
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// Reads indexes 0 to 10 with no length check, so the list must hold at least eleven

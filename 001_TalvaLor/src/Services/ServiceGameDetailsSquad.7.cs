@@ -12,7 +12,7 @@ using FFImageLoading.Forms;
 
 namespace TalvaLor.Services
 {
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
 
 

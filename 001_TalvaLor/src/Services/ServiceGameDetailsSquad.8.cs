@@ -13,7 +13,7 @@ namespace TalvaLor.Services
     /// Builds formation-specific lineup views for the match details screen. Each method returns a
     /// ready-made Grid and has no state, so calls are independent of each other.
     /// </summary>
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// Expects the home lineup in a fixed order: index 0 is the goalkeeper, 1 to 3 the

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Firebase.Database.Query;
 using System.Reactive.Subjects;
-using TalvaLor.Interface;
 using FFImageLoading.Transformations;
 using FFImageLoading;
 using FFImageLoading.Forms;
@@ -12,14 +11,12 @@ using TalvaLor.Helpers;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using TalvaLor.Model.GameDetailsModel;
-using TalvaLor.Constants;
-using TalvaLor.UserControls;
 using Plugin.Toasts;
 using TalvaLor.Model;
 
 namespace TalvaLor.Services
 {
-    public class ServiceGameDetailsSquad
+    public partial class ServiceGameDetailsSquad
     {
         /// <summary>
         /// Lays out the first eleven entries of homelinesup as a 4-4-2, top to bottom: index 0 in

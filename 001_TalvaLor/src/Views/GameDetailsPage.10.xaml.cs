@@ -3,7 +3,6 @@ using System.Net.Http;
 using Xamarin.Forms;
 
 using TalvaLor.Helpers;
-using TalvaLor.Models;
 using Xamarin.Forms.Xaml;
 using Syncfusion.SfDataGrid.XForms;
 using TalvaLor.ViewModels;

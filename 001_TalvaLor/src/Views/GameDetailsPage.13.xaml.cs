@@ -1,10 +1,7 @@
 using FFImageLoading;
 using FFImageLoading.Forms;
-using Firebase.Analytics;
 using TalvaLor.Helpers;
-using TalvaLor.Models;
 using TalvaLor.Services;
-using TalvaLor.UI.Services.MasterDetail;
 using TalvaLor.ViewModels;
 using Newtonsoft.Json;
 using System.Net.Http;
@@ -14,10 +11,8 @@ using Xamarin.Forms.Xaml;
 
 namespace TalvaLor.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GameDetailsPage : BackbuttonContentPage
     {
-        GameViewModel _vm;
 
         DataTemplate CreatePositionTemplate()
         {

@@ -4,7 +4,6 @@ using Syncfusion.SfChart.XForms;
 using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.SfNavigationDrawer.XForms;
 using Syncfusion.XForms.TabView;
-using TalvaLor.Interfaces;
 using TalvaLor.Model;
 using TalvaLor.Services;
 using TalvaLor.UI;
@@ -447,7 +446,7 @@ namespace TalvaLor.Views
         {
             if (this._gamedetails != null)
             {
-                GameDetailsModel.LastGamesForTeamInfo _headtoheads = ServiceGameDetails.ConvertLastGamesForGameDetails(this._gamedetails.Head2head);
+                Model.GameDetailsModel.LastGamesForTeamInfo _headtoheads = ServiceGameDetails.ConvertLastGamesForGameDetails(this._gamedetails.Head2head);
                 this._gamedetails.Head2headgames = _headtoheads.lastgameslist;
                 if (this._gamedetails.Head2headgames != null)
                 {
@@ -600,9 +599,9 @@ namespace TalvaLor.Views
         /// case-insensitively) are skipped, so the output can be shorter than five. A null or empty
         /// input gives an empty list.
         /// </summary>
-        public List<GameDetailsModel.LastGamesWDL> convertFromLastGamestoWDLChars(List<GameDetailsModel.LastGamesforTeam> list)
+        public List<Model.GameDetailsModel.LastGamesWDL> convertFromLastGamestoWDLChars(List<Model.GameDetailsModel.LastGamesforTeam> list)
         {
-            List<GameDetailsModel.LastGamesWDL> _charlist = new List<GameDetailsModel.LastGamesWDL>();
+            List<Model.GameDetailsModel.LastGamesWDL> _charlist = new List<Model.GameDetailsModel.LastGamesWDL>();
             if (list != null && list.Count > 0)
             {
                 for (int i = 0; i < list.Count; i++)
@@ -614,19 +613,19 @@ namespace TalvaLor.Views
 
                     if (list[i].W_d_l_result.ToLower() == "w")
                     {
-                        GameDetailsModel.LastGamesWDL _c = new GameDetailsModel.LastGamesWDL();
+                        Model.GameDetailsModel.LastGamesWDL _c = new Model.GameDetailsModel.LastGamesWDL();
                         _c.LastgameCharacter = "W";
                         _charlist.Add(_c);
                     }
                     else if (list[i].W_d_l_result.ToLower() == "l")
                     {
-                        GameDetailsModel.LastGamesWDL _c = new GameDetailsModel.LastGamesWDL();
+                        Model.GameDetailsModel.LastGamesWDL _c = new Model.GameDetailsModel.LastGamesWDL();
                         _c.LastgameCharacter = "L";
                         _charlist.Add(_c);
                     }
                     else if (list[i].W_d_l_result.ToLower() == "d")
                     {
-                        GameDetailsModel.LastGamesWDL _c = new GameDetailsModel.LastGamesWDL();
+                        Model.GameDetailsModel.LastGamesWDL _c = new Model.GameDetailsModel.LastGamesWDL();
                         _c.LastgameCharacter = "D";
                         _charlist.Add(_c);
                     }
@@ -651,7 +650,7 @@ namespace TalvaLor.Views
                                           {
                                               _gamedetfirebase = t.Object;
                                               GameDetailsObject _gmm = changeFGameDetailsFirebaseTOGameDetailsObject(_gamedetfirebase);
-                                              List<GameDetailsModel.TimeLineEvents> _timelinetemp = new List<GameDetailsModel.TimeLineEvents>();
+                                              List<Model.GameDetailsModel.TimeLineEvents> _timelinetemp = new List<Model.GameDetailsModel.TimeLineEvents>();
                                               // Timeline events are converted only when Events
                                               // differs from the loaded details. Otherwise an
                                               // empty list is passed.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using TalvaLor.Model;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -14,13 +15,28 @@ using Acr.UserDialogs;
 
 namespace TalvaLor.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GameDetailsPage : BackbuttonContentPage
     {
         public String sporttype { get; set; }
-        public static GameDetailsObject _gamedetails;
+        public GameDetailsObject _gamedetails;
         public DatabaseManager _sqlmanager { get; set; }
         public bool _madeChangedatFavoriteLeague = false;
+
+        // Page state the other pieces use; the piece that declared it is missing.
+        string gameid, _team1id, _team2id;
+        int timeleft_;
+        System.Timers.Timer aTimer;
+        Firebase.Database.FirebaseClient client;
+        bool activesquad, activerankng, news_loaded_first_time, linesup_playerlist;
+        bool timeline_opened, news_opened, social_opened, ranking_opened, linesup_opened;
+        List<string> _tabindexList;
+        List<FavoriteCountryCupNames> _favoriteCountryCupNames;
+        List<Model.GameDetailsModel.LastGamesWDL> team1_last_wdl_chararacters, team2_last_wdl_chararacters;
+        List<Model.GameDetailsModel.LastGamesforTeam> lastgamesteam1, lastgamesteam2;
+        List<Model.GameDetailsModel.TimeLineEvents> _timelineevents;
+        StatisticsGame _statisticsgame;
+        System.Collections.ObjectModel.ObservableCollection<BallPossessionTeams> _ballpossesionteams;
+        HtmlWebViewSource html_source1;
 
         /// <summary>
         /// Toggles the cup between favourite and not, choosing the branch from the image shown on

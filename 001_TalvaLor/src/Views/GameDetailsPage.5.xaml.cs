@@ -1,6 +1,4 @@
-using TalvaLor.Boot;
 using TalvaLor.Helpers;
-using TalvaLor.Interfaces;
 using TalvaLor.ViewModels;
 using System.Net.NetworkInformation;
 using Xamarin.Forms;

@@ -1,7 +1,6 @@
 using System;
 using System.Net.Http;
 using Acr.UserDialogs;
-using BareBoneTemplatev2.Helpers;
 using FFImageLoading.Cache;
 using TalvaLor.ViewModels;
 using Syncfusion.Licensing;
@@ -10,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace TalvaLor.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GameDetailsPage : BackbuttonContentPage
     {
         [Obsolete]

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace TalvaLor.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GameDetailsPage : BackbuttonContentPage
     {
         /// <summary>

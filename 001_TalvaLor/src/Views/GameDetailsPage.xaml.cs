@@ -26,6 +26,14 @@ namespace TalvaLor.Views
             try
             {
                 InitializeComponent();
+                // The lists' item templates are the code pieces; nothing else hands them to the lists.
+                listviewLastGamesTeam1.ItemTemplate = listviewLastGamesTeam2.ItemTemplate = new DataTemplate(new ResultRowTemplate().LoadDataTemplate);
+                listviewhead2headgames.ItemTemplate = new DataTemplate(new GameResultCellTemplate().LoadDataTemplate);
+                listviewTimeLine.ItemTemplate = new DataTemplate(LoadDataTemplate);
+                listviewLastFormsTeam1.ItemTemplate = listviewLastFormsTeam2.ItemTemplate = CreateLastGameCharacterTemplate();
+                listviewTVListingHD.ItemTemplate = ImageNameCellTemplate;
+                listviewTVListingSD.ItemTemplate = FixedImageNameCellTemplate;
+                listviewTVListingIP.ItemTemplate = SecondFixedImageNameCellTemplate;
                 if (!comingfromPushNotification)
                 {
                     imgbackmanual.IsVisible = false;
@@ -987,7 +995,7 @@ namespace TalvaLor.Views
         void Button_Clicked(object sender, EventArgs e)
         {
             DBFire dbfire = new DBFire();
-            test.Name = "Alex";
+            // test.Name = "Alex";  (debug leftover: nothing declares test, and nothing wires this handler)
         }
 
 

@@ -1,5 +1,4 @@
 using TalvaLor.Helpers;
-using TalvaLor.Models;
 using TalvaLor.Services;
 using TalvaLor.ViewModels;
 using FFImageLoading;

@@ -16,7 +16,6 @@ using Xamarin.Forms.Xaml;
 
 namespace TalvaLor.Views
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class GameListGroupingPage : BackbuttonContentPage
 	{
 		private static readonly Color AccentColor = Color.FromHex("#FAD32B");
@@ -64,9 +63,9 @@ namespace TalvaLor.Views
 				AnimationMode = Syncfusion.XForms.PopupLayout.AnimationMode.Fade,
 				AutoSizeMode = Syncfusion.XForms.PopupLayout.AutoSizeMode.Height,
 				AppearanceMode = Syncfusion.XForms.PopupLayout.AppearanceMode.TwoButton,
-				HeaderTemplate = new DataTemplate(CreatePopupHeaderView),
-				ContentTemplate = new DataTemplate(CreatePopupContentView),
-				FooterTemplate = new DataTemplate(CreatePopupFooterView)
+				HeaderTemplate = new DataTemplate(LoadPopupHeaderTemplate),
+				ContentTemplate = new DataTemplate(LoadPopupContentTemplate),
+				FooterTemplate = new DataTemplate(LoadPopupFooterTemplate)
 			};
 			popupLayout.PopupView = popupView;
 
@@ -175,7 +174,7 @@ namespace TalvaLor.Views
 				Orientation = StackOrientation.Vertical,
 				BackgroundColor = Color.White
 			};
-			listView = CreateGamesListView("Games", CreateGroupHeaderView, CreateGameItemView);
+			listView = CreateGamesListView("Games", LoadDataTemplate, new GameItemTemplate().LoadDataTemplate);
 			allGamesStack.Children.Add(listView);
 			tabview_one.Content = allGamesStack;
 			sf_tabview.Items.Add(tabview_one);
@@ -191,7 +190,7 @@ namespace TalvaLor.Views
 				Orientation = StackOrientation.Vertical,
 				BackgroundColor = Color.White
 			};
-			listView_live = CreateGamesListView("GamesLive", CreateLiveGroupHeaderView, CreateLiveGameItemView);
+			listView_live = CreateGamesListView("GamesLive", LoadDataTemplate, new dn().LoadDataTemplate);
 			liveGamesStack.Children.Add(listView_live);
 			sftabview_livegames.Content = liveGamesStack;
 			sf_tabview.Items.Add(sftabview_livegames);
@@ -249,7 +248,7 @@ namespace TalvaLor.Views
 				BackgroundColor = AccentColor,
 				HasUnevenRows = true,
 				Margin = new Thickness(0, 40, 0, 0),
-				ItemTemplate = new DataTemplate(CreateMenuItemCell)
+				ItemTemplate = new DataTemplate(CreateTextRowCell)
 			};
 			listView_menu.ItemSelected += listView_menu_ItemSelected;
 			drawerContent.Children.Add(listView_menu);

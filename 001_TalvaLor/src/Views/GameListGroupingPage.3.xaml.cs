@@ -42,7 +42,7 @@ namespace TalvaLor.Views
             Label templateLabel = new Label()
             {
                 StyleId = "lblpopupcontentText",
-                Text = ServiceHelper.GetService<ITranslationService>().GetTranslation("download_new_version_text"),
+                Text = TranslateExtension.Translate("download_new_version_text"),
                 BackgroundColor = Color.SkyBlue,
                 FontSize = 22,
                 HorizontalTextAlignment = TextAlignment.Center,
@@ -64,7 +64,7 @@ namespace TalvaLor.Views
             {
                 StyleId = "btnpopoutdownload",
                 WidthRequest = 100,
-                Text = ServiceHelper.GetService<ITranslationService>().GetTranslation("download"),
+                Text = TranslateExtension.Translate("download"),
                 HorizontalOptions = LayoutOptions.CenterAndExpand
             };
             btnpopoutdownload.Clicked += Btnpopoutdownload_Clicked;

@@ -1,7 +1,6 @@
 using Syncfusion.XForms.TabView;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using TalvaLor.Models;
 using TalvaLor.Data;
 using TalvaLor.Helpers;
 using TalvaLor.ViewModels;
@@ -12,14 +11,8 @@ using FFImageLoading.Forms;
 
 namespace TalvaLor.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class GameListGroupingPage : BackbuttonContentPage
 	{
-        public GameListGroupingPage()
-        {
-           InitializeComponent();
-        }
-
         private sealed partial class dn
         {
             /// <summary>

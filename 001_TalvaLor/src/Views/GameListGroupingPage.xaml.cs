@@ -172,7 +172,7 @@ namespace TalvaLor.Views
                 GameListGame g_d = listView_2.SelectedItem as GameListGame;
                 try
                 {
-                    GameDetails local_game = new GameDetails("Football", g_d.Gameid.ToString(), false, _sqlmanager);
+                    GameDetailsPage local_game = new GameDetailsPage("Football", g_d.Gameid.ToString(), false, _sqlmanager);
                     NavigationPage.SetHasBackButton(local_game, true);
                     NavigationPage.SetHasNavigationBar(local_game, true);
                     Navigation.PushAsync(local_game);

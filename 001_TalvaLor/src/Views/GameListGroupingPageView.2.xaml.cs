@@ -4,20 +4,17 @@ using Syncfusion.DataSource.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Syncfusion.ListView.XForms;
-using TalvaLor.Models;
 using TalvaLor.ViewModels;
 using TalvaLor.CustomRenderers;
 using Acr.UserDialogs;
 using TalvaLor.Helpers;
 using TalvaLor.Services;
-using TalvaLor.Pages;
 using System.Linq;
 using System.Timers;
 using Xamarin.Forms.Internals;
 using Syncfusion.XForms.TabView;
 using Syncfusion.XForms.PopupLayout;
 using FFImageLoading.Forms;
-using TalvaLor.Api;
 using System.Xml.Serialization;
 
 
@@ -26,9 +23,9 @@ namespace TalvaLor.Views
     /// <summary>
     /// Game list grouping page view.
     /// </summary>
-    [XamlCompilation (XamlCompilationOptions.Compile)]
     public partial class GameListGroupingPageView : ContentView
     {
+#if OLDER_COPY // fields, constructor and handlers of an older GameListGroupingPageView.xaml.cs: repeats; only InitializeComponent below is used
         SfPopupLayout popupLayout;
         Grid mainContentView;
         Label lblpagetitle;
@@ -218,6 +215,8 @@ namespace TalvaLor.Views
             } catch (Exception exx) { }
         }
 
+#endif
+
         /// <summary>
         /// Builds the whole page in code: a header row with title and date controls, the two-tab
         /// list area and the ad row, all wrapped in the popup layout so the overflow popup can
@@ -243,9 +242,9 @@ namespace TalvaLor.Views
                 AnimationMode = AnimationMode.Fade,
                 AutoSizeMode = AutoSizeMode.Width,
                 AppearanceMode = AppearanceMode.TwoButton,
-                HeaderTemplate = new DataTemplate (LoadPopupHeaderTemplate),
-                ContentTemplate = new DataTemplate (LoadPopupContentTemplate),
-                FooterTemplate = new DataTemplate (LoadPopupFooterTemplate)
+                HeaderTemplate = CreatePopupHeaderTemplate (),
+                ContentTemplate = CreatePopupContentTemplate (),
+                FooterTemplate = CreatePopupFooterTemplate ()
             };
 
             mainContentView = new Grid { BackgroundColor = Color.White };
@@ -356,8 +355,8 @@ namespace TalvaLor.Views
             gamesDataSource.GroupDescriptors.Add (new Syncfusion.DataSource.GroupDescriptor { PropertyName = "Country" });
             gamesDataSource.GroupDescriptors.Add (new Syncfusion.DataSource.GroupDescriptor { PropertyName = "Cupname" });
             listView.DataSource = gamesDataSource;
-            listView.GroupHeaderTemplate = new DataTemplate (LoadGamesGroupHeaderTemplate);
-            listView.ItemTemplate = new DataTemplate (LoadGamesItemTemplate);
+            listView.GroupHeaderTemplate = new DataTemplate (new eh { parentValues = new object[] { this } }.LoadDataTemplate);
+            listView.ItemTemplate = new DataTemplate (new ei ().LoadDataTemplate);
             tabview_one.Content = new StackLayout {
                 Orientation = StackOrientation.Vertical,
                 BackgroundColor = Color.White,
@@ -381,8 +380,8 @@ namespace TalvaLor.Views
             liveGamesDataSource.GroupDescriptors.Add (new Syncfusion.DataSource.GroupDescriptor { PropertyName = "Country" });
             liveGamesDataSource.GroupDescriptors.Add (new Syncfusion.DataSource.GroupDescriptor { PropertyName = "Cupname" });
             listView_live.DataSource = liveGamesDataSource;
-            listView_live.GroupHeaderTemplate = new DataTemplate (LoadLiveGamesGroupHeaderTemplate);
-            listView_live.ItemTemplate = new DataTemplate (LoadLiveGamesItemTemplate);
+            listView_live.GroupHeaderTemplate = new DataTemplate (new eh { parentValues = new object[] { this } }.LoadDataTemplate);
+            listView_live.ItemTemplate = new DataTemplate (new el ().LoadDataTemplate);
             sftabview_livegames.Content = new StackLayout {
                 Orientation = StackOrientation.Vertical,
                 BackgroundColor = Color.White,

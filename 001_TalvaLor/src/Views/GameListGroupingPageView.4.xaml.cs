@@ -3,9 +3,11 @@ using Xamarin.Forms.Internals;
 
 namespace TalvaLor.Views {
     [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views\\GameListGroupingPageView.xaml")]
-    [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class GameListGroupingPageView : global::Xamarin.Forms.ContentView {
         private sealed partial class eh {
+            // The loader's chain of parents for resource look-up (set by its creator); its declaration was missing.
+            internal object[] parentValues;
+
             /// <summary>
             /// Builds one group-header cell: a horizontal row of flag, bold group name and
             /// expand/collapse icon, with colour, height, padding, font size and flag visibility
@@ -41,7 +43,7 @@ namespace TalvaLor.Views {
                     new Binding("Level", converter: (IValueConverter)FindResource("GroupHeaderConverter")));
                 headerLayout.SetBinding(VisualElement.HeightRequestProperty,
                     new Binding("Level", converter: (IValueConverter)FindResource("StackCupCountryHeightConverter")));
-                headerLayout.SetBinding(Layout.PaddingProperty,
+                headerLayout.SetBinding(global::Xamarin.Forms.Layout.PaddingProperty,
                     new Binding("Level", converter: (IValueConverter)FindResource("GroupHeaderConverter")));
 
                 countryImage.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);

@@ -168,31 +168,9 @@ namespace TalvaLor.Views
 				// column grows as well.
 				global::CarouselView.FormsPlugin.Abstractions.CarouselViewControl t_4_1 = new global::CarouselView.FormsPlugin.Abstractions.CarouselViewControl {WidthRequest = 50d, HeightRequest = 40d, VerticalOptions = global::Xamarin.Forms.LayoutOptions.Center};
 				t_4_1.SetBinding (global::CarouselView.FormsPlugin.Abstractions.CarouselViewControl.ItemsSourceProperty, new global::Xamarin.Forms.Binding("Tv_logo_list"));
-				// Each carousel page is built by loader ej, which draws one item of Tv_logo_list.
-				ej templateLoader_4_1 = new ej ();
-				global::Xamarin.Forms.DataTemplate template_4_1 = new global::Xamarin.Forms.DataTemplate(templateLoader_4_1.LoadDataTemplate);
-				// The nested carousel template gets a parent chain of its own seven enclosing
-				// objects followed by this loader's parents. Index 0 is the template itself and
-				// index 6 is the cell, so the order here must run from innermost to outermost
-				// element.
-				object[] templateParents_4_1 = new object[parentValues.Length + 7];
-				// Copying the inherited parents to offset 7 leaves slots 0 to 6 free for the
-				// elements filled in below. If parentValues is empty, the array simply has length
-				// 7.
-				global::System.Array.Copy(parentValues, 0, templateParents_4_1, 7, parentValues.Length);
-				templateParents_4_1[0] = template_4_1;
-				templateParents_4_1[1] = t_4_1;
-				templateParents_4_1[2] = stack_0_4;
-				templateParents_4_1[3] = grid_0_1;
-				templateParents_4_1[4] = grid_0_0;
-				templateParents_4_1[5] = stackLayout_0_0;
-				templateParents_4_1[6] = viewCell_0_0;
-				templateLoader_4_1.parentValues = templateParents_4_1;
-				// The carousel's loader shares the same root, so bindings and lookups inside each
-				// channel logo resolve against the same page as this row.
-				templateLoader_4_1.root = root;
-				// The template is assigned only after the loader's parents and root are set,
-				// because the carousel may call LoadDataTemplate as soon as it has items.
+				// Each carousel page is built by CreateImageItemTemplate (.7), which draws one item of Tv_logo_list;
+				// the loader this row called ("ej", with its parent chain) is that template under another name.
+				global::Xamarin.Forms.DataTemplate template_4_1 = CreateImageItemTemplate ();
 				t_4_1.SetValue (global::CarouselView.FormsPlugin.Abstractions.CarouselViewControl.ItemTemplateProperty, template_4_1);
 				stack_0_4.Children.Add (t_4_1);
 				global::Xamarin.Forms.Image tv_right_gray_0_5 = new global::Xamarin.Forms.Image {Aspect = global::Xamarin.Forms.Aspect.AspectFit, HeightRequest = 15d, WidthRequest = 10d};

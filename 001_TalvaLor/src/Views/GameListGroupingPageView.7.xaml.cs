@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace TalvaLor.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class GameListGroupingPageView : ContentView
 	{
 		private static DataTemplate CreateImageItemTemplate()

@@ -30,7 +30,7 @@ namespace TalvaLor.Views
                 // property.
                 Group2Template.SetBinding(Xamarin.Forms.StackLayout.BackgroundColorProperty, new Xamarin.Forms.Binding() { Converter = (Resources["GroupHeaderConverter"] as GroupHeaderConverter), Path = "Level" });  
                 Group2Template.SetBinding(Xamarin.Forms.StackLayout.HeightRequestProperty, new Xamarin.Forms.Binding() { Converter = (Resources["StackCupCountryHeightConverter"] as StackCupCountryHeightConverter), Path = "Level" }); 
-                Group2Template.SetBinding(Layout.PaddingProperty, new Binding() { Converter = (Resources["GroupHeaderConverter"] as GroupHeaderConverter), Path = "Level" });
+                Group2Template.SetBinding(Xamarin.Forms.Layout.PaddingProperty, new Binding() { Converter = (Resources["GroupHeaderConverter"] as GroupHeaderConverter), Path = "Level" });
 
                 countryImage.VerticalOptions = LayoutOptions.Center;
                 countryImage.SetBinding(Image.SourceProperty, new Binding() { Converter = (Resources["CountryImageConverter"] as CountryImageConverter), Path = "Key" });

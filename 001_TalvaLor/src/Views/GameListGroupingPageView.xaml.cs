@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Syncfusion.ListView.XForms;
 using System.Threading.Tasks;
 using TalvaLor.Model;
-using TalvaLor.Domain;
 using CarouselView.FormsPlugin.Abstractions;
 
 using Xamarin.Forms;
@@ -13,7 +12,6 @@ using TalvaLor.ViewModels;
 using TalvaLor.Model.DBModel;
 using Acr.UserDialogs;
 using TalvaLor.CustomRenderers;
-using TalvaLor.Controls;
 
 namespace TalvaLor.Views
 {
@@ -98,7 +96,7 @@ namespace TalvaLor.Views
                 var selected = listview.SelectedItem as GameListGame;
                 try
                 {
-                    GameDetails gms = new GameDetails("Football", selected.Gameid.ToString(), false, _sqlmanager);
+                    GameDetailsPage gms = new GameDetailsPage("Football", selected.Gameid.ToString(), false, _sqlmanager);
                     NavigationPage.SetHasBackButton(gms, true);
                     NavigationPage.SetHasNavigationBar(gms, true);
                     Navigation.PushAsync(gms);

@@ -11,7 +11,6 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using static TalvaLor.App;
-using static TalvaLor.Model.RoomDBModel;
 
 namespace TalvaLor.Views
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using TalvaLor.Helpers;
 using TalvaLor.Model;
 using TalvaLor.Utility;
-using TalvaLor.ViewModel;
 using Plugin.InAppBilling;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -11,9 +11,11 @@ using TalvaLor.Model.DBModel;
 using TalvaLor.Services;
 using Syncfusion.XForms.TabView;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace TalvaLor.Views
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)] // carried by NewsView.2, which stays out
     public partial class NewsView : ContentView
     {
         public List<TeamsFavorite> teams_list;

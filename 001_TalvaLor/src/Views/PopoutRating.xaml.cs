@@ -1,4 +1,3 @@
-using TalvaLor.Classes;
 using System.ComponentModel.Design;
 using Syncfusion.XForms.PopupLayout;
 using Xamarin.Forms;

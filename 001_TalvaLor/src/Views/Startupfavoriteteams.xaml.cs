@@ -12,7 +12,6 @@ using Syncfusion.XForms.TabView;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using TalvaLor.Views;
-using TalvaLor.CustomRenderer;
 using FFImageLoading.Forms;
 using System.Net.Http;
 using System.Net.Http.Headers;

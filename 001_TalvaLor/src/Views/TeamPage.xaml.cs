@@ -18,7 +18,7 @@ namespace TalvaLor.Views
         public string teamid;
         public string imglogo;
         public DatabaseManager _sqlmanager;
-        public DBModel.AppSettings _appsetting;
+        public Model.DBModel.AppSettings _appsetting;
         public ObservableCollection<TeamsFavorite> myteams;
         public List<TeamNames> teams_list_ALL;
 
@@ -299,7 +299,7 @@ namespace TalvaLor.Views
 			// Only the first newly selected item is used. The game details page always opens with
 			// the sport set to "Football".
 			Model.Games dd = (e.AddedItems as System.Collections.IList)[0] as Model.Games;
-			GameDetails page = new GameDetails("Football", dd.Gameid.ToString(), false, _sqlmanager);
+			GameDetailsPage page = new GameDetailsPage("Football", dd.Gameid.ToString(), false, _sqlmanager);
 			NavigationPage.SetHasBackButton(page, true);
 			NavigationPage.SetHasNavigationBar(page, true);
 			this.Navigation.PushAsync(page);

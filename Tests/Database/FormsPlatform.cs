@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+
+namespace Tests.Database
+{
+    /// <summary>
+    /// The least of Xamarin.Forms' platform services that DependencyService needs (it lists the
+    /// loaded assemblies to find [assembly: Dependency] registrations). Set only when no host set one.
+    /// </summary>
+    internal class FormsPlatform : IPlatformServices
+    {
+        public static void Ensure()
+        {
+            try
+            {
+                if (Device.PlatformServices != null)
+                {
+                    return;
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            Device.PlatformServices = new FormsPlatform();
+        }
+
+        public bool IsInvokeRequired => false;
+        public string RuntimePlatform => Device.Android;
+        public OSAppTheme RequestedTheme => OSAppTheme.Light;
+        public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
+        public void BeginInvokeOnMainThread(Action action) => action();
+        public Ticker CreateTicker() => throw new NotSupportedException();
+        public string GetHash(string input) => input;
+        public string GetMD5Hash(string input) => input;
+        public Color GetNamedColor(string name) => Color.Default;
+        public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => 14;
+        public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest();
+        public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => throw new NotSupportedException();
+        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
+        public void OpenUriAction(Uri uri) { }
+        public void QuitApplication() { }
+        public void StartTimer(TimeSpan interval, Func<bool> callback) { }
+    }
+}

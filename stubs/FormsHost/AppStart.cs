@@ -1,0 +1,78 @@
+// Stands in for the app's Android project (MainActivity, the push messaging service and the
+// DependencyService implementations the platform registers): the start, the push token, the back
+// button's page override, and the device services the shared code asks for.
+using System;
+using System.Threading.Tasks;
+using TalvaLor;
+using TalvaLor.Database;
+using TalvaLor.Helpers;
+using TalvaLor.Views;
+using Xamarin.Forms;
+
+namespace FormsHost
+{
+    public sealed partial class Host
+    {
+        /// <summary>The token the push service stand-in hands this device.</summary>
+        public string PushToken { get; } = "standin-" + Guid.NewGuid().ToString("N");
+
+        private static string UseDataFolder(string folder)
+        {
+            if (folder != null)
+            {
+                SQLiteDB.DataFolder = folder;
+            }
+            return SQLiteDB.GetDataFolder();
+        }
+
+        private static void RegisterDeviceServices()
+        {
+            DependencyService.Register<IDeviceHelpers, DeviceHelpers>();
+            DependencyService.Register<IAdmobInterstitialAds, InterstitialAds>();
+        }
+
+        /// <summary>The push service hands over its token; it is stored when none is stored yet.</summary>
+        private void HandTokenToDevice()
+        {
+            var database = new DatabaseManager();
+            var settings = database.getAppSettings();
+            if (string.IsNullOrEmpty(settings.FBKey))
+            {
+                settings.FBKey = PushToken;
+                database.updateAppSettings(settings);
+            }
+        }
+
+        private static Application CreateApp(bool fromNotification, string sport, string gameid)
+        {
+            return new App(fromNotification, sport, gameid);
+        }
+
+        /// <summary>MainActivity.OnBackPressed: a page that overrides the back button gets its own action.</summary>
+        private static bool CustomBack(Page page)
+        {
+            if (page is BackbuttonContentPage custom && custom.EnableBackButtonOverride)
+            {
+                custom.CustomBackButtonAction?.Invoke();
+                return true;
+            }
+            return false;
+        }
+    }
+
+    internal sealed class DeviceHelpers : IDeviceHelpers
+    {
+        public string GetDeviceName()
+        {
+            return "FormsHost Android";
+        }
+    }
+
+    internal sealed class InterstitialAds : IAdmobInterstitialAds
+    {
+        public Task Display(string adId)
+        {
+            return Task.CompletedTask;
+        }
+    }
+}

@@ -1,0 +1,169 @@
+// Stand-in for Syncfusion.Expander.XForms (Syncfusion's SfAccordion / AccordionItem and SfExpander): plain
+// Xamarin.Forms views whose header, when tapped, shows or hides the content.
+using System;
+using System.Collections.ObjectModel;
+using Xamarin.Forms;
+
+namespace Syncfusion.XForms.Accordion
+{
+    public enum ExpandMode
+    {
+        Multiple,
+        SingleOrNone,
+        Single
+    }
+
+    public class ExpandedAndCollapsedEventArgs : EventArgs
+    {
+        public int Index { get; internal set; }
+    }
+
+    // One item: a tappable header above its content, which shows only while IsExpanded.
+    [ContentProperty(nameof(Content))]
+    public class AccordionItem : StackLayout
+    {
+        private readonly ContentView headerHost;
+        private readonly ContentView contentHost;
+        private bool isExpanded;
+
+        public AccordionItem()
+        {
+            headerHost = new ContentView();
+            contentHost = new ContentView { IsVisible = false };
+            var tap = new TapGestureRecognizer();
+            tap.Tapped += (s, e) => HeaderTapped?.Invoke(this, EventArgs.Empty);
+            headerHost.GestureRecognizers.Add(tap);
+            Spacing = 0;
+            Children.Add(headerHost);
+            Children.Add(contentHost);
+        }
+
+        internal event EventHandler HeaderTapped;
+
+        public View Header
+        {
+            get { return headerHost.Content; }
+            set { headerHost.Content = value; }
+        }
+
+        public View Content
+        {
+            get { return contentHost.Content; }
+            set { contentHost.Content = value; }
+        }
+
+        public Color HeaderBackgroundColor
+        {
+            get { return headerHost.BackgroundColor; }
+            set { headerHost.BackgroundColor = value; }
+        }
+
+        public bool IsExpanded
+        {
+            get { return isExpanded; }
+            set
+            {
+                isExpanded = value;
+                contentHost.IsVisible = value;
+            }
+        }
+    }
+
+    public class SfAccordion : ContentView
+    {
+        private readonly StackLayout stack = new StackLayout { Spacing = 0 };
+
+        public SfAccordion()
+        {
+            Items = new ObservableCollection<AccordionItem>();
+            Items.CollectionChanged += (s, e) =>
+            {
+                stack.Children.Clear();
+                foreach (var item in Items)
+                {
+                    item.HeaderTapped -= OnHeaderTapped;
+                    item.HeaderTapped += OnHeaderTapped;
+                    stack.Children.Add(item);
+                }
+            };
+            Content = stack;
+        }
+
+        public event EventHandler<ExpandedAndCollapsedEventArgs> Expanded;
+
+        public event EventHandler<ExpandedAndCollapsedEventArgs> Collapsed;
+
+        public ExpandMode ExpandMode { get; set; }
+
+        public ObservableCollection<AccordionItem> Items { get; }
+
+        // Expanding raises Expanded before the content shows, so a handler can put the content in first.
+        private void OnHeaderTapped(object sender, EventArgs e)
+        {
+            var item = (AccordionItem)sender;
+            var index = Items.IndexOf(item);
+            if (item.IsExpanded)
+            {
+                if (ExpandMode == ExpandMode.Single)
+                    return;
+                item.IsExpanded = false;
+                Collapsed?.Invoke(this, new ExpandedAndCollapsedEventArgs { Index = index });
+                return;
+            }
+            if (ExpandMode != ExpandMode.Multiple)
+            {
+                foreach (var other in Items)
+                {
+                    if (other != item && other.IsExpanded)
+                    {
+                        other.IsExpanded = false;
+                        Collapsed?.Invoke(this, new ExpandedAndCollapsedEventArgs { Index = Items.IndexOf(other) });
+                    }
+                }
+            }
+            Expanded?.Invoke(this, new ExpandedAndCollapsedEventArgs { Index = index });
+            item.IsExpanded = true;
+        }
+    }
+}
+
+namespace Syncfusion.XForms.Expander
+{
+    // A single expander: a tappable Header above a Content shown while IsExpanded.
+    [ContentProperty(nameof(Content))]
+    public class SfExpander : StackLayout
+    {
+        private readonly ContentView headerHost;
+        private readonly ContentView contentHost;
+
+        public SfExpander()
+        {
+            headerHost = new ContentView();
+            contentHost = new ContentView { IsVisible = false };
+            var tap = new TapGestureRecognizer();
+            tap.Tapped += (s, e) => IsExpanded = !IsExpanded;
+            headerHost.GestureRecognizers.Add(tap);
+            Spacing = 0;
+            Children.Add(headerHost);
+            Children.Add(contentHost);
+        }
+
+        public View Header
+        {
+            get { return headerHost.Content; }
+            set { headerHost.Content = value; }
+        }
+
+        public View Content
+        {
+            get { return contentHost.Content; }
+            set { contentHost.Content = value; }
+        }
+
+        public bool IsExpanded
+        {
+            get { return contentHost.IsVisible; }
+            set { contentHost.IsVisible = value; }
+        }
+    }
+}
