@@ -1,9 +1,11 @@
 #!/usr/bin/env bash
 # The test command: builds every project of the solution and runs the tests.
 # The app's web hosts are reached through the server stand-in (stubs/WebStandIn), which the tests start
-# in-process on this loopback port; SSL_CERT_FILE names its CA so that https to it is trusted.
+# in-process on a loopback port (18480, or $WEBSTANDIN_PORT); SSL_CERT_FILE names its CA so that https
+# to it is trusted.
 set -euo pipefail
 cd "$(dirname "$0")"
-export HTTP_PROXY=http://127.0.0.1:18480 HTTPS_PROXY=http://127.0.0.1:18480 NO_PROXY=
+port="${WEBSTANDIN_PORT:-18480}"
+export HTTP_PROXY=http://127.0.0.1:$port HTTPS_PROXY=http://127.0.0.1:$port NO_PROXY=
 export SSL_CERT_FILE="$PWD/stubs/WebStandIn/ca.crt"
 dotnet test TalvaLor.sln "$@"

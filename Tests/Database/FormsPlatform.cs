@@ -18,7 +18,7 @@ namespace Tests.Database
         {
             try
             {
-                if (Device.PlatformServices != null)
+                if (Device.PlatformServices is FormsPlatform)
                 {
                     return;
                 }

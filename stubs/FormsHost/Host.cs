@@ -74,7 +74,14 @@ namespace FormsHost
             data = UseDataFolder(data);
 
             HttpWatch.Begin();
-            _loop.Crashed = e => Say("crash: " + (e is System.Reflection.TargetInvocationException && e.InnerException != null ? e.InnerException : e));
+            _loop.Crashed = e =>
+            {
+                // On Android an exception on the UI thread stops the app; here the screen names it
+                // and the log holds it whole, and the app goes on.
+                Exception inner = e is System.Reflection.TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+                Say("crash: " + inner.GetType().Name + ": " + inner.Message);
+                Console.Error.WriteLine(inner);
+            };
             Device.PlatformServices = new HostPlatformServices(_loop, Say, Path.Combine(data, "isolated"));
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, SystemResources>();
@@ -118,6 +125,11 @@ namespace FormsHost
                         error = Answer(rest);
                         break;
                     case "back":
+                        if (_background)
+                        {
+                            error = "the app is in the background: resume";
+                            break;
+                        }
                         _loop.Enqueue(Back);
                         break;
                     case "sleep":
@@ -130,21 +142,22 @@ namespace FormsHost
                         if (_background)
                         {
                             _background = false;
-                            _loop.Enqueue(App.SendResume);
+                            _loop.Enqueue(() => App?.SendResume());
                         }
                         break;
                     case "quit":
                         Ended = true;
-                        _loop.Enqueue(App.SendSleep);
+                        _loop.Enqueue(() => App?.SendSleep());
                         break;
                     default:
-                        error = _dialogs.Count > 0 ? "a dialog is open: answer it" : Act(verb, rest);
+                        error = _background ? "the app is in the background: resume"
+                            : _dialogs.Count > 0 ? "a dialog is open: answer it" : Act(verb, rest);
                         break;
                 }
             }
             catch (FormatException)
             {
-                error = "bad number in: " + command;
+                error = "bad value in: " + command;
             }
             if (error != null)
             {

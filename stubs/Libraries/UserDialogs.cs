@@ -159,14 +159,12 @@ namespace Acr.UserDialogs
                 var start = config.SelectedDate ?? DateTime.Today;
                 var answer = await page.DisplayPromptAsync(config.Title ?? "Date", "yyyy-MM-dd", "OK",
                     config.IsCancellable ? "Cancel" : null, initialValue: start.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
-                DateTime date;
-                var ok = answer != null
-                    && DateTime.TryParseExact(answer.Trim(), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out date)
-                    && (config.MinimumDate == null || date >= config.MinimumDate.Value.Date);
+                var date = start;
+                var read = answer != null
+                    && DateTime.TryParseExact(answer.Trim(), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
+                var ok = read && (config.MinimumDate == null || date >= config.MinimumDate.Value.Date);
                 if (!ok)
                     date = start;
-                else
-                    date = DateTime.ParseExact(answer.Trim(), "yyyy-MM-dd", CultureInfo.InvariantCulture);
                 config.OnAction?.Invoke(new DatePromptResult(ok, date));
             });
         }

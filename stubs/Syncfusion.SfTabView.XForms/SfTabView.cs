@@ -82,7 +82,8 @@ namespace Syncfusion.XForms.TabView
             Refresh();
             item.PropertyChanged += (s, e) =>
             {
-                if (e.PropertyName == SfTabItem.TitleProperty.PropertyName || e.PropertyName == SfTabItem.HeaderContentProperty.PropertyName)
+                // A header left over from before the tabs changed (no parent any more) stays as it is.
+                if (Parent != null && (e.PropertyName == SfTabItem.TitleProperty.PropertyName || e.PropertyName == SfTabItem.HeaderContentProperty.PropertyName))
                     Refresh();
             };
         }
