@@ -188,8 +188,11 @@ namespace FormsHost
                 {
                     var group = items.GetGroup(g);
                     Cell header = group.HeaderContent;
-                    Add(header, depth, "Group" + CellText(header, controller.GetDisplayTextFromGroup(group.BindingContext)), null);
-                    WalkCell(header, depth + 1);
+                    if (header != null)
+                    {
+                        Add(header, depth, "Group" + CellText(header, controller.GetDisplayTextFromGroup(group.BindingContext)), null);
+                        WalkCell(header, depth + 1);
+                    }
                     for (int i = 0; i < group.Count && shown < MaxRows; i++, shown++)
                     {
                         int gi = g;

@@ -22,6 +22,8 @@ namespace FormsHost
         private readonly List<LoopTimer> _timers = new List<LoopTimer>();
         private readonly AutoResetEvent _wake = new AutoResetEvent(false);
         private int _threadId = -1;
+        private long _workStarted;
+        private Timer _watchdog;
 
         /// <summary>Quiet time after the last piece of work before a command's screen is drawn.</summary>
         public TimeSpan Settle { get; set; } = TimeSpan.FromMilliseconds(200);
@@ -97,6 +99,7 @@ namespace FormsHost
             _threadId = Environment.CurrentManagedThreadId;
             DateTime start = DateTime.UtcNow;
             DateTime lastwork = start;
+            _watchdog = _watchdog ?? new Timer(_ => Watch(), null, 5000, 5000);
             try
             {
                 while (true)
@@ -106,11 +109,16 @@ namespace FormsHost
                     {
                         try
                         {
+                            Volatile.Write(ref _workStarted, DateTime.UtcNow.Ticks);
                             next();
                         }
                         catch (Exception e)
                         {
                             Crashed?.Invoke(e);
+                        }
+                        finally
+                        {
+                            Volatile.Write(ref _workStarted, 0);
                         }
                         lastwork = DateTime.UtcNow;
                         continue;
@@ -127,6 +135,17 @@ namespace FormsHost
             finally
             {
                 SetSynchronizationContext(previous);
+            }
+        }
+
+        /// <summary>What Android does after a few seconds of a blocked UI thread: says the app isn't responding.</summary>
+        private void Watch()
+        {
+            long started = Volatile.Read(ref _workStarted);
+            if (started != 0 && DateTime.UtcNow.Ticks - started > TimeSpan.FromSeconds(10).Ticks)
+            {
+                Console.Error.WriteLine("FormsHost: the app isn't responding (its UI thread has been blocked for "
+                    + (int)TimeSpan.FromTicks(DateTime.UtcNow.Ticks - started).TotalSeconds + " s)");
             }
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for Syncfusion.SfDataGrid.XForms (Syncfusion's SfDataGrid): a plain Xamarin.Forms Grid of labels,
 // one row per item of ItemsSource (or of the BindingContext when that is a list), one column per entry of
-// Columns (or per public property when Columns is empty); QueryCellStyle is raised for every cell.
+// Columns, then one per public property that no entry of Columns maps (the grid's auto-generated columns);
+// a template column's cell is its CellTemplate bound to the row; QueryCellStyle is raised for every cell.
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
@@ -19,6 +20,11 @@ namespace Syncfusion.SfDataGrid.XForms
 
     public class GridTextColumn : GridColumn
     {
+    }
+
+    public class GridTemplateColumn : GridColumn
+    {
+        public DataTemplate CellTemplate { get; set; }
     }
 
     // Base of the app's column sizer; sizing is left to the layout.
@@ -138,12 +144,11 @@ namespace Syncfusion.SfDataGrid.XForms
             if (items == null || items.Count == 0 && Columns.Count == 0)
                 return;
             var columns = Columns.ToList();
-            if (columns.Count == 0)
+            if (items.Count > 0)
             {
-                columns = items[0].GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                    .Where(p => p.GetIndexParameters().Length == 0)
-                    .Select(p => (GridColumn)new GridTextColumn { MappingName = p.Name, HeaderText = p.Name })
-                    .ToList();
+                columns.AddRange(items[0].GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                    .Where(p => p.GetIndexParameters().Length == 0 && !Columns.Any(c => c.MappingName == p.Name))
+                    .Select(p => (GridColumn)new GridTextColumn { MappingName = p.Name, HeaderText = p.Name }));
             }
             for (var c = 0; c < columns.Count; c++)
             {
@@ -164,18 +169,28 @@ namespace Syncfusion.SfDataGrid.XForms
                     var style = new CellStyle();
                     var args = new QueryCellStyleEventArgs { Column = columns[c], RowIndex = r + 1, ColumnIndex = c, RowData = items[r], Style = style };
                     QueryCellStyle?.Invoke(this, args);
-                    var cell = new Label
+                    var template = (columns[c] as GridTemplateColumn)?.CellTemplate;
+                    var content = template?.CreateContent();
+                    View cell = (content as ViewCell)?.View ?? content as View;
+                    if (cell != null)
                     {
-                        Text = Convert.ToString(property?.GetValue(items[r])),
-                        BackgroundColor = gridStyle.GetRecordBackgroundColor(),
-                        TextColor = gridStyle.GetRecordForegroundColor()
-                    };
+                        cell.BindingContext = items[r];
+                    }
+                    else
+                    {
+                        cell = new Label
+                        {
+                            Text = Convert.ToString(property?.GetValue(items[r])),
+                            BackgroundColor = gridStyle.GetRecordBackgroundColor(),
+                            TextColor = gridStyle.GetRecordForegroundColor()
+                        };
+                    }
                     if (args.Handled)
                     {
                         if (style.BackgroundColor != Color.Default)
                             cell.BackgroundColor = style.BackgroundColor;
-                        if (style.ForegroundColor != Color.Default)
-                            cell.TextColor = style.ForegroundColor;
+                        if (style.ForegroundColor != Color.Default && cell is Label label)
+                            label.TextColor = style.ForegroundColor;
                     }
                     Children.Add(cell, c, r + 1);
                 }

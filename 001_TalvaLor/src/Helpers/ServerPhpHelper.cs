@@ -10,7 +10,7 @@ namespace TalvaLor.Helpers
         public async Task<int> getIDfromServer(string FBKey) {
             int NewUserID = 0;
             if (FBKey != null && FBKey != "") {
-                string asas = await Task.Run(() => GetID(FBKey));
+                string asas = await Task.Run(() => GetID(FBKey)).ConfigureAwait(false);
                 try {
                     String temp = asas.ToString();
                     NewUserID = Convert.ToInt32(temp);

@@ -258,7 +258,8 @@ namespace TalvaLor.Views
             {
 
 
-                _gamedetails = activateTabsForGame(_gamedetails);
+                // activateTabsForGame2 names only the tabs that stay, so a tab's index finds its name.
+                _gamedetails = activateTabsForGame2(_gamedetails);
 
                 //start timer for the request
                 Device.StartTimer(TimeSpan.FromMilliseconds(2000), TimerElapsed);

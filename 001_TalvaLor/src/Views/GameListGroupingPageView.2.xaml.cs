@@ -344,7 +344,7 @@ namespace TalvaLor.Views
             listView = new SfListView {
                 ItemSize = 80,
                 AllowGroupExpandCollapse = true,
-                SelectionMode = Syncfusion.ListView.XForms.SelectionMode.None,
+                SelectionMode = Syncfusion.ListView.XForms.SelectionMode.Single,
                 AutoFitMode = AutoFitMode.Height,
                 ItemSpacing = new Thickness (2)
             };
@@ -371,7 +371,7 @@ namespace TalvaLor.Views
             listView_live = new SfListView {
                 ItemSize = 80,
                 AllowGroupExpandCollapse = true,
-                SelectionMode = Syncfusion.ListView.XForms.SelectionMode.None,
+                SelectionMode = Syncfusion.ListView.XForms.SelectionMode.Single,
                 AutoFitMode = AutoFitMode.Height,
                 ItemSpacing = new Thickness (2)
             };
