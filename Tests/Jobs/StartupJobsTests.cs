@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
@@ -84,21 +85,29 @@ namespace Tests.Jobs
         {
             ToMainMenu();
             string list = "/games/FootballList/" + DateTime.Today.ToString("yyyy-MM-dd");
-            var asked = new List<string>();
-            using (Watch(asked))
+            var asked = new ConcurrentQueue<string>();
+            try
             {
-                Do("sleep", "resume", "wait 2");
-                Assert.DoesNotContain(asked, a => a.Contains(list));
-                Do("sleep");
-                // The sleep began two minutes ago, as the app would have stored it then.
-                App._lastoperatedSleep = App._lastoperatedSleep.AddMinutes(0);
-                Assert.StartsWith("page MainMenuPage", Do("resume", "wait 2"));
-                Assert.Contains(asked, a => a.Contains(list));
+                using (Watch(asked))
+                {
+                    Do("sleep", "resume", "wait 2");
+                    Assert.DoesNotContain(asked, a => a.Contains(list));
+                    Do("sleep");
+                    // The sleep began two minutes ago, as the app would have stored it then.
+                    App._lastoperatedSleep = App._lastoperatedSleep.AddMinutes(-2);
+                    Assert.StartsWith("page MainMenuPage", Do("resume", "wait 2"));
+                    Assert.Contains(asked, a => a.Contains(list));
+                }
+            }
+            finally
+            {
+                // The times are static: later tests' starts begin without this sleep.
+                App._lastoperatedSleep = App._lastoperatedResume = default(DateTime);
             }
         }
 
         /// <summary>Notes the path of every web request the app makes.</summary>
-        private static IDisposable Watch(List<string> asked)
+        private static IDisposable Watch(ConcurrentQueue<string> asked)
         {
             var subscriptions = new List<IDisposable>();
             subscriptions.Add(DiagnosticListener.AllListeners.Subscribe(Observer.Create<DiagnosticListener>(listener =>
@@ -110,10 +119,7 @@ namespace Tests.Jobs
                         if (e.Key == "System.Net.Http.HttpRequestOut.Start"
                             && e.Value.GetType().GetProperty("Request")?.GetValue(e.Value) is HttpRequestMessage request)
                         {
-                            lock (asked)
-                            {
-                                asked.Add(request.RequestUri.AbsolutePath);
-                            }
+                            asked.Enqueue(request.RequestUri.AbsolutePath);
                         }
                     })));
                 }

@@ -259,7 +259,14 @@ namespace FormsHost
                     int index = int.Parse(argument, CultureInfo.InvariantCulture);
                     if (element is Picker picker)
                     {
-                        _loop.Enqueue(() => picker.SelectedIndex = index);
+                        _loop.Enqueue(() =>
+                        {
+                            // The picker's renderer focuses it while its dialog is open (Focused, then Unfocused).
+                            var controller = (IElementController)picker;
+                            controller.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+                            picker.SelectedIndex = index;
+                            controller.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+                        });
                         return null;
                     }
                     return Set(element, "SelectedIndex", index);

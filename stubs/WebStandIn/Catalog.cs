@@ -143,6 +143,8 @@ namespace WebStandIn
                 ["head2head"] = LastGames(g.Home, g, g.Away),
                 ["events"] = string.Join(",", g.Events.Select(e => "{" + e.Side + ";" + e.Type + ";" + e.Minute + ";" + e.Player + (e.Extra != null ? ";" + e.Extra : "") + "}")),
                 ["tv"] = TvDetails(g),
+                // The events' mark: the page redraws its timeline on a live update only when this changes.
+                ["timeline"] = g.Events.Count > 0 ? g.Events.Count.ToString(Inv) : "",
             };
             var meetings = Before(g).Where(x => x.Finished && x.Involves(g.Home) && x.Involves(g.Away)).ToList();
             node["h2hhome"] = meetings.Count(x => x.Winner == g.Home).ToString(Inv);
@@ -335,7 +337,8 @@ namespace WebStandIn
                 ["Previewimage"] = "http://www.newsimages.example/news/" + x.Id + ".jpg",
                 ["Date"] = Today.AddDays((int)x.N["day"]).ToString("dd-MM-yyyy", Inv),
                 ["Shorttext"] = x.N["text"],
-                ["Sourcelink"] = "http://www.newsimages.example/articles/" + x.Id,
+                // An item may come without a link (its "link" given empty).
+                ["Sourcelink"] = (string)x.N["link"] ?? "http://www.newsimages.example/articles/" + x.Id,
                 ["Teamid"] = (int)x.N["team"], ["Language"] = x.N["lang"],
                 ["Ad"] = false,
             }));

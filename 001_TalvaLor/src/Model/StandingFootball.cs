@@ -6,6 +6,12 @@ namespace TalvaLor.Model
     public class StandingFootball
     {
         public string Position { get; set; }
+        public string Team { get; set; }
+        public string Played { get; set; }
+        public string Won { get; set; }
+        public string Drawn { get; set; }
+        public string Lost { get; set; }
+        public string Goals { get; set; }
         public string Points { get; set; }
     }
 }

@@ -34,6 +34,7 @@ namespace TalvaLor.Views
                 listviewTVListingHD.ItemTemplate = ImageNameCellTemplate;
                 listviewTVListingSD.ItemTemplate = FixedImageNameCellTemplate;
                 listviewTVListingIP.ItemTemplate = SecondFixedImageNameCellTemplate;
+                datagridranking.Columns.Add(new GridTemplateColumn { MappingName = "Position", CellTemplate = CreatePositionTemplate() });
                 if (!comingfromPushNotification)
                 {
                     imgbackmanual.IsVisible = false;

@@ -274,9 +274,10 @@ namespace TalvaLor.Views
         {
             if (e.Index == 1)
             {
-                // Reloads favourites from the database when the second tab opens, but the grouped
-                // binding is not rebuilt here.
+                // Reloads favourites from the database when the second tab opens (a team page may
+                // have followed one) and shows them.
                 myteams = getAllFavoritedTeams();
+                lstviewmyteams.BindingContext = bindingwithGrouping();
             }
         }
 

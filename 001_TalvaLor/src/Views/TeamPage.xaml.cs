@@ -166,9 +166,10 @@ namespace TalvaLor.Views
 
                             Device.BeginInvokeOnMainThread(() =>
                             {
-                                // Only the Follow button is hidden here. The Remove button's
-                                // visibility is not changed by this handler.
+                                // Remove takes Follow's place, as checkifTeamAlreadyAdded shows it
+                                // for a followed team.
                                 btnfollow.IsVisible = false;
+                                btnremove.IsVisible = true;
                             });
 
                             UserDialogs.Instance.Toast(new ToastConfig(currentTeamNames.teamnamestandard + " " + TranslateExtension.Translate("added")) { Duration = TimeSpan.FromSeconds(2) });
@@ -234,12 +235,12 @@ namespace TalvaLor.Views
 
                     if (_sqlmanager.deleteFromTeamsFavorite(fav) == 1)
                     {
-                        // Only the Remove button is hidden here. The Follow button's visibility is
-                        // not changed by this handler.
+                        // Follow takes Remove's place, as for a team not followed.
                         myteams.Remove(fav);
                         Device.BeginInvokeOnMainThread(() =>
                         {
                             btnremove.IsVisible = false;
+                            btnfollow.IsVisible = true;
 
                         });
 
