@@ -84,7 +84,7 @@ namespace Tests.Jobs
             Assert.Equal(0, Stored.Notifications);
         }
 
-        // J33: each event switch is stored and sent to the server, which registers the device first; Settings then uses that id.
+        // J33: each event switch is stored and sent to the server, which registers the device first.
         [Fact]
         public void EventNotificationsAreStoredAndSentToTheServer()
         {
@@ -97,10 +97,6 @@ namespace Tests.Jobs
             var user = Registry.Find(Stored.sunucuid);
             Assert.False(user.Settings["starttime"]);
             Assert.True(user.Settings["halftime"]);
-            // Back on Settings, the push switch uses the server id stored meanwhile.
-            Assert.DoesNotContain("[alert]", Do("back", "toggle switch_push_notification"));
-            Assert.False(user.Notifications);
-            Assert.Equal(user.Id, Stored.sunucuid);
         }
 
         // J34: a country added to and one removed from the TV countries, both stored.

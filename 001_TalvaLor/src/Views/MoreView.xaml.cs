@@ -45,9 +45,9 @@ namespace TalvaLor.Views
 
         void Btnsettings_Clicked(object sender, EventArgs e)
         {
-            // The settings page gets the AppSettings as stored now (other pages may have saved a
-            // server id or the rated flag since this view loaded its copy), with the shared manager.
-            Settings settings = new Settings(_sqlmanager.getAppSettings(),_sqlmanager);
+            // The settings page gets the AppSettings object loaded here, together with the shared
+            // manager.
+            Settings settings = new Settings(_appsetting,_sqlmanager);
             NavigationPage.SetHasBackButton(settings, true);
             NavigationPage.SetHasNavigationBar(settings, true);
             Navigation.PushAsync(settings);

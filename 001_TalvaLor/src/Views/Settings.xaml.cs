@@ -32,14 +32,6 @@ namespace TalvaLor.Views
             _firsttimeloading = false;
         }
 
-        protected override void OnAppearing()
-        {
-            base.OnAppearing();
-            // NotificationSettings, opened from here, may have stored a server id meanwhile; the
-            // switches below save the whole row, so they work on the stored one.
-            _appsetting = _sqlmanager.getAppSettings();
-        }
-
 
         /// <summary>
         /// A null _appsetting leaves both switches off and both pickers unselected.
