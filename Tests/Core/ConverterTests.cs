@@ -1,6 +1,7 @@
 using System;
 using TalvaLor.Helpers;
 using Xamarin.Forms;
+using Tests.Database;
 using Xunit;
 
 namespace Tests.Core
@@ -29,7 +30,7 @@ namespace Tests.Core
         [Fact]
         public void GroupHeaderStylesACountryApartFromItsCups()
         {
-            CorePlatform.Ensure();
+            FormsPlatform.Ensure();
             var country = Header(1, new GroupHeaderConverter());
             Assert.Equal(Color.Transparent, country.BackgroundColor);
             Assert.Equal(15, country.HeightRequest);
@@ -46,7 +47,7 @@ namespace Tests.Core
         [Fact]
         public void CountryRowsAreTallerAndShownCupRowsHidden()
         {
-            CorePlatform.Ensure();
+            FormsPlatform.Ensure();
             // Internal to the app; its XAML names it as a resource.
             var converter = (IValueConverter)Activator.CreateInstance(typeof(GroupHeaderConverter).Assembly.GetType("TalvaLor.Helpers.StackCupCountryHeightConverter"), true);
             var country = Header(1, converter);

@@ -3,6 +3,7 @@ using System.IO;
 using TalvaLor.Database;
 using TalvaLor.Helpers;
 using TalvaLor.Services;
+using Tests.Database;
 using Xunit;
 
 namespace Tests.Core
@@ -25,7 +26,7 @@ namespace Tests.Core
         [Fact]
         public void GameTimesFollowTheStoredTimeZone()
         {
-            CorePlatform.Ensure();
+            FormsPlatform.Ensure();
             string folder = Path.Combine(Path.GetTempPath(), "talvalor-tz-" + Guid.NewGuid().ToString("N"));
             SQLiteDB.DataFolder = folder;
             try

@@ -1,6 +1,7 @@
 using System.Linq;
 using TalvaLor.Services;
 using Xamarin.Forms;
+using Tests.Database;
 using Xunit;
 
 namespace Tests.Core
@@ -35,7 +36,7 @@ namespace Tests.Core
         [Fact]
         public void EachSideGetsTheLayoutOfItsFormation()
         {
-            CorePlatform.Ensure();
+            FormsPlatform.Ensure();
             var home = ServiceGameDetails.getLinesUp(LineUp("H"), "");
             var away = ServiceGameDetails.getLinesUp(LineUp("A"), "");
             var squad = new ServiceGameDetailsSquad();
@@ -51,7 +52,7 @@ namespace Tests.Core
         [Fact]
         public void AnUnknownFormationFallsBackToFourFourTwo()
         {
-            CorePlatform.Ensure();
+            FormsPlatform.Ensure();
             var home = ServiceGameDetails.getLinesUp(LineUp("H"), "");
             var away = ServiceGameDetails.getLinesUp(LineUp("A"), "");
             var squad = new ServiceGameDetailsSquad();

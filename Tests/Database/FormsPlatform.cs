@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -10,7 +11,9 @@ namespace Tests.Database
 {
     /// <summary>
     /// The least of Xamarin.Forms' platform services that DependencyService needs (it lists the
-    /// loaded assemblies to find [assembly: Dependency] registrations). Set only when no host set one.
+    /// loaded assemblies to find [assembly: Dependency] registrations), and an image cache store (a
+    /// view whose Source is a URL builds a UriImageSource, whose type initializer makes its cache
+    /// folder there). Set only when no host set one.
     /// </summary>
     internal class FormsPlatform : IPlatformServices
     {
@@ -41,9 +44,24 @@ namespace Tests.Database
         public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => 14;
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest();
         public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => throw new NotSupportedException();
-        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
+        public IIsolatedStorageFile GetUserStoreForApplication() => _store;
         public void OpenUriAction(Uri uri) { }
         public void QuitApplication() { }
         public void StartTimer(TimeSpan interval, Func<bool> callback) { }
+
+        private readonly FolderList _store = new FolderList();
+
+        // Folders only; no file is ever stored, since no test loads an image.
+        private class FolderList : IIsolatedStorageFile
+        {
+            private readonly HashSet<string> _folders = new HashSet<string>();
+
+            public Task CreateDirectoryAsync(string path) { lock (_folders) { _folders.Add(path); } return Task.CompletedTask; }
+            public Task<bool> GetDirectoryExistsAsync(string path) { lock (_folders) { return Task.FromResult(_folders.Contains(path)); } }
+            public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(false);
+            public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => throw new FileNotFoundException(path);
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => throw new NotSupportedException();
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => throw new NotSupportedException();
+        }
     }
 }
