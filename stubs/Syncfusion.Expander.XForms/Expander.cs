@@ -18,54 +18,21 @@ namespace Syncfusion.XForms.Accordion
         public int Index { get; internal set; }
     }
 
-    // One item: a tappable header above its content, which shows only while IsExpanded.
+    // One item: an expander whose header tap is left to its accordion.
     [ContentProperty(nameof(Content))]
-    public class AccordionItem : StackLayout
+    public class AccordionItem : Syncfusion.XForms.Expander.SfExpander
     {
-        private readonly ContentView headerHost;
-        private readonly ContentView contentHost;
-        private bool isExpanded;
-
-        public AccordionItem()
-        {
-            headerHost = new ContentView();
-            contentHost = new ContentView { IsVisible = false };
-            var tap = new TapGestureRecognizer();
-            tap.Tapped += (s, e) => HeaderTapped?.Invoke(this, EventArgs.Empty);
-            headerHost.GestureRecognizers.Add(tap);
-            Spacing = 0;
-            Children.Add(headerHost);
-            Children.Add(contentHost);
-        }
-
         internal event EventHandler HeaderTapped;
-
-        public View Header
-        {
-            get { return headerHost.Content; }
-            set { headerHost.Content = value; }
-        }
-
-        public View Content
-        {
-            get { return contentHost.Content; }
-            set { contentHost.Content = value; }
-        }
 
         public Color HeaderBackgroundColor
         {
-            get { return headerHost.BackgroundColor; }
-            set { headerHost.BackgroundColor = value; }
+            get { return HeaderHost.BackgroundColor; }
+            set { HeaderHost.BackgroundColor = value; }
         }
 
-        public bool IsExpanded
+        internal override void OnHeaderTapped()
         {
-            get { return isExpanded; }
-            set
-            {
-                isExpanded = value;
-                contentHost.IsVisible = value;
-            }
+            HeaderTapped?.Invoke(this, EventArgs.Empty);
         }
     }
 
@@ -141,11 +108,16 @@ namespace Syncfusion.XForms.Expander
             headerHost = new ContentView();
             contentHost = new ContentView { IsVisible = false };
             var tap = new TapGestureRecognizer();
-            tap.Tapped += (s, e) => IsExpanded = !IsExpanded;
+            tap.Tapped += (s, e) => OnHeaderTapped();
             headerHost.GestureRecognizers.Add(tap);
             Spacing = 0;
             Children.Add(headerHost);
             Children.Add(contentHost);
+        }
+
+        internal ContentView HeaderHost
+        {
+            get { return headerHost; }
         }
 
         public View Header
@@ -164,6 +136,12 @@ namespace Syncfusion.XForms.Expander
         {
             get { return contentHost.IsVisible; }
             set { contentHost.IsVisible = value; }
+        }
+
+        // A header tap shows or hides the content.
+        internal virtual void OnHeaderTapped()
+        {
+            IsExpanded = !IsExpanded;
         }
     }
 }
