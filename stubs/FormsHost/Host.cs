@@ -284,11 +284,6 @@ namespace FormsHost
                         _loop.Enqueue(() => sw.IsToggled = !sw.IsToggled);
                         return null;
                     }
-                    if (element is CheckBox box)
-                    {
-                        _loop.Enqueue(() => box.IsChecked = !box.IsChecked);
-                        return null;
-                    }
                     return "not a switch: " + target;
                 case "refresh":
                     if (element is ListView list && list.IsPullToRefreshEnabled)

@@ -303,10 +303,6 @@ namespace FormsHost
                 {
                     return () => sw.IsToggled = !sw.IsToggled;
                 }
-                if (e is CheckBox box)
-                {
-                    return () => box.IsChecked = !box.IsChecked;
-                }
                 if (e is View view)
                 {
                     var taps = view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
@@ -356,26 +352,8 @@ namespace FormsHost
                 case DatePicker d:
                     value = d.Date.ToString("yyyy-MM-dd");
                     break;
-                case TimePicker t:
-                    value = t.Time.ToString();
-                    break;
                 case Switch sw:
                     value = sw.IsToggled ? "on" : "off";
-                    break;
-                case CheckBox c:
-                    value = c.IsChecked ? "checked" : "unchecked";
-                    break;
-                case Slider sl:
-                    value = sl.Value.ToString();
-                    break;
-                case Stepper st:
-                    value = st.Value.ToString();
-                    break;
-                case ProgressBar pb:
-                    value = pb.Progress.ToString();
-                    break;
-                case ActivityIndicator a:
-                    value = a.IsRunning ? "running" : "stopped";
                     break;
                 case WebView w:
                     value = w.Source is UrlWebViewSource url ? url.Url
