@@ -2,7 +2,7 @@
 # The start command: starts the server stand-in (stubs/WebStandIn) on 127.0.0.1:18480 (or
 # $WEBSTANDIN_PORT), points the app's web hosts at it, and runs the app in the host stand-in
 # (stubs/FormsHost), which reads the user's commands, one a line, on standard input and prints the
-# screen after each.
+# screen after each. The phone's clock is at UTC+1 (TZ), the zone of the server's kick-off times.
 #   bash start.sh [--fresh] [--notification SPORT GAMEID]
 # The app's data folder is .run/data (or $TALVALOR_DATA); a new folder makes a first run, --fresh
 # empties it first. The builds', the app's console and the stand-in's logs go to .run/.
@@ -30,4 +30,5 @@ kill -0 $server 2>/dev/null || echo "start.sh: the server stand-in did not start
 
 export HTTP_PROXY=http://127.0.0.1:$port HTTPS_PROXY=http://127.0.0.1:$port NO_PROXY=
 export SSL_CERT_FILE="$PWD/stubs/WebStandIn/ca.crt"
+export TZ=Etc/GMT-1
 dotnet stubs/FormsHost/bin/Debug/net10.0/FormsHost.dll "$@" 2>>.run/app.log

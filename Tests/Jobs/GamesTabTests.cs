@@ -33,6 +33,13 @@ namespace Tests.Jobs
             return lines.Take(at).Last(l => l.EndsWith("ListViewItem (tap)")).Trim().Split(' ')[0];
         }
 
+        /// <summary>A Premier League game's kick-off in today's list at the server (UTC+1), shown at GMT.</summary>
+        private static string AtGmt(string gameid)
+        {
+            var listed = (string)Store.Get("games/FootballList/" + WebSetup.Day(0) + "/England/Premier League/" + gameid + "/Matchtime");
+            return DateTime.ParseExact(listed, "HH:mm", null).AddHours(-1).ToString("HH:mm");
+        }
+
         [Fact]
         public void J9GroupedByCountryAndLeagueFavouritesOnTopInTheUsersZoneLanguageAndTv()
         {
@@ -40,9 +47,10 @@ namespace Tests.Jobs
             new DatabaseManager().insertFavoriteCountryCupNames(new FavoriteCountryCupNames { Sporttype = "Football", Country = "England", Cupname = "Premier League" });
             // The start image, Turkish, the first popular team, Turkey for TV listings, next.
             Do("tap 2", "tap 4", "tap imgvrt", "answer OK", "tap imgNextMyTeams", "tap 29", "answer OK", "tap imgNextMyTeams1", "wait 1");
-            // Favourites are inserted one by one at the top; 16:00 and 17:30 kick-offs at GMT show an hour earlier;
+            // Favourites are inserted one by one at the top; the server's kick-offs (UTC+1) at GMT show an hour earlier;
             // HT reads "DA" in Turkish; only Turkey's channel of the three countries that show Arsenal's game.
-            Assert.Matches("(?s)\"Favori ligler\".*\"Premier League\".*\"16:30\"\\s+\\d+ Label \"DA\".*\"15:00\"\\s+\\d+ Label \"67'\".*\"Arsenal\".*/ssport\\.png.*\"England\".*\"Spain\"", From("#listView"));
+            Assert.Matches("(?s)\"Favori ligler\".*\"Premier League\".*\"" + AtGmt("74002") + "\"\\s+\\d+ Label \"DA\".*\"" + AtGmt("74001")
+                + "\"\\s+\\d+ Label \"67'\".*\"Arsenal\".*/ssport\\.png.*\"England\".*\"Spain\"", From("#listView"));
             Assert.DoesNotContain("skysports.png", Screen);
             Assert.DoesNotContain("tv3sport.png", Screen);
         }

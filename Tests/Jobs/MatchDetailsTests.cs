@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using TalvaLor.Helpers;
+using Tests.Web;
 using WebStandIn;
 using Xamarin.Forms;
 using Xunit;
@@ -45,28 +47,24 @@ namespace Tests.Jobs
             }
         }
 
-        private static string In(TimeSpan span)
-        {
-            return DateTime.Now.Add(span).ToString("yyyy-MM-dd HH:mm");
-        }
-
         [Fact]
         public void J14HeaderAndInfoWithCountdownLastGamesAndTv()
         {
-            Restoring("74003", () =>
-            {
-                Store.Put("games/Football/74003/cupinfo/dt", In(TimeSpan.FromHours(2)));
-                Open("74003");
-                // The countdown starts two seconds after the load and ticks each second.
-                Do("wait 2");
-                Assert.Contains("#lblteam1 \"Manchester United\"", Screen);
-                Assert.Matches("#lbltimer \"01:5\\d:\\d\\d\"", Screen);
-                Assert.Contains("#lblstadium \"Old Trafford\"", Screen);
-                Assert.Contains("\"lose\"", From("#listviewLastGamesTeam1"));
-                Assert.Contains("\"Sky Sports\"", From("#listviewTVListingHD"));
-                Assert.Contains("\"TV3 Sport\"", From("#listviewTVListingSD"));
-                Assert.DoesNotContain("\"Linesup\"", Screen);
-            });
+            Open("74003");
+            // The countdown starts two seconds after the load and ticks each second, to the kick-off that
+            // today's list shows (at the server's UTC+1: the next one from now on).
+            Do("wait 2");
+            var now = DateTime.UtcNow.AddHours(1);
+            var kickoff = now.Date + TimeSpan.Parse((string)Store.Get("games/FootballList/" + WebSetup.Day(0) + "/England/Premier League/74003/Matchtime"));
+            kickoff = kickoff < now ? kickoff.AddDays(1) : kickoff;
+            var shown = TimeSpan.Parse(Regex.Match(Screen, "#lbltimer \"(\\d\\d:\\d\\d:\\d\\d)\"").Groups[1].Value);
+            Assert.InRange((kickoff - now - shown).TotalSeconds, -5, 5);
+            Assert.Contains("#lblteam1 \"Manchester United\"", Screen);
+            Assert.Contains("#lblstadium \"Old Trafford\"", Screen);
+            Assert.Contains("\"lose\"", From("#listviewLastGamesTeam1"));
+            Assert.Contains("\"Sky Sports\"", From("#listviewTVListingHD"));
+            Assert.Contains("\"TV3 Sport\"", From("#listviewTVListingSD"));
+            Assert.DoesNotContain("\"Linesup\"", Screen);
         }
 
         [Fact]
@@ -86,8 +84,9 @@ namespace Tests.Jobs
         {
             Restoring("74002", () =>
             {
-                Store.Put("games/Football/74002/cupinfo/dt", In(TimeSpan.FromHours(-1)));
                 Open("74002");
+                // A game in play today shows its status, not a countdown.
+                Assert.Contains("#lbltimer \"HT\"", Screen);
                 // The page listens 20 seconds after the timeline opens.
                 Do("tap 18", "wait 21");
                 Store.Patch("games/Football/74002", JObject.Parse("{score:'2 - 0',timeingame:\"52'\",events:'{home;goal;50;K. Walsh}',timeline:'1'}"));

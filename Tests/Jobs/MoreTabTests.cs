@@ -59,22 +59,26 @@ namespace Tests.Jobs
             }
         }
 
-        // J31: the silent mode switch is stored.
+        // J31: the silent mode switch is stored, on Settings opened again after Notification settings registered
+        // the device: the server id stored meanwhile stays.
         [Fact]
         public void SilentModeIsStored()
         {
             ToMore("btnsettings");
+            Do("tap 10", "toggle switch_goal", "back", "back", "tap btnsettings");
+            int id = Stored.sunucuid;
+            Assert.NotEqual(0, id);
             Assert.Contains("#switch_silent_mode on", Do("toggle switch_silent_mode"));
             Assert.Equal(1, Stored.SilentMode);
+            Assert.Equal(id, Stored.sunucuid);
         }
 
-        // J32: off before the device is registered (the server knows no user 0), then on registers and activates, off deactivates.
+        // J32: off on a new install, where nothing registered the device; on registers and activates, off deactivates.
         [Fact]
         public void PushSwitchRegistersTheDeviceAndSwitchesItsNotifications()
         {
-            ToMore("btnsettings");
-            Assert.Contains("\"Error SRV4228165\"", Do("toggle switch_push_notification"));
-            Do("answer OK", "toggle switch_push_notification");
+            Assert.Contains("#switch_push_notification off", ToMore("btnsettings"));
+            Assert.DoesNotContain("[alert]", Do("toggle switch_push_notification"));
             AppSettings stored = Stored;
             Assert.Equal(1, stored.Notifications);
             Assert.Equal(stored.FBKey, Registry.Find(stored.sunucuid).Token);
@@ -119,12 +123,14 @@ namespace Tests.Jobs
             Assert.Single(new DatabaseManager().getFavoritedCountryListForTV());
         }
 
-        // J35: about us, rate us: stored as rated, the store opens.
+        // J35: about us, rate us: stored as rated, the store opens; a later change on Settings keeps it.
         [Fact]
         public void RateUsFromAboutUs()
         {
             Assert.StartsWith("page AboutUs", ToMore("btnaboutus"));
             Assert.Contains("open " + Constants.getPlayStoreUrl(), Do("tap btn_rateus"));
+            Assert.Equal(1, Stored.rated);
+            Do("back", "tap btnsettings", "toggle switch_silent_mode");
             Assert.Equal(1, Stored.rated);
         }
 

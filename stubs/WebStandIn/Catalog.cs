@@ -1,5 +1,5 @@
 // Part of the server stand-in for the app's web hosts: its data (data.json) read once with the day it
-// starts as day 0, and everything computed from it: the Firebase tree of game lists, details,
+// starts as day 0 and today's games placed by the hour it starts, and everything computed from it: the Firebase tree of game lists, details,
 // statistics and tweet marks; standings; a team's fixtures; news; tweets.
 using System;
 using System.Collections.Generic;
@@ -22,10 +22,11 @@ namespace WebStandIn
         private readonly List<Game> games;
         private readonly DateTime started;
 
-        public Catalog(string json, DateTime today)
+        /// <summary>now is the time the stand-in starts, at UTC+1 like the data's kick-off times.</summary>
+        public Catalog(string json, DateTime now)
         {
             data = JObject.Parse(json);
-            Today = today.Date;
+            Today = now.Date;
             started = DateTime.Now;
             leagues = data["leagues"].Select(l => new League
             {
@@ -39,7 +40,9 @@ namespace WebStandIn
                 Base = t["base"]?.Select(x => (int)x).ToArray() ?? new int[6],
                 Squad = (data["squads"]?[(string)t["id"]] as JArray)?.Select(p => (string)p).ToList(),
             }).ToDictionary(t => t.Id);
-            games = data["games"].Select(ReadGame).OrderBy(g => g.Kickoff).ToList();
+            games = data["games"].Select(ReadGame).ToList();
+            PlaceToday(now);
+            games = games.OrderBy(g => g.Kickoff).ToList();
         }
 
         /// <summary>Day 0 of the data.</summary>
@@ -429,6 +432,35 @@ namespace WebStandIn
             }
             g.HasLineups = g.Formation1 != null && g.Home.Squad != null && g.Away.Squad != null;
             return g;
+        }
+
+        /// <summary>
+        /// Today's games by the hour the stand-in starts: a game in play kicked off as many minutes ago as
+        /// it shows (HT as 45), the games not started kick off from the next hour on and the finished ones
+        /// two hours before this hour at the latest, each keeping the spacing of its kind's times in the data.
+        /// </summary>
+        private void PlaceToday(DateTime now)
+        {
+            var hour = now.Date.AddHours(now.Hour);
+            var today = games.Where(g => g.Day == 0).ToList();
+            var firstWaiting = today.Where(g => !g.Started).Select(g => g.Kickoff).DefaultIfEmpty().Min();
+            var lastFinished = today.Where(g => g.Finished).Select(g => g.Kickoff).DefaultIfEmpty().Max();
+            foreach (var g in today)
+            {
+                if (!g.Started)
+                {
+                    g.Kickoff = hour.AddHours(1) + (g.Kickoff - firstWaiting);
+                }
+                else if (g.Finished)
+                {
+                    g.Kickoff = hour.AddHours(-2) - (lastFinished - g.Kickoff);
+                }
+                else
+                {
+                    g.Kickoff = hour.AddMinutes(now.Minute - (g.Status == "HT" ? 45 : int.Parse(g.Status.TrimEnd('\''), Inv)));
+                }
+                g.Time = g.Kickoff.ToString("HH:mm", Inv);
+            }
         }
 
         private static string Resolve(Team team, string player)

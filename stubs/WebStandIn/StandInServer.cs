@@ -29,7 +29,8 @@ namespace WebStandIn
         /// <summary>Its data (data.json unless other JSON text is given), Firebase tree and registrations.</summary>
         public StandInServer(string dataJson = null)
         {
-            Data = new Catalog(dataJson ?? CertificateAuthority.Resource("data.json"), DateTime.Today);
+            // The data's times are at UTC+1, as the app's games list takes them.
+            Data = new Catalog(dataJson ?? CertificateAuthority.Resource("data.json"), DateTime.UtcNow.AddHours(1));
             Store = new FirebaseStore(Data.BuildFirebaseTree());
             Router = new Router(Data, Store);
         }

@@ -20,8 +20,8 @@ CREATE TABLE AppSettings (
     appstartcount INTEGER,
     rated INTEGER
 );
--- First run: FirstTime = 1 starts the wizard; English, UTC, notifications on, not registered.
-INSERT INTO AppSettings VALUES (1,'',1,'','','EN','0',0,1,1,0,'Football',0,0,0);
+-- First run: FirstTime = 1 starts the wizard; English, UTC, notifications off, not registered.
+INSERT INTO AppSettings VALUES (1,'',1,'','','EN','0',0,0,1,0,'Football',0,0,0);
 
 CREATE TABLE NotificationSettings (
     id INTEGER PRIMARY KEY NOT NULL,

@@ -45,8 +45,9 @@ namespace TalvaLor.Views
 
         void Btnsettings_Clicked(object sender, EventArgs e)
         {
-            // The settings page gets the AppSettings object loaded here, together with the shared
-            // manager.
+            // The settings page gets the AppSettings row as it is stored now, loaded here, together
+            // with the shared manager.
+            _appsetting = _sqlmanager.getAppSettings();
             Settings settings = new Settings(_appsetting,_sqlmanager);
             NavigationPage.SetHasBackButton(settings, true);
             NavigationPage.SetHasNavigationBar(settings, true);
