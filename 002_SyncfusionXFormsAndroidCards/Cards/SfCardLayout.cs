@@ -84,15 +84,6 @@ namespace Syncfusion.XForms.Cards
                 VisibleCardIndex = Children.Count - 1;
         }
 
-        protected override void OnRemoved(View view)
-        {
-            base.OnRemoved(view);
-            if (view is SfCardView card)
-                card.CardLayout = null;
-            if (VisibleCardIndex >= Children.Count)
-                VisibleCardIndex = Children.Count - 1;
-        }
-
         protected override void LayoutChildren(double x, double y, double width, double height)
         {
             foreach (var child in Children)

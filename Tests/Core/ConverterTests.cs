@@ -1,7 +1,6 @@
 using System;
 using TalvaLor.Helpers;
 using Xamarin.Forms;
-using Tests.Database;
 using Xunit;
 
 namespace Tests.Core
@@ -30,7 +29,6 @@ namespace Tests.Core
         [Fact]
         public void GroupHeaderStylesACountryApartFromItsCups()
         {
-            FormsPlatform.Ensure();
             var country = Header(1, new GroupHeaderConverter());
             Assert.Equal(Color.Transparent, country.BackgroundColor);
             Assert.Equal(15, country.HeightRequest);
@@ -47,7 +45,6 @@ namespace Tests.Core
         [Fact]
         public void CountryRowsAreTallerAndShownCupRowsHidden()
         {
-            FormsPlatform.Ensure();
             // Internal to the app; its XAML names it as a resource.
             var converter = (IValueConverter)Activator.CreateInstance(typeof(GroupHeaderConverter).Assembly.GetType("TalvaLor.Helpers.StackCupCountryHeightConverter"), true);
             var country = Header(1, converter);

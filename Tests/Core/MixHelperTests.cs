@@ -1,9 +1,10 @@
 using System;
 using System.IO;
+using FormsHost;
 using TalvaLor.Database;
 using TalvaLor.Helpers;
 using TalvaLor.Services;
-using Tests.Database;
+using Xamarin.Forms;
 using Xunit;
 
 namespace Tests.Core
@@ -26,9 +27,9 @@ namespace Tests.Core
         [Fact]
         public void GameTimesFollowTheStoredTimeZone()
         {
-            FormsPlatform.Ensure();
             string folder = Path.Combine(Path.GetTempPath(), "talvalor-tz-" + Guid.NewGuid().ToString("N"));
-            SQLiteDB.DataFolder = folder;
+            Device.PlatformServices = new HostPlatformServices(new UiLoop(), null, Path.Combine(folder, "isolated"));
+            Environment.SetEnvironmentVariable(SQLiteDB.DataFolderVariable, folder);
             try
             {
                 var db = new DatabaseManager();
@@ -47,7 +48,7 @@ namespace Tests.Core
             }
             finally
             {
-                SQLiteDB.DataFolder = null;
+                Environment.SetEnvironmentVariable(SQLiteDB.DataFolderVariable, null);
                 Directory.Delete(folder, true);
             }
         }

@@ -1,7 +1,8 @@
+using System.IO;
 using System.Linq;
+using FormsHost;
 using TalvaLor.Services;
 using Xamarin.Forms;
-using Tests.Database;
 using Xunit;
 
 namespace Tests.Core
@@ -12,6 +13,12 @@ namespace Tests.Core
     /// </summary>
     public class SquadTests
     {
+        // The pitch's images are URLs: their cache lives in the platform's app storage.
+        public SquadTests()
+        {
+            Device.PlatformServices = new HostPlatformServices(new UiLoop(), null, Path.Combine(Path.GetTempPath(), "talvalor-squad"));
+        }
+
         private static string LineUp(string side)
         {
             return string.Join(",", Enumerable.Range(1, 16).Select(i => "{" + i + ";" + side + i + ";" + i + ";pos" + i + "}"));
@@ -36,7 +43,6 @@ namespace Tests.Core
         [Fact]
         public void EachSideGetsTheLayoutOfItsFormation()
         {
-            FormsPlatform.Ensure();
             var home = ServiceGameDetails.getLinesUp(LineUp("H"), "");
             var away = ServiceGameDetails.getLinesUp(LineUp("A"), "");
             var squad = new ServiceGameDetailsSquad();
@@ -52,7 +58,6 @@ namespace Tests.Core
         [Fact]
         public void AnUnknownFormationFallsBackToFourFourTwo()
         {
-            FormsPlatform.Ensure();
             var home = ServiceGameDetails.getLinesUp(LineUp("H"), "");
             var away = ServiceGameDetails.getLinesUp(LineUp("A"), "");
             var squad = new ServiceGameDetailsSquad();

@@ -79,6 +79,7 @@ namespace Tests.Jobs
         public async Task J11LiveGamesFollowAScoreChangedAtTheServer()
         {
             var path = "games/FootballList/" + WebSetup.Day(0) + "/England/Premier League/74001/Score1";
+            var finished = "games/FootballList/" + WebSetup.Day(0) + "/Turkey/Super Lig/74008/Timeingame";
             var saved = Store.Get(path);
             try
             {
@@ -89,10 +90,15 @@ namespace Tests.Jobs
                 await WebSetup.Put("https://sports-listings.example/" + path.Replace(" ", "%20") + ".json", "\"3\"");
                 Do("wait 2");
                 Assert.Matches("\"67'\"\\s+\\d+ Label \"3\"", From("#listView_live"));
+                // A game that finishes leaves the live list.
+                Store.Put(finished, "FT");
+                Do("wait 2");
+                Assert.DoesNotContain("\"Fenerbahçe\"", From("#listView_live"));
             }
             finally
             {
                 Store.Put(path, saved);
+                Store.Put(finished, "81'");
             }
         }
 

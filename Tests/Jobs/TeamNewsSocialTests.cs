@@ -31,6 +31,8 @@ namespace Tests.Jobs
             Assert.StartsWith("page TeamPage", Screen);
             // The newest game first: Manchester City - Arsenal in two days.
             Assert.Contains("12 Label \"" + System.DateTime.Today.AddDays(2).ToString("dd-MM-yyyy"), Screen);
+            // An ad row stands after the first three games.
+            Assert.Matches("35 ListViewItem \\(tap\\)\\s+36 AdMobView", Screen);
             Do("tap btnfollow", "answer OK");
             Assert.True(Follows(666));
             Assert.Contains("#btnremove", Screen);

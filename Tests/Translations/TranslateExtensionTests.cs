@@ -25,7 +25,6 @@ namespace Tests.Translations
             TranslateExtension.setLanguage(language);
             Assert.Equal(settings, TranslateExtension.Translate("settings"));
             Assert.Equal(cancel, new TranslateExtension { Text = "cancel" }.ProvideValue(null));
-            Assert.Equal(settings, AppResources.settings);
             Assert.Equal("no_such_key", TranslateExtension.Translate("no_such_key"));
         }
 

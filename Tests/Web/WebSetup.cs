@@ -4,7 +4,6 @@ using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
 using TalvaLor.Database;
-using Tests.Database;
 using WebStandIn;
 using Xunit;
 
@@ -12,7 +11,7 @@ namespace Tests.Web
 {
     /// <summary>
     /// Starts the server stand-in in this process on the port test.sh names in HTTP_PROXY/HTTPS_PROXY
-    /// (its CA in SSL_CERT_FILE), and gives the app a fresh database folder.
+    /// (its CA in SSL_CERT_FILE), and gives the app a fresh database folder (TALVALOR_DATA).
     /// </summary>
     internal sealed class WebSetup : IDisposable
     {
@@ -21,14 +20,11 @@ namespace Tests.Web
         public WebSetup()
         {
             var proxy = Environment.GetEnvironmentVariable("HTTPS_PROXY") ?? "";
-            Assert.True(proxy.Length > 0 && Environment.GetEnvironmentVariable("SSL_CERT_FILE") != null,
-                "Run the tests with ./test.sh: it sets HTTP_PROXY, HTTPS_PROXY and SSL_CERT_FILE for the server stand-in.");
-            Server = StandInServer.EnsureStarted(new Uri(proxy).Port);
-            FormsPlatform.Ensure();
-            SQLiteDB.DataFolder = folder;
+            Assert.True(proxy.Length > 0 && Environment.GetEnvironmentVariable("SSL_CERT_FILE") != null && Environment.GetEnvironmentVariable("TZ") != null,
+                "Run the tests with ./test.sh: it sets HTTP_PROXY, HTTPS_PROXY and SSL_CERT_FILE for the server stand-in, and TZ for the phone's clock.");
+            StandInServer.EnsureStarted(new Uri(proxy).Port);
+            Environment.SetEnvironmentVariable(SQLiteDB.DataFolderVariable, folder);
         }
-
-        public StandInServer Server { get; }
 
         public static string Day(int offset)
         {
@@ -45,30 +41,9 @@ namespace Tests.Web
             }
         }
 
-        public static async Task WaitUntil(Func<bool> condition, string what)
-        {
-            // The app changes its lists on the stream's thread, so a look may meet one mid-change.
-            bool Holds()
-            {
-                try
-                {
-                    return condition();
-                }
-                catch (InvalidOperationException)
-                {
-                    return false;
-                }
-            }
-            for (int i = 0; i < 100 && !Holds(); i++)
-            {
-                await Task.Delay(100);
-            }
-            Assert.True(Holds(), "Timed out waiting until " + what);
-        }
-
         public void Dispose()
         {
-            SQLiteDB.DataFolder = null;
+            Environment.SetEnvironmentVariable(SQLiteDB.DataFolderVariable, null);
             try
             {
                 Directory.Delete(folder, true);

@@ -1,10 +1,7 @@
-// Stands in for the app's Android project (MainActivity, the push messaging service and the
-// DependencyService implementations the platform registers): the start, the push token, the back
-// button's page override, and the device services the shared code asks for.
+// Stands in for the app's Android project (MainActivity and the push messaging service): the start,
+// the push token and the back button's page override.
 using System;
-using System.Threading.Tasks;
 using TalvaLor;
-using TalvaLor.Database;
 using TalvaLor.Helpers;
 using TalvaLor.Views;
 using Xamarin.Forms;
@@ -15,21 +12,6 @@ namespace FormsHost
     {
         /// <summary>The token the push service stand-in hands this device.</summary>
         public string PushToken { get; } = "standin-" + Guid.NewGuid().ToString("N");
-
-        private static string UseDataFolder(string folder)
-        {
-            if (folder != null)
-            {
-                SQLiteDB.DataFolder = folder;
-            }
-            return SQLiteDB.GetDataFolder();
-        }
-
-        private static void RegisterDeviceServices()
-        {
-            DependencyService.Register<IDeviceHelpers, DeviceHelpers>();
-            DependencyService.Register<IAdmobInterstitialAds, InterstitialAds>();
-        }
 
         /// <summary>The push service hands over its token; it is stored when none is stored yet.</summary>
         private void HandTokenToDevice()
@@ -57,22 +39,6 @@ namespace FormsHost
                 return true;
             }
             return false;
-        }
-    }
-
-    internal sealed class DeviceHelpers : IDeviceHelpers
-    {
-        public string GetDeviceName()
-        {
-            return "FormsHost Android";
-        }
-    }
-
-    internal sealed class InterstitialAds : IAdmobInterstitialAds
-    {
-        public Task Display(string adId)
-        {
-            return Task.CompletedTask;
         }
     }
 }

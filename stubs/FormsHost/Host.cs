@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using TalvaLor.Database;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
@@ -46,14 +47,13 @@ namespace FormsHost
 
         /// <summary>
         /// Starts the app: args are empty, or "--notification SPORT GAMEID" (a push notification's
-        /// launch), and "--data DIR" for the app's data folder. Returns the first screen.
+        /// launch). Returns the first screen.
         /// </summary>
         public string Start(params string[] args)
         {
             bool notification = false;
             string sport = "";
             string gameid = "";
-            string data = null;
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--notification" && i + 2 < args.Length)
@@ -62,16 +62,11 @@ namespace FormsHost
                     sport = args[++i];
                     gameid = args[++i];
                 }
-                else if (args[i] == "--data" && i + 1 < args.Length)
-                {
-                    data = args[++i];
-                }
                 else
                 {
-                    throw new ArgumentException("usage: FormsHost [--notification SPORT GAMEID] [--data DIR]");
+                    throw new ArgumentException("usage: FormsHost [--notification SPORT GAMEID]");
                 }
             }
-            data = UseDataFolder(data);
 
             HttpWatch.Begin();
             _loop.Crashed = e =>
@@ -82,10 +77,9 @@ namespace FormsHost
                 Say("crash: " + inner.GetType().Name + ": " + inner.Message);
                 Console.Error.WriteLine(inner);
             };
-            Device.PlatformServices = new HostPlatformServices(_loop, Say, Path.Combine(data, "isolated"));
+            Device.PlatformServices = new HostPlatformServices(_loop, Say, Path.Combine(SQLiteDB.GetDataFolder(), "isolated"));
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, SystemResources>();
-            RegisterDeviceServices();
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, a) => Open(a));
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (page, a) => Open(a));
             MessagingCenter.Subscribe<Page, PromptArguments>(this, Page.PromptSignalName, (page, a) => Open(a));

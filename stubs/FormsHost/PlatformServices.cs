@@ -14,7 +14,7 @@ using Xamarin.Forms.Internals;
 
 namespace FormsHost
 {
-    internal sealed class HostPlatformServices : IPlatformServices
+    public sealed class HostPlatformServices : IPlatformServices
     {
         private readonly UiLoop _loop;
         private readonly Action<string> _say;

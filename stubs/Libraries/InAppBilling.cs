@@ -1,6 +1,5 @@
 // Stand-in for Plugin.InAppBilling (CrossInAppBilling and its abstractions): a store that knows every product
-// asked for and answers "not purchased" (PurchaseAsync gives null) unless a test's own call sets
-// CompletePurchases or Error on it.
+// asked for and answers "not purchased" (PurchaseAsync gives null).
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -22,12 +21,6 @@ namespace Plugin.InAppBilling
 
     public class InAppBillingImplementation : IInAppBilling
     {
-        // Set by a test to make the store complete a purchase.
-        public bool CompletePurchases { get; set; }
-
-        // Set by a test to make PurchaseAsync fail with this error.
-        public PurchaseError? Error { get; set; }
-
         public bool IsConnected { get; private set; }
 
         public Task<bool> ConnectAsync(ItemType itemType)
@@ -52,11 +45,7 @@ namespace Plugin.InAppBilling
         {
             if (!IsConnected)
                 throw new InAppBillingPurchaseException(PurchaseError.ServiceUnavailable);
-            if (Error.HasValue)
-                throw new InAppBillingPurchaseException(Error.Value);
-            if (!CompletePurchases)
-                return Task.FromResult<InAppBillingPurchase>(null);
-            return Task.FromResult(new InAppBillingPurchase { ProductId = productId, Payload = payload });
+            return Task.FromResult<InAppBillingPurchase>(null);
         }
     }
 }
@@ -98,9 +87,6 @@ namespace Plugin.InAppBilling.Abstractions
 
     public class InAppBillingPurchase
     {
-        public string ProductId { get; set; }
-
-        public string Payload { get; set; }
     }
 
     public interface IInAppBilling

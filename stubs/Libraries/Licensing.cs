@@ -1,5 +1,5 @@
-// Stand-in for Syncfusion.Licensing (SyncfusionLicenseProvider) and for the Syncfusion namespaces the app only
-// imports (Syncfusion.XForms.Buttons, Syncfusion.SfBusyIndicator.XForms).
+// Stand-in for Syncfusion.Licensing (SyncfusionLicenseProvider) and for the Syncfusion namespace the app only
+// imports (Syncfusion.SfBusyIndicator.XForms).
 using System.Diagnostics;
 
 namespace Syncfusion.Licensing
@@ -15,23 +15,8 @@ namespace Syncfusion.Licensing
     }
 }
 
-namespace Syncfusion.XForms.Buttons
-{
-    internal static class Placeholder
-    {
-    }
-}
-
 namespace Syncfusion.SfBusyIndicator.XForms
 {
-    internal static class Placeholder
-    {
-    }
-}
-
-namespace BareBoneTemplatev2.Helpers
-{
-    // Stand-in for a namespace of another project (BareBoneTemplatev2) that one app file imports and never uses.
     internal static class Placeholder
     {
     }

@@ -50,8 +50,6 @@ namespace WebStandIn
 
         public string NewsKey => (string)data["newsKey"];
 
-        public string MinimumAndroidVersion => (string)data["minimumAndroidVersion"];
-
         public bool HasTeam(int id)
         {
             return teams.ContainsKey(id);

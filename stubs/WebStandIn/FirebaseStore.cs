@@ -1,5 +1,5 @@
 // Part of the server stand-in for the app's Firebase databases: one JSON tree answering Firebase's REST
-// form (GET/PUT/PATCH/DELETE /<path>.json) and its streaming form (GET with Accept: text/event-stream:
+// form (GET/PUT/PATCH /<path>.json) and its streaming form (GET with Accept: text/event-stream:
 // a "put" of the node first, then a "put"/"patch" for each change at or under it).
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 // Console entry of the server stand-in (stands in for the app's web hosts; see StandInServer.cs).
-// dotnet run --project stubs/WebStandIn -- [--port 18480] [--data other.json]
+// dotnet run --project stubs/WebStandIn -- [--port 18480]
 using System;
-using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 
@@ -12,19 +11,14 @@ namespace WebStandIn
         public static int Main(string[] args)
         {
             int port = StandInServer.DefaultPort;
-            string data = null;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--port")
                 {
                     port = int.Parse(args[i + 1]);
                 }
-                else if (args[i] == "--data")
-                {
-                    data = File.ReadAllText(args[i + 1]);
-                }
             }
-            using (var server = new StandInServer(data))
+            using (var server = new StandInServer())
             {
                 server.Start(port);
                 Console.WriteLine("WebStandIn on 127.0.0.1:" + port + "; set HTTP_PROXY/HTTPS_PROXY=http://127.0.0.1:" + port

@@ -50,11 +50,6 @@ namespace WebStandIn
             {
                 return HttpAnswer.Json((store.Get(path) ?? JValue.CreateNull()).ToString(Formatting.None));
             }
-            if (method == "DELETE")
-            {
-                store.Put(path, null);
-                return HttpAnswer.Json("null");
-            }
             JToken value;
             try
             {
@@ -106,8 +101,6 @@ namespace WebStandIn
                     return new HttpAnswer(200, data.TeamSocial(r.Arg("teamid")), "text/html; charset=utf-8");
                 case "mb_save_user.php":
                     return Text(Registry.Register(r.Arg("FB")));
-                case "mb_update_user_token.php":
-                    return Text(int.TryParse(r.Arg("usd"), out var who) ? Registry.UpdateToken(who, r.Arg("FB")) : 0);
                 case "mb_user_login.php":
                     return Text(int.TryParse(r.Arg("usd"), out var login) && Registry.Login(login) ? 1 : 0);
                 case "mb_save_delete_user_team.php":
@@ -116,8 +109,6 @@ namespace WebStandIn
                     return Text(Registry.Notifications(user, r.Arg("FB"), r.Arg("islem")) ? 1 : 0);
                 case "mb_user_notification_settings.php":
                     return Text(Registry.NotificationSetting(user, r.Arg("FB"), r.Arg("islem")) ? 1 : 0);
-                case "mb_android_minimum_version.php":
-                    return Text(data.MinimumAndroidVersion);
                 default:
                     return new HttpAnswer(404, "No stand-in answer for " + r.Path);
             }
@@ -174,19 +165,6 @@ namespace WebStandIn
                 var user = new User { Id = ++nextId, Token = token };
                 users[user.Id] = user;
                 return user.Id;
-            }
-        }
-
-        public int UpdateToken(int id, string token)
-        {
-            lock (gate)
-            {
-                if (string.IsNullOrEmpty(token) || !users.TryGetValue(id, out var u))
-                {
-                    return 0;
-                }
-                u.Token = token;
-                return u.Id;
             }
         }
 

@@ -26,11 +26,11 @@ namespace WebStandIn
         private readonly CancellationTokenSource stopping = new CancellationTokenSource();
         private TcpListener listener;
 
-        /// <summary>Its data (data.json unless other JSON text is given), Firebase tree and registrations.</summary>
-        public StandInServer(string dataJson = null)
+        /// <summary>Its data (data.json), Firebase tree and registrations.</summary>
+        public StandInServer()
         {
             // The data's times are at UTC+1, as the app's games list takes them.
-            Data = new Catalog(dataJson ?? CertificateAuthority.Resource("data.json"), DateTime.UtcNow.AddHours(1));
+            Data = new Catalog(CertificateAuthority.Resource("data.json"), DateTime.UtcNow.AddHours(1));
             Store = new FirebaseStore(Data.BuildFirebaseTree());
             Router = new Router(Data, Store);
         }

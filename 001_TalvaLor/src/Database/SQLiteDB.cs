@@ -12,8 +12,8 @@ namespace TalvaLor.Database
     /// <summary>
     /// The app's IDBInterface: opens livesportphone.db in the data folder, creating it from the
     /// embedded livesportphone.sql (schema and seed rows) when the file is missing.
-    /// The data folder is DataFolder when set, else the TALVALOR_DATA environment variable, else
-    /// "TalvaLor" under the user's local application data folder.
+    /// The data folder is the TALVALOR_DATA environment variable when set, else "TalvaLor" under
+    /// the user's local application data folder.
     /// </summary>
     public class SQLiteDB : IDBInterface
     {
@@ -21,15 +21,8 @@ namespace TalvaLor.Database
         public const string DataFolderVariable = "TALVALOR_DATA";
         private const string SchemaResource = "TalvaLor.Database.livesportphone.sql";
 
-        /// <summary>Overrides the data folder for this process (tests use a fresh folder).</summary>
-        public static string DataFolder { get; set; }
-
         public static string GetDataFolder()
         {
-            if (!string.IsNullOrEmpty(DataFolder))
-            {
-                return DataFolder;
-            }
             string fromenv = Environment.GetEnvironmentVariable(DataFolderVariable);
             if (!string.IsNullOrEmpty(fromenv))
             {
