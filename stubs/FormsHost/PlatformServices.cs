@@ -1,8 +1,9 @@
 // Stands in for Xamarin.Forms' Android platform services (what Forms.Init sets up): the UI thread and
 // timers on the host's loop, Android's named sizes, hashing, app storage in a folder, opening a link,
-// the animation ticker, and the system resources.
+// the animation ticker, and the system resources; and the dependencies that Forms.Init registers.
 using System;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Security.Cryptography;
@@ -25,6 +26,18 @@ namespace FormsHost
             _loop = loop;
             _say = say;
             _storeFolder = storeFolder;
+            // As Forms.Init does at start: the [assembly: Dependency] exports of the app and the libraries it
+            // references, whatever DependencyService read on its first use.
+            var register = typeof(DependencyService).GetMethods().First(m => m.Name == "Register" && m.GetGenericArguments().Length == 1);
+            var implementor = typeof(DependencyAttribute).GetProperty("Implementor", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assembly app = typeof(TalvaLor.App).Assembly;
+            foreach (Assembly assembly in app.GetReferencedAssemblies().Select(Assembly.Load).Append(app))
+            {
+                foreach (DependencyAttribute export in assembly.GetCustomAttributes<DependencyAttribute>())
+                {
+                    register.MakeGenericMethod((Type)implementor.GetValue(export)).Invoke(null, null);
+                }
+            }
         }
 
         public bool IsInvokeRequired
