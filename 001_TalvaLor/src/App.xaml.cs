@@ -5,6 +5,7 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Net.Http;
+using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Syncfusion.Licensing;
 
@@ -72,26 +73,29 @@ namespace TalvaLor
                     {
                         if (Device.RuntimePlatform == "Android")
                         {
-                            var client = new HttpClient();
-                            // Any exception is caught here, so a failed report does not stop
-                            // startup.
-                            try
+                            Task.Run(() =>
                             {
-                                var url = Constants.getUpdateUserLoginAndroid() + uygulamasettings.sunucuid;
-                                using (var response = client.GetAsync(url).Result)
+                                var client = new HttpClient();
+                                // Any exception is caught here, so a failed report does not stop
+                                // startup.
+                                try
                                 {
-                                    using (var content = response.Content)
+                                    var url = Constants.getUpdateUserLoginAndroid() + uygulamasettings.sunucuid;
+                                    using (var response = client.GetAsync(url).Result)
                                     {
+                                        using (var content = response.Content)
+                                        {
+                                        }
                                     }
                                 }
-                            }
-                            catch (Exception)
-                            {
-                            }
-                            finally
-                            {
-                                client.Dispose();
-                            }
+                                catch (Exception)
+                                {
+                                }
+                                finally
+                                {
+                                    client.Dispose();
+                                }
+                            });
                         }
                     }
 
