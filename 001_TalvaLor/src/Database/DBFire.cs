@@ -15,6 +15,7 @@ namespace TalvaLor.Database
     {
         public GameDetailsFirebase fffff;
         private FirebaseClient client;
+        private IDisposable subscription;
 
         public DBFire()
         {
@@ -24,16 +25,18 @@ namespace TalvaLor.Database
         public String SubscribeDbChanges(String sporttype, String gameid)
         {
             GameDetailsFirebase _gamedetails = new GameDetailsFirebase();
+            subscription?.Dispose();
             var f1 = new FirebaseClient("https://YOUR_FIREBASE_PROJECT.firebaseio.com/games/" + sporttype + "/")
                  .Child(gameid)
                  .AsObservable<GameDetailsFirebase>(null, gameid)
                  .Subscribe(t =>
                  {
                      _gamedetails = t.Object;
-                     System.Console.WriteLine("PICCC" +_gamedetails.referee.ToString());
+                     System.Console.WriteLine("PICCC" + _gamedetails?.referee?.ToString());
                      }            
                  );
 
+            subscription = f1;
             if (_gamedetails != null && _gamedetails.awaylastgames != null)
             {
                 System.Console.WriteLine(_gamedetails.awaylastgames.ToString());
