@@ -396,7 +396,7 @@ namespace TalvaLor.Helpers
                 {
                     // For ru-RU several phrases are replaced with "" and are removed from the
                     // message, not translated.
-                    OriginalString = OriginalString.Replace("Match started", "xxx");
+                    OriginalString = OriginalString.Replace("Match started", "");
                 }
 
 
