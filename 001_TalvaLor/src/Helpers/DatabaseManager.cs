@@ -48,9 +48,9 @@ namespace TalvaLor.Helpers
 
             var table = _sqliteconnection.Table<AppSettings>();
             var _selectedcity = table.ToList();
-            // ToList on an empty table returns an empty list, so indexing [0] throws here instead
-            // of reaching the fallback.
-            if (_selectedcity[0] != null)
+            // ToList on an empty table returns an empty list, so the count is checked before
+            // indexing [0] and the fallback is returned.
+            if (_selectedcity.Count != 0 && _selectedcity[0] != null)
             {
                 return _selectedcity[0];
             }
