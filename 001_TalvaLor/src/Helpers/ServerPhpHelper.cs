@@ -226,7 +226,7 @@ namespace TalvaLor.Helpers
             string asas = Task.Run(() => rungetMinimumRequiredVersionAndroidAtServer()).Result;
             try
             {
-                newversion = Convert.ToDouble(asas.ToString());
+                newversion = Convert.ToDouble(asas.ToString(), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch (Exception e)
             {
