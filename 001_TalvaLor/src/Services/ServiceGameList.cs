@@ -442,10 +442,13 @@ namespace TalvaLor.Services
                 string testkey = t.Key;
                 raw_texT = t.Object.ToString();
             });
-            // Runs immediately after subscribing, before any event has set raw_texT, so it parses
-            // the initial empty string.
-            var xxx = JObject.Parse(raw_texT);
-            var categories = xxx.SelectTokens("$..Gameid").ToList();
+            // Runs immediately after subscribing, before any event has set raw_texT, so the parse
+            // is skipped while the string is still empty.
+            if (!string.IsNullOrEmpty(raw_texT))
+            {
+                var xxx = JObject.Parse(raw_texT);
+                var categories = xxx.SelectTokens("$..Gameid").ToList();
+            }
             
         }
     }
