@@ -20,6 +20,7 @@ namespace TalvaLor.Services
         public DatabaseManager sqlitemanager;
         public AppSettings app_setting;
         public List<CountryForTV> _countryForTVList;
+        private IDisposable _gamesSubscription;
 
         /// <summary>
         /// The default AppSettings stays in place if loading from the local database throws. The
@@ -675,6 +676,7 @@ namespace TalvaLor.Services
             {
                 string raw_texT = "";
 
+                _gamesSubscription?.Dispose();
                 var observable = firebaseClient
                         .Child(str_date)
                         .AsObservable<string>(null, str_date)
@@ -683,6 +685,7 @@ namespace TalvaLor.Services
                             var key = t.Key;
                             raw_texT = t.Object.ToString();
                         });
+                _gamesSubscription = observable;
 
                 // raw_texT is read straight after Subscribe returns, so it only holds data if the
                 // subscription delivered an item before then.
