@@ -31,7 +31,7 @@ namespace TalvaLor.ViewModels
 			IList<FavoriteTeamGamesList> favTeamsList = await fvtList.getGames(teamid);
 			// Keeps only the games of the first returned entry; a null service result sets the
 			// list to null.
-			_listGames = (favTeamsList != null) ? favTeamsList[0]?.Games : null;
+			ListGames = (favTeamsList != null) ? favTeamsList[0]?.Games : null;
 		}
 
 		public event PropertyChangedEventHandler PropertyChanged;
