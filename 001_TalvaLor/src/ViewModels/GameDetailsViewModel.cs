@@ -32,7 +32,7 @@ namespace TalvaLor.ViewModels
 			DBFire dbFire = new DBFire();
 			GameDetailsObject gameObject = new GameDetailsObject();
 			// Replaces the shared details with the database result for this sport and game id.
-			_gameDetailsObject = await dbFire.getGameDetails(sporttype, gameid);
+			MyGameDetailsObject = await dbFire.getGameDetails(sporttype, gameid);
 
 		}
 
