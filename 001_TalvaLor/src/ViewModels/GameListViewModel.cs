@@ -16,6 +16,7 @@ namespace TalvaLor.ViewModels
     {
         public int counter;
         List<GameListCountry> favorite_leagues;
+        private IDisposable firebaseSubscription;
         public ObservableCollection<GameListCountry> Countries { get; set; }
         public ObservableCollection<GameListGame> Games { get; set; }
         public ObservableCollection<GameListGame> GamesForListViewSelectionLeague { get; set; }
@@ -89,7 +90,8 @@ namespace TalvaLor.ViewModels
 
         public void ListenChangesFromFirebaseINHERE(string sporttype,string str_date)
         {
-            new FirebaseClient("https://your-firebase-project.firebaseio.com/games/" + sporttype + "List/").Child(str_date).AsObservable<string>(null, str_date).Subscribe(t => {
+            firebaseSubscription?.Dispose();
+            firebaseSubscription = new FirebaseClient("https://your-firebase-project.firebaseio.com/games/" + sporttype + "List/").Child(str_date).AsObservable<string>(null, str_date).Subscribe(t => {
                  callToFirebaseForListenChangesAsync(sporttype, str_date);
             });
         }
@@ -103,7 +105,7 @@ namespace TalvaLor.ViewModels
         {
             ServiceGameList service_ = new ServiceGameList();
             ObservableCollection<GameListCountry> Countries_xxxx = await service_.getGamesFromFirebase(datetouse);
-            setIntoViewModelVariables(Countries_xxxx);
+            Device.BeginInvokeOnMainThread(() => setIntoViewModelVariables(Countries_xxxx));
         }
 
 
