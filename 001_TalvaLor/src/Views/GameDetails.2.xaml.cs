@@ -176,8 +176,19 @@ namespace TalvaLor.Views
                     lbloffsidesteam1.BindingContext = _statisticsgame;
                     lbloffsidesteam2.BindingContext = _statisticsgame;
 
-                    // Rows are only ever hidden here and never made visible again, so a row hidden
-                    // on an earlier update stays hidden even if later data fills it in.
+                    // Every row is made visible first and hidden again when its data is missing, so
+                    // a row hidden on an earlier update is shown once later data fills it in.
+                    stacklayoutStatistics.IsVisible = true;
+                    stacktotalshots.IsVisible = true;
+                    stackshotsongoal.IsVisible = true;
+                    stackshotsofgoal.IsVisible = true;
+                    stackblockshots.IsVisible = true;
+                    stacksaves.IsVisible = true;
+                    stackfouls.IsVisible = true;
+                    stackyellow.IsVisible = true;
+                    stackred.IsVisible = true;
+                    stackcorners.IsVisible = true;
+                    stackoffsides.IsVisible = true;
                     if (!totalshots)
                     {
                         stacktotalshots.IsVisible = false;
@@ -236,10 +247,12 @@ namespace TalvaLor.Views
 
         /// <summary>
         /// Timer callback for the start-up delay; returning false makes Device.StartTimer run it
-        /// only once, so the Firebase listeners are attached a single time.
+        /// only once, so the timer attaches the Firebase listeners a single time.
         /// </summary>
         public bool TimerElapsedforListeningFirebase()
         {
+            DisposeListeners();
+            HookListenerLifecycle();
             ListenChangesFromFirebaseINHERE(Sporttype, Gameid);
 
             // Team social feed listeners are attached only for football matches.
@@ -249,6 +262,32 @@ namespace TalvaLor.Views
             }
 
             return false;
+        }
+
+        private IDisposable _gameListener;
+        private IDisposable _team1TweetListener;
+        private IDisposable _team2TweetListener;
+        private bool _listenerLifecycleHooked;
+
+        private void HookListenerLifecycle()
+        {
+            if (_listenerLifecycleHooked)
+            {
+                return;
+            }
+            _listenerLifecycleHooked = true;
+            Disappearing += (s, e) => DisposeListeners();
+            Appearing += (s, e) => TimerElapsedforListeningFirebase();
+        }
+
+        private void DisposeListeners()
+        {
+            _gameListener?.Dispose();
+            _gameListener = null;
+            _team1TweetListener?.Dispose();
+            _team1TweetListener = null;
+            _team2TweetListener?.Dispose();
+            _team2TweetListener = null;
         }
 
         /// <summary>
@@ -342,7 +381,7 @@ namespace TalvaLor.Views
 
         /// <summary>
         /// Opens one realtime subscription per team; every non-null update schedules a full feed
-        /// reload. The subscriptions are kept only in locals and are never disposed here.
+        /// reload. The subscriptions are kept in fields and disposed when the page disappears.
         /// </summary>
         public void ListenTweeterchanges()
         {
@@ -364,6 +403,7 @@ namespace TalvaLor.Views
                     }
 
                 ));
+            _team1TweetListener = observerforlistening_team1;
 
 
             Model.FirebaseModel.TweeterLastTweetUpdate result_team2 = new Model.FirebaseModel.TweeterLastTweetUpdate();
@@ -382,6 +422,7 @@ namespace TalvaLor.Views
                     }
                 }
                 ));
+            _team2TweetListener = observerforlistening_team2;
         }
 
         /// <summary>
@@ -506,6 +547,7 @@ System.Globalization.CultureInfo.InvariantCulture);
                 }
 
             ));
+            _gameListener = observerforlistening;
 
             // This runs right after subscribing, before any update has arrived, so result is still
             // the freshly constructed object here.
