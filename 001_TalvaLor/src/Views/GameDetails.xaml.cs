@@ -658,8 +658,9 @@ namespace TalvaLor.Views
 
         /// <summary>
         /// Preloads news, social, rankings and squad without waiting for a tab to be selected. It
-        /// does not set the *_opened flags, except that news_loaded_first_time is set, so a later
-        /// tab selection can fill them again.
+        /// does not set the other *_opened flags, except that news_loaded_first_time is set and
+        /// linesup_opened is set once the squad is drawn, so a later tab selection can fill the
+        /// others again.
         /// </summary>
         public async System.Threading.Tasks.Task GameDetailsLoadinginTimerAsync()
         {
@@ -680,6 +681,12 @@ namespace TalvaLor.Views
                 _gamedetails.HomePlayerList = ServiceGameDetails.getLinesUp(_gamedetails.Lineshome, _gamedetails.Substituteshome);
                 _gamedetails.AwayPlayerList = ServiceGameDetails.getLinesUp(_gamedetails.Linesaway, _gamedetails.Substitutesaway);
                 fillSquad(Sporttype, _gamedetails);
+                linesup_opened = true;
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    lbl_sqaud_team1_name.BindingContext = _gamedetails;
+                    lbl_sqaud_team2_name.BindingContext = _gamedetails;
+                });
             } //end if statement
         }
 
