@@ -658,7 +658,7 @@ namespace TalvaLor.Views
                                               {
                                                   _timelinetemp = ServiceGameDetails.convertTimeLineEvents(_gmm.Events);
                                               }
-                                              Console.WriteLine("OFFFFF" + _gamedetfirebase.referee.ToString());
+                                              Console.WriteLine("OFFFFF" + _gamedetfirebase.referee?.ToString());
                                               setBindingContextsLiveUpdate(_gmm, _timelinetemp);
                                           });
 
