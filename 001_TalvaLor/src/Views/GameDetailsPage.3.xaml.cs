@@ -132,9 +132,9 @@ namespace TalvaLor.Views
 
         public async Task<bool> start_on_timeline_async()
         {
-            // ConfigureAwait(false) lets the rest run off the UI thread, so the binding step below
-            // may run on a worker thread.
-            await this.LoadTimeLineTabNORMAL().ConfigureAwait(false);
+            // ConfigureAwait(true) resumes on the captured UI context, so the binding step below
+            // runs on the main thread.
+            await this.LoadTimeLineTabNORMAL().ConfigureAwait(true);
 
             setBindingContextsAtLaterForTimeline(_gamedetails);
 
