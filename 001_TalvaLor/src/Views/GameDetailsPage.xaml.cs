@@ -746,6 +746,7 @@ namespace TalvaLor.Views
 
                     // This Children.Add runs on whatever thread the caller is on, unlike the
                     // substitute lists below, which are added through the main thread.
+                    stackteamssquadX.Children.Clear();
                     stackteamssquadX.Children.Add(ServiceGameDetails.getSquad(team1playerlist, team2playerlist, ggmm.Formation1, ggmm.Formation2)); //finally , formations for teams are setted
                 
 
@@ -768,6 +769,8 @@ namespace TalvaLor.Views
                         }
 
 
+                        stackteam1subX.Children.Clear();
+                        stackteam2subX.Children.Clear();
                         stackteam1subX.Children.Add(sss1);
                         stackteam2subX.Children.Add(sss2);
 
