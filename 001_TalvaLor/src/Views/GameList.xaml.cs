@@ -23,6 +23,7 @@ namespace TalvaLor.Views
         public DateTime date_selected;
         public string sportType_;
         //==================================== END OF PUBLIC VARIABLES ====================================//
+        private bool isPolling_;
 
         public GamesList()
         {
@@ -60,12 +61,14 @@ namespace TalvaLor.Views
                     Device.StartTimer(TimeSpan.FromMilliseconds(100), TimerElapsed);
                     return false;
                 }
+                isPolling_ = false;
                 createExpanders();
                 return false;
             }
             else
             {
                 // Without a view model nothing is polled any more.
+                isPolling_ = false;
                 return false;
             }
         }
@@ -435,7 +438,7 @@ namespace TalvaLor.Views
                 {
                     UserDialogs.Instance.DatePrompt(new DatePromptConfig
                     {
-                        SelectedDate = DateTime.ParseExact(date_selected.ToString("MM/dd/yyyy"), "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture),
+                        SelectedDate = DateTime.ParseExact(date_selected.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture), "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture),
                         MinimumDate = DateTime.Today.AddDays(-2),
                         OnAction = result => this.Date_picker_DateSelectedDialogue(result),
                         IsCancellable = true
@@ -464,7 +467,7 @@ namespace TalvaLor.Views
                     StackLayoutMain.Children.Clear();
                     // Stored before it is formatted, since the query date comes from this field.
                     date_selected = result.SelectedDate;
-                    DateTime dateToCompare = DateTime.ParseExact(date_selected.ToString("MM/dd/yyyy"), "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                    DateTime dateToCompare = DateTime.ParseExact(date_selected.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture), "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     // The query and listener take the date as "yyyy-MM-dd".
                     string str_date = dateToCompare.ToString("yyyy-MM-dd");
                     makeCalltoFirebase(str_date);
@@ -484,7 +487,7 @@ namespace TalvaLor.Views
                 gameListViewModel_.Games.Clear();
                 StackLayoutMain.Children.Clear();
                 date_selected = date_picker.Date;
-                DateTime dateToCompare = DateTime.ParseExact(date_selected.ToString("MM/dd/yyyy"), "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                DateTime dateToCompare = DateTime.ParseExact(date_selected.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture), "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 string str_date = dateToCompare.ToString("yyyy-MM-dd");
                 makeCalltoFirebase(str_date);
                 ListenchangesFromFirebase(sportType_, str_date);
@@ -498,8 +501,9 @@ namespace TalvaLor.Views
         /// </summary>
         public async void makeCalltoFirebase(string str_date)
         {
-            if (await gameListViewModel_.getGamesFromFirebase(str_date) == true)
+            if (await gameListViewModel_.getGamesFromFirebase(str_date) == true && !isPolling_)
             {
+                isPolling_ = true;
                 Device.StartTimer(TimeSpan.FromMilliseconds(100), TimerElapsed);
             }
         }
