@@ -271,9 +271,8 @@ namespace TalvaLor.Views
                 // Each entry of Tv_logo_list becomes one page of the carousel. An empty list
                 // leaves an empty 50x40 area between the arrows.
                 __CarouselViewControl1.SetBinding(global::CarouselView.FormsPlugin.Abstractions.CarouselViewControl.ItemsSourceProperty, "Tv_logo_list");
-                // The item template makes a new CachedImage for each channel. It sets no Source
-                // binding here, so the image gets its picture only through whatever binding
-                // context the carousel hands to each page.
+                // The item template makes a new CachedImage for each channel. Its Source is bound
+                // to the page's binding context, so each page shows its own list entry's logo.
                 __DataTemplate1 = new global::Xamarin.Forms.DataTemplate (() => {
                     var __CachedImage3 = new global::FFImageLoading.Forms.CachedImage();
                     // Minimum sizes of 35 ask for at least 35x35 but allow growth up to the 50x40
@@ -282,6 +281,7 @@ namespace TalvaLor.Views
                     __CachedImage3.SetValue(VisualElement.MinimumWidthRequestProperty, 35d);
                     __CachedImage3.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
                     __CachedImage3.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Center);
+                    __CachedImage3.SetBinding(global::FFImageLoading.Forms.CachedImage.SourceProperty, ".");
                     __CachedImage3.SetValue(global::FFImageLoading.Forms.CachedImage.LoadingPlaceholderProperty, new global::FFImageLoading.Forms.ImageSourceConverter().ConvertFromInvariantString("transparent.png"));
                     __CachedImage3.SetValue(global::FFImageLoading.Forms.CachedImage.ErrorPlaceholderProperty, new global::FFImageLoading.Forms.ImageSourceConverter().ConvertFromInvariantString("transparent.png"));
                     __CachedImage3.SetValue(global::FFImageLoading.Forms.CachedImage.RetryCountProperty, 2);
