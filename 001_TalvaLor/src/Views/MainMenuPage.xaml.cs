@@ -36,10 +36,10 @@ namespace TalvaLor.Views
         protected override void OnAppearing()
         {
             DateTime _laststep = App._lastoperatedResume;
-            // The resume time is normally earlier than now, so Ts is zero or negative. Seconds is
-            // only the seconds part (-59 to 59), not the whole span.
-            var Ts = _laststep.Subtract(DateTime.Now);
-            if (Ts.Seconds < 5)
+            // The resume time is normally earlier than now, so Ts is zero or positive. TotalSeconds
+            // covers the whole span.
+            var Ts = DateTime.Now.Subtract(_laststep);
+            if (Ts.TotalSeconds < 5)
             {
                 // This is the gap from the last sleep to the last resume. A gap over 60 seconds
                 // triggers resubscribing to live games.
