@@ -171,8 +171,8 @@ namespace TalvaLor.Views
                                          var sunucuidx =  serverphp.getIDfromServer(_appsetting.FBKey).Result;
                                         if(sunucuidx==0){
                                             // When no server id can be obtained, the local delete
-                                            // stands but the grouped list keeps showing the team
-                                            // until the next rebuild.
+                                            // stands and the grouped list is rebuilt without the team.
+                                            lstviewmyteams.BindingContext = bindingwithGrouping();
                                             return;
                                             
                                         }else{
