@@ -36,7 +36,7 @@ namespace TalvaLor.Views
         public void GetStartupSettings()
         {
             _appsetting = _sqlmanager.getAppSettings();
-            ntf_setting = _sqlmanager.getNotificationSettingsDetails();
+            ntf_setting = _sqlmanager.getNotificationSettingsDetails() ?? new Model.DBModel.NotificationSettings();
             // When no settings row is stored, every switch keeps its default off state.
             if (ntf_setting != null)
             {
@@ -137,16 +137,16 @@ namespace TalvaLor.Views
         }
 
         //update the server as well
-        public void runChangesAtTheServer(string _action)
+        public async void runChangesAtTheServer(string _action)
         {
             ServerPhpHelper sphp = new ServerPhpHelper();
 
             //gather server side id code if was not with the application settings
             if (_appsetting.sunucuid == 0)
             {
-                // Result blocks the calling thread, which for a Toggled handler is the UI thread,
-                // until the server answers.
-                int _sunucuid = sphp.getIDfromServer(_appsetting.FBKey).Result;
+                // The lookup is awaited, so the calling thread, which for a Toggled handler is the
+                // UI thread, stays free until the server answers.
+                int _sunucuid = await sphp.getIDfromServer(_appsetting.FBKey);
                 // A returned 0 means no id is known. The change is then never sent, although the
                 // local setting has already been saved.
                 if(_sunucuid == 0)
