@@ -35,9 +35,7 @@ namespace Syncfusion.XForms.Android.Cards
                         // later call.
                         if(this.density == 0 && renderer.Context != null)
                             this.density = renderer.Context.Resources.DisplayMetrics.Density;
-                        // When no combination matches, for example fading alone, objectAnimator
-                        // keeps the animator from the previous item or call, and that animator is
-                        // queued again.
+                        // When no animation is allowed for the item, nothing is queued for it.
                         if (item.AllowTranslation && item.AllowScaling && item.AllowFading)
                             objectAnimator = ObjectAnimator.OfPropertyValuesHolder(renderer, GetTranslationHolder(item.CardView), GetScaleXHolder(item.CardView), GetScaleYHolder(item.CardView), GetAlphaHolder(item.CardView));
                         else if (item.AllowTranslation && item.AllowScaling)
@@ -57,6 +55,10 @@ namespace Syncfusion.XForms.Android.Cards
                         }
                         else if (item.AllowScaling)
                             objectAnimator = ObjectAnimator.OfPropertyValuesHolder(renderer, GetScaleXHolder(item.CardView), GetScaleYHolder(item.CardView));
+                        else if (item.AllowFading)
+                            objectAnimator = ObjectAnimator.OfPropertyValuesHolder(renderer, GetAlphaHolder(item.CardView));
+                        else
+                            continue;
                         this.objectAnimator.SetDuration((long)duration);
                         this.objectAnimator.SetInterpolator(new DecelerateInterpolator());
                         this.objectAnimators.Add(this.objectAnimator);
