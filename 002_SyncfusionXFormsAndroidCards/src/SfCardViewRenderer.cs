@@ -106,7 +106,8 @@ namespace Syncfusion.XForms.Android.Cards
                     cardView.Swipe(diffence, false, false, isSwipedRight);
                     break;
                 case MotionEventActions.Up:
-                    // On release the swipe is finished, and a speed of 400 pixels per second or
+                case MotionEventActions.Cancel:
+                    // On release or cancel the swipe is finished, and a speed of 400 pixels per second or
                     // more counts as a fling; the velocity is then reset so it does not carry into
                     // the next gesture.
                     cardView.Swipe((e.RawX - touchDownX) / density, true, Math.Abs(velocityOfX) >= 400, isSwipedRight);
