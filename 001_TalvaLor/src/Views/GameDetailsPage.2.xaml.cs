@@ -368,8 +368,19 @@ namespace TalvaLor.Views
                     lbloffsidesteam1.BindingContext = this._statisticsgame;
                     lbloffsidesteam2.BindingContext = this._statisticsgame;
 
-                    // Rows are only ever hidden here. Nothing in this method sets IsVisible back
-                    // to true.
+                    // Every row is made visible first and hidden again when its data is missing, so
+                    // a row or block hidden on an earlier load is shown once later data fills it in.
+                    this.stacklayoutStatistics.IsVisible = true;
+                    this.stacktotalshots.IsVisible = true;
+                    this.stackshotsongoal.IsVisible = true;
+                    this.stackshotsofgoal.IsVisible = true;
+                    this.stackblockshots.IsVisible = true;
+                    this.stacksaves.IsVisible = true;
+                    this.stackfouls.IsVisible = true;
+                    this.stackyellow.IsVisible = true;
+                    this.stackred.IsVisible = true;
+                    this.stackcorners.IsVisible = true;
+                    this.stackoffsides.IsVisible = true;
                     if (!totalshots)
                     {
                         this.stacktotalshots.IsVisible = false;
@@ -426,10 +437,12 @@ namespace TalvaLor.Views
 
         /// <summary>
         /// Returning false makes a Device.StartTimer callback run once. Each call opens new
-        /// realtime subscriptions.
+        /// realtime subscriptions in place of the earlier ones.
         /// </summary>
         public bool TimerElapsedforListeningFirebase()
         {
+            DisposeListeners();
+            HookListenerLifecycle();
             ListenChangesFromFirebaseINHERE(this.sporttype, this.gameid);
 
             if (this.sporttype == "Football")
@@ -440,6 +453,35 @@ namespace TalvaLor.Views
             }
 
             return false;
+        }
+
+        private IDisposable _gameListener;
+        private IDisposable _team1TweetListener;
+        private IDisposable _team2TweetListener;
+        private bool _listenerLifecycleHooked;
+
+        /// <summary>
+        /// The listeners are disposed when the page disappears and opened again when it appears.
+        /// </summary>
+        private void HookListenerLifecycle()
+        {
+            if (_listenerLifecycleHooked)
+            {
+                return;
+            }
+            _listenerLifecycleHooked = true;
+            Disappearing += (s, e) => DisposeListeners();
+            Appearing += (s, e) => TimerElapsedforListeningFirebase();
+        }
+
+        private void DisposeListeners()
+        {
+            _gameListener?.Dispose();
+            _gameListener = null;
+            _team1TweetListener?.Dispose();
+            _team1TweetListener = null;
+            _team2TweetListener?.Dispose();
+            _team2TweetListener = null;
         }
 
         public async Task<bool> LoadTimeLineTabNORMAL()
@@ -550,6 +592,8 @@ namespace TalvaLor.Views
                                                });
                                            }
                                        });
+            _team1TweetListener = _tweettxt1;
+            _team2TweetListener = _tweettxt2;
 
 
         }
@@ -661,6 +705,7 @@ namespace TalvaLor.Views
                                               Console.WriteLine("OFFFFF" + _gamedetfirebase.referee?.ToString());
                                               setBindingContextsLiveUpdate(_gmm, _timelinetemp);
                                           });
+            _gameListener = _firebaseleague;
 
             // This check runs right after Subscribe returns and before the callback has run, so it
             // reads whatever _gamedetfirebase holds at that moment.
