@@ -130,7 +130,7 @@ namespace TalvaLor.Views
             _sqlmanager.updateAppSettings(_appsetting);
         }
 
-        private void OnToggledSwitchPushNotification(object sender, ToggledEventArgs e)
+        private async void OnToggledSwitchPushNotification(object sender, ToggledEventArgs e)
         {
             // Skips the single Toggled event raised when GetStartupSettings turns the switch on
             // from the stored value, so loading the page neither re-saves nor re-registers. If
@@ -161,10 +161,10 @@ namespace TalvaLor.Views
                 //eğer serverda bu kullanıcıya dair bir id yoksa olustur
                 if(_appsetting.sunucuid == 0 && _appsetting.Notifications ==1)
                 {
-                    // Result blocks the UI thread until the server replies. A server id of 0 means
-                    // none was issued, so the method stops here; Notifications stays saved as 1
-                    // locally but nothing is registered on the server.
-                    int tempserverid = (_serverphp.getIDfromServer(_appsetting.FBKey)).Result;
+                    // The lookup is awaited, so the UI thread stays free until the server replies.
+                    // A server id of 0 means none was issued, so the method stops here;
+                    // Notifications stays saved as 1 locally but nothing is registered on the server.
+                    int tempserverid = await _serverphp.getIDfromServer(_appsetting.FBKey);
                     if(tempserverid == 0)
                     {
                         return;
