@@ -21,6 +21,7 @@ namespace TalvaLor.ViewModels
         public ObservableCollection<GameListGameFastLoadingList> _gamelistfordates;
 
         public DatabaseManager _sqlmanager;
+        private IDisposable liveGamesSubscription;
         
 
         public GameListGroupingPageViewModel()
@@ -140,9 +141,10 @@ namespace TalvaLor.ViewModels
 
         public void ListenChangesFromFirebaseOnlyLiveGamesINHERE(string sporttype,string str_date)
         {
-            // Every call opens a new subscription that is never disposed. Each change under
+            // Every call opens a new subscription in place of the earlier one. Each change under
             // games/{sport}List/{date} triggers a full re-fetch for that date.
-            new FirebaseClient("https://your-firebase-project.firebaseio.com/games/" + sporttype + "List/").Child(str_date).AsObservable<string>(null, str_date).Subscribe(t => {
+            liveGamesSubscription?.Dispose();
+            liveGamesSubscription = new FirebaseClient("https://your-firebase-project.firebaseio.com/games/" + sporttype + "List/").Child(str_date).AsObservable<string>(null, str_date).Subscribe(t => {
                  callToFirebaseForListenChangesOnlyLiveGamesAsync(sporttype, str_date);
             });
         }
