@@ -56,6 +56,9 @@ namespace Tests.Cards
             Assert.False(card.IsDismissed);
             Assert.Equal((0f, 1f), (Native(card).TranslationX, Native(card).Alpha));
             Assert.True(screen.DisallowIntercept);
+            // A scrolling parent that takes a short drag sends a cancel: the card settles back too.
+            Drag(100, 100, 8, 2, 400, MotionEventActions.Cancel);
+            Assert.Equal((0f, 1f), (Native(card).TranslationX, Native(card).Alpha));
         }
 
         [Fact]
@@ -207,14 +210,14 @@ namespace Tests.Cards
 
         private static Android.Views.View Native(VisualElement element) => Platform.GetRenderer(element).View;
 
-        // Down at (x, y) px, `moves` even steps to x + dx over `ms`, up, then the main thread runs on.
-        private void Drag(float x, float y, float dx, int moves, long ms)
+        // Down at (x, y) px, `moves` even steps to x + dx over `ms`, up (or `end`), then the main thread runs on.
+        private void Drag(float x, float y, float dx, int moves, long ms, MotionEventActions end = MotionEventActions.Up)
         {
             long down = now;
             Send(down, MotionEventActions.Down, x, y, down);
             for (int i = 1; i <= moves; i++)
                 Send(down, MotionEventActions.Move, x + dx * i / moves, y, down + ms * i / moves);
-            Send(down, MotionEventActions.Up, x + dx, y, down + ms);
+            Send(down, end, x + dx, y, down + ms);
             now = down + ms + 1000;
             MainLooper.AdvanceTo(now);
         }

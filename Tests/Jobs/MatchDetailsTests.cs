@@ -118,6 +118,10 @@ namespace Tests.Jobs
             Assert.Contains("\"H. Roth\"", pitch);
             Assert.Contains("\"E. Lehmann\"", pitch);
             Assert.Contains("\"B. Frank\"", From("#stackteam1subX"));
+            // After a refresh the tab draws them again in place of the first drawing.
+            Do("tap imgrefresh", "wait 2", "tap 16", "tap 22", "wait 1");
+            Assert.Single(Regex.Matches(Screen, "\"4-1-4-1\""));
+            Assert.Single(Regex.Matches(Screen, "\"B. Frank\""));
         }
 
         [Fact]
@@ -180,13 +184,30 @@ namespace Tests.Jobs
         }
 
         // The code checks a match that has not started: no statistics on the timeline, no events.
+        // Once it has kicked off, a refresh brings its statistics to the timeline.
         [Fact]
         public void TimelineOfAMatchNotStartedHasNoStatistics()
         {
-            Open("76001");
-            Do("tap 18", "wait 1");
-            Assert.DoesNotContain("#stacklayoutStatistics", Screen);
-            Assert.DoesNotContain("ListViewItem", From("#listviewTimeLine"));
+            var statistics = Store.Get("statistics/Football/76001");
+            Restoring("76001", () =>
+            {
+                try
+                {
+                    Open("76001");
+                    Do("tap 18", "wait 1");
+                    Assert.DoesNotContain("#stacklayoutStatistics", Screen);
+                    Assert.DoesNotContain("ListViewItem", From("#listviewTimeLine"));
+                    Store.Put("games/Football/76001/cupinfo/dt", WebSetup.Day(-1) + " 17:30");
+                    Store.Put("statistics/Football/76001", Store.Get("statistics/Football/73021"));
+                    Do("tap imgrefresh", "wait 2", "tap 16", "tap 18", "wait 1");
+                    Assert.Contains("#stacklayoutStatistics", Screen);
+                    Assert.Contains("#lbltotalshotsteam1 \"18\"", Screen);
+                }
+                finally
+                {
+                    Store.Put("statistics/Football/76001", statistics);
+                }
+            });
         }
     }
 }
