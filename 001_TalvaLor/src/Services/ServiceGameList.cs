@@ -23,10 +23,10 @@ namespace TalvaLor.Services
         {
             // This client is never used; the query below builds its own client.
             var firebaseClient = new FirebaseClient("https://your-project-id.firebaseio.com/games/FootballListShort/");
-            ObservableCollection<GameListCountry> list_of_all_games_xxx = new ObservableCollection<GameListCountry>();
+            ObservableCollection<GameListCountry> list_of_countries = new ObservableCollection<GameListCountry>();
             // Sport type is fixed to "Football" regardless of caller.
-            list_of_all_games_xxx = await getGamesListWithoutGamesForDate("Football", datetouse);
-            return list_of_all_games_xxx;
+            list_of_countries = await getGamesListWithoutGamesForDate("Football", datetouse);
+            return list_of_countries;
         }
 
         /// <summary>
@@ -38,11 +38,11 @@ namespace TalvaLor.Services
         {
             var firebaseClient = new FirebaseClient("https://your-project-id.firebaseio.com/games/FootballList/");
             List<GameListFirebase> list_of_all_countries = new List<GameListFirebase>();
-            ObservableCollection<GameListCountry> list_of_all_games_xxx = new ObservableCollection<GameListCountry>();
+            ObservableCollection<GameListCountry> list_of_countries = new ObservableCollection<GameListCountry>();
             // The TV country is fixed to "Germany", so only that country's channels replace the
             // per-country TV object.
-            list_of_all_games_xxx = await getGamesForDate("Football", datetouse, "Germany");
-            return list_of_all_games_xxx;
+            list_of_countries = await getGamesForDate("Football", datetouse, "Germany");
+            return list_of_countries;
         }
 
 
@@ -56,11 +56,11 @@ namespace TalvaLor.Services
         public async Task<ObservableCollection<GameListGame>> getGamesFromFirebaseForRealUpdate(string datetouse)
         {
             var firebaseClient = new FirebaseClient("https://your-project-id.firebaseio.com/games/FootballList/");
-            ObservableCollection<GameListGame> list_of_all_games_xxx = new ObservableCollection<GameListGame>();
+            ObservableCollection<GameListGame> list_of_games = new ObservableCollection<GameListGame>();
             // Uses the same fixed "Germany" TV country as the full load, so both results agree on
             // channel text.
-            list_of_all_games_xxx = await getONLYGamesForDateLIVEUPDATE("Football", datetouse, "Germany");
-            return list_of_all_games_xxx;
+            list_of_games = await getONLYGamesForDateLIVEUPDATE("Football", datetouse, "Germany");
+            return list_of_games;
         }
 
 
@@ -74,7 +74,7 @@ namespace TalvaLor.Services
         {
             var firebaseClient = new FirebaseClient("https://your-project-id.firebaseio.com/games/FootballListShort/");
             List<SportListingFirebaseCountry> list_of_all_games = new List<SportListingFirebaseCountry>();
-            ObservableCollection<GameListCountry> list_of_all_games_xxx = new ObservableCollection<GameListCountry>();
+            ObservableCollection<GameListCountry> list_of_countries = new ObservableCollection<GameListCountry>();
 
             //  AND NOW -> GET GAMES FROM THE SERVER globally - countries with rivalcups and then the games
             //  with the recently selected TIME                                                                    
@@ -110,8 +110,8 @@ namespace TalvaLor.Services
                 // Always true once the conversion above succeeded, since an empty string would
                 // already have thrown.
                 if (priority_text != null && priority_text != "") {
-                    List<SportListingFirebaseCups> list_of_all_cups_xxx = new List<SportListingFirebaseCups>();
-                    ObservableCollection<GameListLeague> list_of_all_leagues_xxx = new ObservableCollection<GameListLeague>();
+                    List<SportListingFirebaseCups> list_of_all_cups = new List<SportListingFirebaseCups>();
+                    ObservableCollection<GameListLeague> list_of_all_leagues = new ObservableCollection<GameListLeague>();
 
                     foreach (JProperty property in country_filling.Properties()) {
                         string cup_name = property.Name.ToString();
@@ -123,26 +123,26 @@ namespace TalvaLor.Services
                             GameListLeague gameListLeague = new GameListLeague();
                             sportListingFirebaseCups.Cupname = cup_name;
                             gameListLeague.LeagueName = cup_name;
-                            list_of_all_cups_xxx.Add(sportListingFirebaseCups);
-                            list_of_all_leagues_xxx.Add(gameListLeague);
+                            list_of_all_cups.Add(sportListingFirebaseCups);
+                            list_of_all_leagues.Add(gameListLeague);
                         }
                     }
 
                     // Countries with no leagues keep Leagues unset rather than an empty
                     // collection; consumers must handle that.
-                    if (list_of_all_cups_xxx.Count > 0) {
-                        sportListingFirebaseCountry.CupsList = list_of_all_cups_xxx;
-                        gameListCountry.Leagues = list_of_all_leagues_xxx;
+                    if (list_of_all_cups.Count > 0) {
+                        sportListingFirebaseCountry.CupsList = list_of_all_cups;
+                        gameListCountry.Leagues = list_of_all_leagues;
                     }
                 }
                 // Every country is added even when it has no leagues, unlike the full load where
                 // empty leagues are dropped.
                 list_of_all_games.Add(sportListingFirebaseCountry);
-                list_of_all_games_xxx.Add(gameListCountry);
+                list_of_countries.Add(gameListCountry);
 
 
             }
-            return list_of_all_games_xxx;
+            return list_of_countries;
         }
 
 
@@ -157,7 +157,7 @@ namespace TalvaLor.Services
         {
             var firebaseClient = new FirebaseClient("https://your-project-id.firebaseio.com/games/FootballList/");
             List<SportListingFirebaseCountry> list_of_all_games = new List<SportListingFirebaseCountry>();
-            ObservableCollection<GameListCountry> list_of_all_games_xxx = new ObservableCollection<GameListCountry>();
+            ObservableCollection<GameListCountry> list_of_countries = new ObservableCollection<GameListCountry>();
 
             //  AND NOW -> GET GAMES FROM THE SERVER globally - countries with rivalcups and then the games
             //  with the recently selected TIME                                                                    
@@ -187,8 +187,8 @@ namespace TalvaLor.Services
                 gameListCountry.Sporttype = sporttype;
 
                 if (priority_text != null && priority_text != "") {
-                    List<SportListingFirebaseCups> list_of_all_cups_xxx = new List<SportListingFirebaseCups>();
-                    ObservableCollection<GameListLeague> list_of_all_leagues_xxx = new ObservableCollection<GameListLeague>();
+                    List<SportListingFirebaseCups> list_of_all_cups = new List<SportListingFirebaseCups>();
+                    ObservableCollection<GameListLeague> list_of_all_leagues = new ObservableCollection<GameListLeague>();
 
                     foreach (JProperty property in country_filling.Properties()) {
                         string cup_name = property.Name.ToString();
@@ -200,15 +200,15 @@ namespace TalvaLor.Services
 
                             gameListLeague.LeagueName = cup_name;
                             var joGameString = JObject.Parse(cup_raw_string);
-                            List<SportListingFirebaseGames> list_of_all_games_yyyyyy = new List<SportListingFirebaseGames>();
-                            ObservableCollection<GameListGame> list_of_all_games_yyyyyyy = new ObservableCollection<GameListGame>();
+                            List<SportListingFirebaseGames> list_of_firebase_games = new List<SportListingFirebaseGames>();
+                            ObservableCollection<GameListGame> list_of_league_games = new ObservableCollection<GameListGame>();
                             // Two levels of Children(): the first yields each game property, the
                             // second its value, so each token is one game object keyed by game id.
                             List<JToken> category_list = joGameString.Children().Children().ToList();
-                            foreach (var xonlygamesx in category_list) {
+                            foreach (var game_token in category_list) {
                                 // each children item - 999999999: {\"Gameid\":\"999999999\",\"Hd\":\"0\",\"Sd\":\"1\",\"Ip\":\"0\",\"Logo1\":\"http://vipleague.lv/images/og-bl-sl-5initialsws1-e6c270a7.png\",\"Logo2\":\"http://vipleague.lv/images/og-bl-sl-5fzariaercc-c868d51d.png\",\"Matchtime\":\"07:55\",\"Placement\":\"\",\"Score1\":null,\"Score2\":null,\"Team1\":\"TEST-2\",\"Team2\":\"TEST-1\",\"Timeingame\":\"00:00\"}
                                 // get single game from here
-                                string gmm_raw_string = xonlygamesx.ToString();
+                                string gmm_raw_string = game_token.ToString();
                                 // Parse failures are swallowed inside, so a malformed game yields
                                 // an object with null teams and is filtered out below.
                                 SportListingFirebaseGames sportListingFirebaseGames = extractFirebaseforGames(gmm_raw_string);
@@ -232,33 +232,33 @@ namespace TalvaLor.Services
                                 // Games missing either team are dropped, which also drops games
                                 // whose text failed to parse.
                                 if (sportListingFirebaseGames.Team1 != null && sportListingFirebaseGames.Team2 != null) {
-                                    list_of_all_games_yyyyyy.Add(sportListingFirebaseGames);
-                                    list_of_all_games_yyyyyyy.Add(gamelistgame);
+                                    list_of_firebase_games.Add(sportListingFirebaseGames);
+                                    list_of_league_games.Add(gamelistgame);
                                 }
                             }
-                            sportListingFirebaseCups.GamesList = list_of_all_games_yyyyyy;
-                            gameListLeague.Games = list_of_all_games_yyyyyyy;
+                            sportListingFirebaseCups.GamesList = list_of_firebase_games;
+                            gameListLeague.Games = list_of_league_games;
                             // Leagues with no surviving games are left out, so a country can end
                             // with Leagues unset.
                             if (sportListingFirebaseCups.GamesList.Count > 0) {
-                                list_of_all_cups_xxx.Add(sportListingFirebaseCups);
-                                list_of_all_leagues_xxx.Add(gameListLeague);
+                                list_of_all_cups.Add(sportListingFirebaseCups);
+                                list_of_all_leagues.Add(gameListLeague);
                             }
                         }
                         
                     }
-                    if (list_of_all_cups_xxx.Count > 0) {
-                        sportListingFirebaseCountry.CupsList = list_of_all_cups_xxx;
-                        gameListCountry.Leagues = list_of_all_leagues_xxx;
+                    if (list_of_all_cups.Count > 0) {
+                        sportListingFirebaseCountry.CupsList = list_of_all_cups;
+                        gameListCountry.Leagues = list_of_all_leagues;
                     }
                 }
                 // The Firebase-shaped list is built but never returned; only the GameListCountry
                 // collection leaves this method.
                 list_of_all_games.Add(sportListingFirebaseCountry);
-                list_of_all_games_xxx.Add(gameListCountry);
+                list_of_countries.Add(gameListCountry);
 
             }
-            return list_of_all_games_xxx;
+            return list_of_countries;
         }
 
 
@@ -270,7 +270,7 @@ namespace TalvaLor.Services
         {
             var firebaseClient = new FirebaseClient("https://your-project-id.firebaseio.com/games/FootballList/");
             List<SportListingFirebaseCountry> list_of_all_games = new List<SportListingFirebaseCountry>();
-            ObservableCollection<GameListGame> list_of_all_games_xxx = new ObservableCollection<GameListGame>();
+            ObservableCollection<GameListGame> list_of_games = new ObservableCollection<GameListGame>();
 
             //  AND NOW -> GET GAMES FROM THE SERVER globally - countries with rivalcups and then the games
             //  with the recently selected TIME                                                                    
@@ -296,10 +296,10 @@ namespace TalvaLor.Services
                         if (cup_name.ToLower() != "priority") {
                             var joGameString = JObject.Parse(cup_raw_string);
                             List<JToken> category_list = joGameString.Children().Children().ToList();
-                            foreach (var xonlygamesx in category_list) {
+                            foreach (var game_token in category_list) {
                                 // each children item - 999999999: {\"Gameid\":\"999999999\",\"Hd\":\"0\",\"Sd\":\"1\",\"Ip\":\"0\",\"Logo1\":\"http://vipleague.lv/images/og-bl-sl-5initialsws1-e6c270a7.png\",\"Logo2\":\"http://vipleague.lv/images/og-bl-sl-5fzariaercc-c868d51d.png\",\"Matchtime\":\"07:55\",\"Placement\":\"\",\"Score1\":null,\"Score2\":null,\"Team1\":\"TEST-2\",\"Team2\":\"TEST-1\",\"Timeingame\":\"00:00\"}
                                 // get single game from here
-                                string gmm_raw_string = xonlygamesx.ToString();
+                                string gmm_raw_string = game_token.ToString();
                                 SportListingFirebaseGames sportListingFirebaseGames = extractFirebaseforGames(gmm_raw_string);
                                 GameListGame gamelistgame = convertFirebaseGame(sportListingFirebaseGames);
                                 gamelistgame.Country = local_country_one;
@@ -314,14 +314,14 @@ namespace TalvaLor.Services
                                 }
 
                                 if (sportListingFirebaseGames.Team1 != null && sportListingFirebaseGames.Team2 != null) {
-                                    list_of_all_games_xxx.Add(gamelistgame);
+                                    list_of_games.Add(gamelistgame);
                                 }
                             }
                         }
                     }
                 }
             }
-            return list_of_all_games_xxx;
+            return list_of_games;
         }
 
 
@@ -446,8 +446,8 @@ namespace TalvaLor.Services
             // is skipped while the string is still empty.
             if (!string.IsNullOrEmpty(raw_texT))
             {
-                var xxx = JObject.Parse(raw_texT);
-                var categories = xxx.SelectTokens("$..Gameid").ToList();
+                var joDateGames = JObject.Parse(raw_texT);
+                var categories = joDateGames.SelectTokens("$..Gameid").ToList();
             }
             
         }

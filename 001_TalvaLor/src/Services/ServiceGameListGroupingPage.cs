@@ -48,8 +48,7 @@ namespace TalvaLor.Services
         public async Task<ObservableCollection<GameListGame>> getGamesFromFirebase(string datetouse)
         {
             var firebaseClient = new FirebaseClient("https://sports-listings.example/games/FootballList/");
-            var mmm = await getGamesForDate("Football", datetouse);
-            return mmm;
+            return await getGamesForDate("Football", datetouse);
         }
 
         /// <summary>
@@ -59,8 +58,7 @@ namespace TalvaLor.Services
         public async Task<ObservableCollection<GameListGame>> getOnlyLiveGamesFromFirebase(string datetouse)
         {
             var firebaseClient = new FirebaseClient("https://sports-listings.example/games/FootballList/");
-            var mmm = await getOnlyLiveGamesForDate("Football", datetouse);
-            return mmm;
+            return await getOnlyLiveGamesForDate("Football", datetouse);
         }
 
         /// <summary>
@@ -70,8 +68,7 @@ namespace TalvaLor.Services
         public async Task<ObservableCollection<GameListGame>> getGamesFromFirebaseForRealUpdate(string datetouse)
         {
             var firebaseClient = new FirebaseClient("https://sports-listings.example/games/FootballList/");
-            var mmm = await getONLYGamesForDateLIVEUPDATE("Football", datetouse);
-            return mmm;
+            return await getONLYGamesForDateLIVEUPDATE("Football", datetouse);
         }
 
 
@@ -85,8 +82,7 @@ namespace TalvaLor.Services
         public async Task<ObservableCollection<GameListGame>> getGamesFromFirebaseForRealUpdateOnlyLiveGames(string datetouse)
         {
             var firebaseClient = new FirebaseClient("https://sports-listings.example/games/FootballList/");
-            var mmm = await getONLYGamesForDateLIVEUPDATEOnlyLiveGames("Football", datetouse);
-            return mmm;
+            return await getONLYGamesForDateLIVEUPDATEOnlyLiveGames("Football", datetouse);
         }
 
         /// <summary>
@@ -111,41 +107,41 @@ namespace TalvaLor.Services
             {
                 // OnceAsync reads the whole date node in one request. Each child key is a country,
                 // and each property inside it is a cup.
-                var dinos = await firebaseClient
+                var all_countries = await firebaseClient
                   .Child(datetouse)
                   .OnceAsync<object>();
 
-                foreach (var dt in dinos)
+                foreach (var country in all_countries)
                 {
 
-                    string CurrentCountryname = dt.Key;
-                    var pp = JObject.Parse(dt.Object.ToString()).Properties();
+                    string CurrentCountryname = country.Key;
+                    var cups = JObject.Parse(country.Object.ToString()).Properties();
 
-                    foreach (JProperty rr in pp)
+                    foreach (JProperty cup in cups)
                     {
-                        if (rr != null)
+                        if (cup != null)
                         {
-                            if (rr.Name != null && rr.Value != null)
+                            if (cup.Name != null && cup.Value != null)
                             {
 
-                                string edit_country = rr.Name.ToString();
+                                string cup_name = cup.Name.ToString();
 
-                                string edit_lop = rr.Value.ToString();
+                                string cup_raw_string = cup.Value.ToString();
                                 // The "priority" entry sits beside the cups, so it is skipped, in
                                 // any letter case, rather than parsed as a cup.
-                                if (edit_country.ToLower() != "priority")
+                                if (cup_name.ToLower() != "priority")
                                 {
                                     // A cup value holds its games two levels down, so
                                     // Children().Children() flattens them into one list of game
                                     // objects.
-                                    List<JToken> childrender = JObject.Parse(edit_lop).Children().Children().ToList();
+                                    List<JToken> game_tokens = JObject.Parse(cup_raw_string).Children().Children().ToList();
 
 
-                                    foreach (Newtonsoft.Json.Linq.JToken ppe in childrender)
+                                    foreach (Newtonsoft.Json.Linq.JToken game_token in game_tokens)
                                     {
-                                        GameListGame gmm_obj = extractFirebaseforGames(ppe.ToString());
+                                        GameListGame gmm_obj = extractFirebaseforGames(game_token.ToString());
                                         gmm_obj.Country = CurrentCountryname;
-                                        gmm_obj.Cupname = edit_country;
+                                        gmm_obj.Cupname = cup_name;
                                         //Ignore bad json objects..
 
                                         if (gmm_obj != null)
@@ -187,36 +183,36 @@ namespace TalvaLor.Services
             var GameList_ORG = new ObservableCollection<GameListGame>();
             try
             {
-                var dinos = await firebaseClient
+                var all_countries = await firebaseClient
                   .Child(datetouse)
                   .OnceAsync<object>();
 
-                foreach (var dt in dinos)
+                foreach (var country in all_countries)
                 {
 
-                    string CurrentCountryname = dt.Key;
-                    var pp = JObject.Parse(dt.Object.ToString()).Properties();
+                    string CurrentCountryname = country.Key;
+                    var cups = JObject.Parse(country.Object.ToString()).Properties();
 
-                    foreach (JProperty rr in pp)
+                    foreach (JProperty cup in cups)
                     {
-                        if (rr != null)
+                        if (cup != null)
                         {
-                            if (rr.Name != null && rr.Value != null)
+                            if (cup.Name != null && cup.Value != null)
                             {
 
-                                string edit_country = rr.Name.ToString();
+                                string cup_name = cup.Name.ToString();
 
-                                string edit_lop = rr.Value.ToString();
-                                if (edit_country.ToLower() != "priority")
+                                string cup_raw_string = cup.Value.ToString();
+                                if (cup_name.ToLower() != "priority")
                                 {
-                                    List<JToken> childrender = JObject.Parse(edit_lop).Children().Children().ToList();
+                                    List<JToken> game_tokens = JObject.Parse(cup_raw_string).Children().Children().ToList();
 
 
-                                    foreach (Newtonsoft.Json.Linq.JToken ppe in childrender)
+                                    foreach (Newtonsoft.Json.Linq.JToken game_token in game_tokens)
                                     {
-                                        GameListGame gmm_obj = extractFirebaseforGames(ppe.ToString());
+                                        GameListGame gmm_obj = extractFirebaseforGames(game_token.ToString());
                                         gmm_obj.Country = CurrentCountryname;
-                                        gmm_obj.Cupname = edit_country;
+                                        gmm_obj.Cupname = cup_name;
                                         //Ignore bad json objects..
 
                                         if (gmm_obj != null)
@@ -274,36 +270,36 @@ namespace TalvaLor.Services
             var GameList_ORG = new ObservableCollection<GameListGame>();
             try
             {
-                var dinos = await firebaseClient
+                var all_countries = await firebaseClient
                   .Child(datetouse)
                   .OnceAsync<object>();
 
-                foreach (var dt in dinos)
+                foreach (var country in all_countries)
                 {
 
-                    string CurrentCountryname = dt.Key;
-                    var pp = JObject.Parse(dt.Object.ToString()).Properties();
+                    string CurrentCountryname = country.Key;
+                    var cups = JObject.Parse(country.Object.ToString()).Properties();
 
-                    foreach (JProperty rr in pp)
+                    foreach (JProperty cup in cups)
                     {
-                        if (rr != null)
+                        if (cup != null)
                         {
-                            if (rr.Name != null && rr.Value != null)
+                            if (cup.Name != null && cup.Value != null)
                             {
 
-                                string edit_country = rr.Name.ToString();
+                                string cup_name = cup.Name.ToString();
 
-                                string edit_lop = rr.Value.ToString();
-                                if (edit_country.ToLower() != "priority")
+                                string cup_raw_string = cup.Value.ToString();
+                                if (cup_name.ToLower() != "priority")
                                 {
-                                    List<JToken> childrender = JObject.Parse(edit_lop).Children().Children().ToList();
+                                    List<JToken> game_tokens = JObject.Parse(cup_raw_string).Children().Children().ToList();
 
 
-                                    foreach (Newtonsoft.Json.Linq.JToken ppe in childrender)
+                                    foreach (Newtonsoft.Json.Linq.JToken game_token in game_tokens)
                                     {
-                                        GameListGame gmm_obj = extractFirebaseforGames(ppe.ToString());
+                                        GameListGame gmm_obj = extractFirebaseforGames(game_token.ToString());
                                         gmm_obj.Country = CurrentCountryname;
-                                        gmm_obj.Cupname = edit_country;
+                                        gmm_obj.Cupname = cup_name;
                                         //Ignore bad json objects..
 
                                         if (gmm_obj != null)
@@ -347,36 +343,36 @@ namespace TalvaLor.Services
             var GameList_ORG = new ObservableCollection<GameListGame>();
             try
             {
-                var dinos = await firebaseClient
+                var all_countries = await firebaseClient
                   .Child(datetouse)
                   .OnceAsync<object>();
 
-                foreach (var dt in dinos)
+                foreach (var country in all_countries)
                 {
 
-                    string CurrentCountryname = dt.Key;
-                    var pp = JObject.Parse(dt.Object.ToString()).Properties();
+                    string CurrentCountryname = country.Key;
+                    var cups = JObject.Parse(country.Object.ToString()).Properties();
 
-                    foreach (JProperty rr in pp)
+                    foreach (JProperty cup in cups)
                     {
-                        if (rr != null)
+                        if (cup != null)
                         {
-                            if (rr.Name != null && rr.Value != null)
+                            if (cup.Name != null && cup.Value != null)
                             {
 
-                                string edit_country = rr.Name.ToString();
+                                string cup_name = cup.Name.ToString();
 
-                                string edit_lop = rr.Value.ToString();
-                                if (edit_country.ToLower() != "priority")
+                                string cup_raw_string = cup.Value.ToString();
+                                if (cup_name.ToLower() != "priority")
                                 {
-                                    List<JToken> childrender = JObject.Parse(edit_lop).Children().Children().ToList();
+                                    List<JToken> game_tokens = JObject.Parse(cup_raw_string).Children().Children().ToList();
 
 
-                                    foreach (Newtonsoft.Json.Linq.JToken ppe in childrender)
+                                    foreach (Newtonsoft.Json.Linq.JToken game_token in game_tokens)
                                     {
-                                        GameListGame gmm_obj = extractFirebaseforGames(ppe.ToString());
+                                        GameListGame gmm_obj = extractFirebaseforGames(game_token.ToString());
                                         gmm_obj.Country = CurrentCountryname;
-                                        gmm_obj.Cupname = edit_country;
+                                        gmm_obj.Cupname = cup_name;
                                         //Ignore bad json objects..
 
                                         if (gmm_obj != null)
@@ -428,10 +424,10 @@ namespace TalvaLor.Services
             try
             {
 
-                var oo = JObject.Parse(gmm_raw_string).Properties();
-                foreach (JProperty ret in oo)
+                var properties = JObject.Parse(gmm_raw_string).Properties();
+                foreach (JProperty property in properties)
                 {
-                    string DataName = ret.Name.ToString().ToLower();
+                    string DataName = property.Name.ToString().ToLower();
 
                     switch (DataName)
                     {
@@ -439,19 +435,19 @@ namespace TalvaLor.Services
                             // Convert.ToInt32 throws on non-numeric text. The catch below then
                             // shows an alert and still returns the object with only the fields
                             // read before the failure.
-                            new_obj.Gameid = Convert.ToInt32(ret.Value.ToString());
+                            new_obj.Gameid = Convert.ToInt32(property.Value.ToString());
                             break;
                         case "logo1":
-                            new_obj.Logo1 = ret.Value.ToString();
+                            new_obj.Logo1 = property.Value.ToString();
                             break;
                         case "logo2":
-                            new_obj.Logo2 = ret.Value.ToString();
+                            new_obj.Logo2 = property.Value.ToString();
                             break;
                         case "matchtime":
                             // An empty result means the text had no ':' and could not be
                             // converted. The object is then marked corrupted rather than given a
                             // blank time.
-                            string gmm_time_formated = returnFormatedGMT_Time_forGame(ret.Value.ToString());
+                            string gmm_time_formated = returnFormatedGMT_Time_forGame(property.Value.ToString());
                             if (gmm_time_formated != "")
                             {
                                 new_obj.Matchtime = gmm_time_formated;
@@ -465,32 +461,32 @@ namespace TalvaLor.Services
                             break;
 
                         case "score1":
-                            new_obj.Score1 = ret.Value.ToString();
+                            new_obj.Score1 = property.Value.ToString();
                             break;
                         case "score2":
-                            new_obj.Score2 = ret.Value.ToString();
+                            new_obj.Score2 = property.Value.ToString();
                             break;
                         case "team1":
-                            new_obj.Team1 = ret.Value.ToString();
+                            new_obj.Team1 = property.Value.ToString();
                             // Team names are cut to 27 characters. A 30-character name keeps only
                             // its first 27.
                             if (new_obj.Team1.Length > 27)
                             {
-                                new_obj.Team1 = ret.Value.ToString().Substring(0, 27);
+                                new_obj.Team1 = property.Value.ToString().Substring(0, 27);
                             }
                             break;
                         case "team2":
-                            new_obj.Team2 = ret.Value.ToString();
+                            new_obj.Team2 = property.Value.ToString();
                             if (new_obj.Team2.Length > 27)
                             {
-                                new_obj.Team2 = ret.Value.ToString().Substring(0, 27);
+                                new_obj.Team2 = property.Value.ToString().Substring(0, 27);
                             }
                             break;
 
 
                         case "timeingame":
-                            new_obj.Timeingame = CustomTranslations.TranslationsForMatchTime(ret.Value.ToString());
-                            new_obj.TimeingameColor = CustomTranslations.TranslationsForMatchTimeinColor(ret.Value.ToString());
+                            new_obj.Timeingame = CustomTranslations.TranslationsForMatchTime(property.Value.ToString());
+                            new_obj.TimeingameColor = CustomTranslations.TranslationsForMatchTimeinColor(property.Value.ToString());
 
                             // The font size follows the translated text, not the raw value. Text
                             // over 4 characters, such as a long status word, gets size 8, and
@@ -519,7 +515,7 @@ namespace TalvaLor.Services
                             if (_countryForTVList.Count > 0)
                             {
                                 
-                                JObject obj_tvs = JObject.Parse(ret.Value.ToString());
+                                JObject obj_tvs = JObject.Parse(property.Value.ToString());
                                 for (int ic = 0; ic < _countryForTVList.Count ; ic++)
                                 {
                                     if (_countryForTVList[ic] != null && _countryForTVList[ic].Country != null && obj_tvs[_countryForTVList[ic].Country.ToString()] !=null)
@@ -533,9 +529,9 @@ namespace TalvaLor.Services
                                             // "a.png" and one for "b.png".
                                             string[] multiImages = current_tv_images_data_in_search.Split(',').Where(s => s.Length > 1).ToArray();
                                             
-                                            for (int irrc = 0 ; irrc < multiImages.Length; irrc++ )
+                                            for (int imageindex = 0 ; imageindex < multiImages.Length; imageindex++ )
                                             {
-                                                channels_list.Add("http://www.tvlogos.example/images-tv-40/" + multiImages[irrc].ToString());
+                                                channels_list.Add("http://www.tvlogos.example/images-tv-40/" + multiImages[imageindex].ToString());
                                             }
                                          
                                         }
@@ -691,7 +687,7 @@ namespace TalvaLor.Services
                 // subscription delivered an item before then.
                 if (raw_texT != "")
                 {
-                    var gameids = ((JToken)JObject.Parse(raw_texT)).SelectTokens("$..Gameid").ToList();
+                    var gameids = JObject.Parse(raw_texT).SelectTokens("$..Gameid").ToList();
                 }
 
             }

@@ -54,11 +54,11 @@ namespace TalvaLor.ViewModels
         public ObservableCollection<GameListGame> checkifWehaveTheListAlreadyForTheDate(string datetocheck,string sportType_)
         {
             ObservableCollection<GameListGame> games_ = new ObservableCollection<GameListGame>();
-            foreach(GameListGameFastLoadingList glank in _gamelistfordates)
+            foreach(GameListGameFastLoadingList cachedlist in _gamelistfordates)
             {
-                if(glank.Dateoflist_ == datetocheck && glank.Sporttype == sportType_)
+                if(cachedlist.Dateoflist_ == datetocheck && cachedlist.Sporttype == sportType_)
                 {
-                    return glank.Listofgames;
+                    return cachedlist.Listofgames;
                 }
             }
             return games_;
@@ -67,66 +67,66 @@ namespace TalvaLor.ViewModels
         public async Task<bool> getGamesFromFirebase(string datetouse,string sporttype_)
         {
             Games.Clear();
-            ObservableCollection<GameListGame> Games_xxxx = new ObservableCollection<GameListGame>();
-            Games_xxxx = checkifWehaveTheListAlreadyForTheDate(datetouse,sporttype_);
+            ObservableCollection<GameListGame> fetched_games = new ObservableCollection<GameListGame>();
+            fetched_games = checkifWehaveTheListAlreadyForTheDate(datetouse,sporttype_);
 
             // An empty cached list counts as a miss. So a date with no games is fetched again on
             // every call and a new cache entry is appended each time.
-            if (Games_xxxx.Count==0)
+            if (fetched_games.Count==0)
             {
                 // The service is called with the date only. The sport is used just as part of the
                 // cache key.
-                Games_xxxx = await service_.getGamesFromFirebase(datetouse);
+                fetched_games = await service_.getGamesFromFirebase(datetouse);
                 _gamelistfordates.Add(new GameListGameFastLoadingList()
                 {
                     Dateoflist_ = datetouse,
-                    Listofgames = Games_xxxx,
+                    Listofgames = fetched_games,
                     Sporttype = sporttype_
                 });
             }
                 
             // Games is replaced by the fetched or cached collection itself. For a cache hit, edits
             // to Games, including favourite rows inserted later, also change the cached list.
-            setIntoViewModelVariables(Games_xxxx);
-            if (Games_xxxx.Count == 0)
+            setIntoViewModelVariables(fetched_games);
+            if (fetched_games.Count == 0)
                 return false;
             return true;
         }
 
         public async Task<bool> getOnlyLiveGamesFromFirebase(string datetouse, string sporttype_)
         {
-            ObservableCollection<GameListGame> Games_xxxx = new ObservableCollection<GameListGame>();
-            Games_xxxx = await service_.getOnlyLiveGamesFromFirebase(datetouse);
+            ObservableCollection<GameListGame> fetched_games = new ObservableCollection<GameListGame>();
+            fetched_games = await service_.getOnlyLiveGamesFromFirebase(datetouse);
             // The live list is only replaced while it is empty. After that, incoming live data
             // reaches GamesLive only through the real-time update methods.
             if (GamesLive.Count==0)
             {
-                setOnlyLiveGamesIntoViewModelVariables(Games_xxxx);
+                setOnlyLiveGamesIntoViewModelVariables(fetched_games);
             }
            
-            if (Games_xxxx.Count == 0)
+            if (fetched_games.Count == 0)
                 return false;
             return true;
         }
 
-        public void setOnlyLiveGamesIntoViewModelVariables(ObservableCollection<GameListGame> Gamesxxxx)
+        public void setOnlyLiveGamesIntoViewModelVariables(ObservableCollection<GameListGame> fetched_games)
         {
-            GamesLive = Gamesxxxx;
+            GamesLive = fetched_games;
         }
 
-        public void setIntoViewModelVariables(ObservableCollection<GameListGame> Gamesxxxx)
+        public void setIntoViewModelVariables(ObservableCollection<GameListGame> fetched_games)
         {
-            Games = Gamesxxxx;
-             setFVRT(Gamesxxxx);
+            Games = fetched_games;
+             setFVRT(fetched_games);
         }
 
         /// <summary>
         /// This method is async void with no await. Favourite rows are built right away, but they
         /// are inserted later on the UI thread, after setIntoViewModelVariables has returned.
         /// </summary>
-        public async void setFVRT(ObservableCollection<GameListGame> xx)
+        public async void setFVRT(ObservableCollection<GameListGame> fetched_games)
         {
-            ObservableCollection<GameListGame> fvrt_ = SetFavoriteLeaguesintoGamesList(xx);
+            ObservableCollection<GameListGame> fvrt_ = SetFavoriteLeaguesintoGamesList(fetched_games);
             Device.BeginInvokeOnMainThread(() =>
             {
                 // Each row is inserted at index 0, so the favourites end up at the top in reverse
@@ -161,11 +161,11 @@ namespace TalvaLor.ViewModels
 
         public async void getGamesFromFirebaseOnlyForLiveUPDATEOlnyLiveGames(string datetouse)
         {
-            ObservableCollection<GameListGame> Gamesxxxx = new ObservableCollection<GameListGame>();
-            Gamesxxxx = await service_.getGamesFromFirebaseForRealUpdateOnlyLiveGames(datetouse);
-            setInto_Games_ListForRealUpdateOnlyLiveGames(Gamesxxxx);
+            ObservableCollection<GameListGame> fetched_games = new ObservableCollection<GameListGame>();
+            fetched_games = await service_.getGamesFromFirebaseForRealUpdateOnlyLiveGames(datetouse);
+            setInto_Games_ListForRealUpdateOnlyLiveGames(fetched_games);
         }
-        public void setInto_Games_ListForRealUpdateOnlyLiveGamesMarch9_2020(ObservableCollection<GameListGame> Gamesxxxx)
+        public void setInto_Games_ListForRealUpdateOnlyLiveGamesMarch9_2020(ObservableCollection<GameListGame> fetched_games)
         {
             int _indexgameslive = 0;
             // The index only moves forward when the current game stays, because RemoveAt shifts
@@ -173,7 +173,7 @@ namespace TalvaLor.ViewModels
             while (_indexgameslive < GamesLive.Count)
             {
                 bool _shouldstaytolive = false;
-                GameListGame cc_live = Gamesxxxx.Where(x => x.Gameid == GamesLive[_indexgameslive].Gameid).FirstOrDefault();
+                GameListGame cc_live = fetched_games.Where(x => x.Gameid == GamesLive[_indexgameslive].Gameid).FirstOrDefault();
                 if (cc_live != null)
                 {
                     _shouldstaytolive = true;
@@ -202,34 +202,34 @@ namespace TalvaLor.ViewModels
                     _indexgameslive++;
             }
 
-            int _indexgamesxxx = 0;
-            while (_indexgamesxxx < Gamesxxxx.Count)
+            int _indexgamesfetched = 0;
+            while (_indexgamesfetched < fetched_games.Count)
             {
-                if (Gamesxxxx[_indexgamesxxx] != null)
+                if (fetched_games[_indexgamesfetched] != null)
                 {
                     // "Red" marks a game as live. Any live game not already tracked is added as
                     // the same object instance that was fetched.
-                    if (Gamesxxxx[_indexgamesxxx].TimeingameColor == "Red")
+                    if (fetched_games[_indexgamesfetched].TimeingameColor == "Red")
                     {
-                        if (GamesLive.Where(x => x.Gameid == Gamesxxxx[_indexgamesxxx].Gameid).FirstOrDefault() == null)
-                            GamesLive.Add(Gamesxxxx[_indexgamesxxx]);
+                        if (GamesLive.Where(x => x.Gameid == fetched_games[_indexgamesfetched].Gameid).FirstOrDefault() == null)
+                            GamesLive.Add(fetched_games[_indexgamesfetched]);
                     }
                 }
 
-                _indexgamesxxx++;
+                _indexgamesfetched++;
             }
 
 
             int index_in = 0;
-            while (index_in < Gamesxxxx.Count)
+            while (index_in < fetched_games.Count)
             {
-                List<GameListGame> game_check = Games.Where(x => x.Gameid == Gamesxxxx[index_in].Gameid).ToList();
+                List<GameListGame> game_check = Games.Where(x => x.Gameid == fetched_games[index_in].Gameid).ToList();
                 var cc = game_check.Count();
                 // Scanning stops at the first fetched game that is not in Games. Later games in
                 // the fetch are not updated in this pass.
                 if (cc == 0)
                 {
-                    index_in = Gamesxxxx.Count;
+                    index_in = fetched_games.Count;
                     break;
                 }
                 else
@@ -237,16 +237,16 @@ namespace TalvaLor.ViewModels
                     for (int inx = 0; inx < cc; inx++)
                     {
                         if (
-                        game_check[inx].Timeingame != Gamesxxxx[index_in].Timeingame ||
-                        game_check[inx].Score1 != Gamesxxxx[index_in].Score1 ||
-                        game_check[inx].Score2 != Gamesxxxx[index_in].Score2)
+                        game_check[inx].Timeingame != fetched_games[index_in].Timeingame ||
+                        game_check[inx].Score1 != fetched_games[index_in].Score1 ||
+                        game_check[inx].Score2 != fetched_games[index_in].Score2)
                         {
-                            foreach (GameListGame c in Games.Where(u => u.Gameid == Gamesxxxx[index_in].Gameid))
+                            foreach (GameListGame c in Games.Where(u => u.Gameid == fetched_games[index_in].Gameid))
                             {
-                                c.Timeingame = Gamesxxxx[index_in].Timeingame;
-                                c.TimeingameColor = Gamesxxxx[index_in].TimeingameColor;
-                                c.Score1 = Gamesxxxx[index_in].Score1;
-                                c.Score2 = Gamesxxxx[index_in].Score2;
+                                c.Timeingame = fetched_games[index_in].Timeingame;
+                                c.TimeingameColor = fetched_games[index_in].TimeingameColor;
+                                c.Score1 = fetched_games[index_in].Score1;
+                                c.Score2 = fetched_games[index_in].Score2;
                             }
                         }
                     }
@@ -264,14 +264,14 @@ namespace TalvaLor.ViewModels
         /// dropped, changed scores are copied into every matching row in Games, including the
         /// favourite copies, and newly live games are added.
         /// </summary>
-        public void setInto_Games_ListForRealUpdateOnlyLiveGames(ObservableCollection<GameListGame> Gamesxxxx)
+        public void setInto_Games_ListForRealUpdateOnlyLiveGames(ObservableCollection<GameListGame> fetched_games)
         {
             int _indexgameslive = 0;
             while (_indexgameslive < GamesLive.Count)
             {
                 bool _shouldstaytolive = false;
                 bool _update_the_fucking_GamesList = false;
-                GameListGame cc_live = Gamesxxxx.Where(x => x.Gameid == GamesLive[_indexgameslive].Gameid).FirstOrDefault();
+                GameListGame cc_live = fetched_games.Where(x => x.Gameid == GamesLive[_indexgameslive].Gameid).FirstOrDefault();
 
                 if (cc_live != null)
                 {
@@ -305,7 +305,7 @@ namespace TalvaLor.ViewModels
                             // The outer loop runs once per matching row, so the same values are
                             // written several times. Repeating this is harmless because the writes
                             // are idempotent.
-                            for (int cxxc = 0; cxxc < _fvrts_.Count(); cxxc++)
+                            for (int fvrtindex = 0; fvrtindex < _fvrts_.Count(); fvrtindex++)
                             {
                                 foreach (GameListGame c in Games.Where(u => u.Gameid == cc_live.Gameid))
                                 {
@@ -330,29 +330,29 @@ namespace TalvaLor.ViewModels
 
             }
 
-            int _indexgamesxxx = 0;
-            while (_indexgamesxxx < Gamesxxxx.Count)
+            int _indexgamesfetched = 0;
+            while (_indexgamesfetched < fetched_games.Count)
             {
-                if (Gamesxxxx[_indexgamesxxx] != null)
+                if (fetched_games[_indexgamesfetched] != null)
                 {
                     // Newly live games join GamesLive at the end. Duplicates are avoided by
                     // checking the game id.
-                    if (Gamesxxxx[_indexgamesxxx].TimeingameColor == "Red")
+                    if (fetched_games[_indexgamesfetched].TimeingameColor == "Red")
                     {
-                        if (GamesLive.Where(x => x.Gameid == Gamesxxxx[_indexgamesxxx].Gameid).FirstOrDefault() == null)
-                            GamesLive.Add(Gamesxxxx[_indexgamesxxx]);
+                        if (GamesLive.Where(x => x.Gameid == fetched_games[_indexgamesfetched].Gameid).FirstOrDefault() == null)
+                            GamesLive.Add(fetched_games[_indexgamesfetched]);
                     }
                 }
 
-                _indexgamesxxx++;
+                _indexgamesfetched++;
             }
         }
 
-        public void SetFavoriteLeaguesintoList(ObservableCollection<GameListGame> Gamesxxxx)
+        public void SetFavoriteLeaguesintoList(ObservableCollection<GameListGame> fetched_games)
         {
             for (int i = 0; i < _FavoriteCountryCupNames.Count; i++)
             {
-                foreach (GameListGame g in Gamesxxxx.Where(p => p.Country == _FavoriteCountryCupNames[i].Country && p.Cupname == _FavoriteCountryCupNames[i].Cupname))
+                foreach (GameListGame g in fetched_games.Where(p => p.Country == _FavoriteCountryCupNames[i].Country && p.Cupname == _FavoriteCountryCupNames[i].Cupname))
                 {
                     Games.Add(new GameListGame()
                     {
@@ -377,9 +377,9 @@ namespace TalvaLor.ViewModels
             }
         }
 
-        public ObservableCollection<GameListGame> SetFavoriteLeaguesintoGamesList(ObservableCollection<GameListGame> Gamesxxxx)
+        public ObservableCollection<GameListGame> SetFavoriteLeaguesintoGamesList(ObservableCollection<GameListGame> fetched_games)
         {
-            ObservableCollection<GameListGame> xxxx = new ObservableCollection<GameListGame>();
+            ObservableCollection<GameListGame> favoritegames = new ObservableCollection<GameListGame>();
             // Favourites are re-read from the database on every call, so leagues favourited since
             // construction are included.
             _FavoriteCountryCupNames = _sqlmanager.getAllFavoriteCountryCupNames();
@@ -388,11 +388,11 @@ namespace TalvaLor.ViewModels
             {
                 // A game is matched by both country and cup name. A league that shares its cup
                 // name with one in another country is not matched by mistake.
-                foreach (GameListGame g in Gamesxxxx.Where(p => p.Country == _FavoriteCountryCupNames[i].Country && p.Cupname == _FavoriteCountryCupNames[i].Cupname))
+                foreach (GameListGame g in fetched_games.Where(p => p.Country == _FavoriteCountryCupNames[i].Country && p.Cupname == _FavoriteCountryCupNames[i].Cupname))
                 {
                     // The favourite row is a copy with a translated country heading. It shares a
                     // Gameid with the original, which is why the live update matches both.
-                    xxxx.Add(new GameListGame()
+                    favoritegames.Add(new GameListGame()
                     {
                         Country = _favouriteLeagues,
                         Cupname = g.Cupname,
@@ -414,7 +414,7 @@ namespace TalvaLor.ViewModels
                     });
                 }
             }
-            return xxxx;
+            return favoritegames;
         }
     }
 }

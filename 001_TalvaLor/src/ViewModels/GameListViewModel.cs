@@ -47,15 +47,15 @@ namespace TalvaLor.ViewModels
 
         public List<GameListCountry> getUserFavoriteLeagues()
         {
-            List<GameListCountry> _xxxxx = new List<GameListCountry>();
+            List<GameListCountry> _favoriteleagues = new List<GameListCountry>();
 
             GameListCountry famgame1 = new GameListCountry();
             famgame1.CountryLogo = "England";
             famgame1.CountryName = "England";
             famgame1.Sporttype = "Football";
-            GameListLeague _aaa = new GameListLeague();
-            _aaa.LeagueName = "Premier League";
-            famgame1.Leagues.Add(_aaa);
+            GameListLeague _englandleague = new GameListLeague();
+            _englandleague.LeagueName = "Premier League";
+            famgame1.Leagues.Add(_englandleague);
 
             GameListCountry famgame2 = new GameListCountry()
             {
@@ -63,25 +63,25 @@ namespace TalvaLor.ViewModels
                 CountryName = "Serbia",
                 Sporttype = "Football"
             };
-            GameListLeague _xxxx = new GameListLeague();
-            _xxxx.LeagueName = "Prva Liga";
-            famgame2.Leagues.Add(_xxxx);
+            GameListLeague _serbialeague = new GameListLeague();
+            _serbialeague.LeagueName = "Prva Liga";
+            famgame2.Leagues.Add(_serbialeague);
 
             // Only the second entry is added to the list. The first one is built but never used.
-            _xxxxx.Add(famgame2);
+            _favoriteleagues.Add(famgame2);
 
-            return _xxxxx;
+            return _favoriteleagues;
         }
 
 
         public async Task<bool> getGamesFromFirebase(string datetouse)
         {
             ServiceGameList service_ = new ServiceGameList();
-            ObservableCollection<GameListCountry> Countries_xxxx = await service_.getGamesFromFirebase(datetouse);
+            ObservableCollection<GameListCountry> fetched_countries = await service_.getGamesFromFirebase(datetouse);
 
-            setIntoViewModelVariables(Countries_xxxx);
+            setIntoViewModelVariables(fetched_countries);
             
-            if (Countries_xxxx.Count == 0)
+            if (fetched_countries.Count == 0)
                 return false;
             return true;
         }
@@ -104,41 +104,41 @@ namespace TalvaLor.ViewModels
         public async void getGamesFromFirebaseOnlyForLiveUPDATE(string datetouse)
         {
             ServiceGameList service_ = new ServiceGameList();
-            ObservableCollection<GameListCountry> Countries_xxxx = await service_.getGamesFromFirebase(datetouse);
-            Device.BeginInvokeOnMainThread(() => setIntoViewModelVariables(Countries_xxxx));
+            ObservableCollection<GameListCountry> fetched_countries = await service_.getGamesFromFirebase(datetouse);
+            Device.BeginInvokeOnMainThread(() => setIntoViewModelVariables(fetched_countries));
         }
 
 
         /// <summary>
         /// Favourites are added to Countries before the sorted countries, so they appear first.
-        /// Countriesxxxx is cleared and refilled in Priority order as a side effect on the caller's
+        /// fetched_countries is cleared and refilled in Priority order as a side effect on the caller's
         /// collection.
         /// </summary>
-        public void setIntoViewModelVariables(ObservableCollection<GameListCountry> Countriesxxxx)
+        public void setIntoViewModelVariables(ObservableCollection<GameListCountry> fetched_countries)
         {
             Countries.Clear();
             Games.Clear();
             
             int countries_indexer = 0;
-            // The sorted copy is taken before Countriesxxxx is cleared. Without it, the loop below
+            // The sorted copy is taken before fetched_countries is cleared. Without it, the loop below
             // would have nothing to re-add.
-            List<GameListCountry> xxxx= Countriesxxxx.OrderBy(x => x.Priority).ToList();
-            Countriesxxxx.Clear();
+            List<GameListCountry> sortedcountries= fetched_countries.OrderBy(x => x.Priority).ToList();
+            fetched_countries.Clear();
             SetFavoriteLeaguesintoList();
-            foreach(GameListCountry gl in xxxx)
+            foreach(GameListCountry gl in sortedcountries)
             {
-                 Countriesxxxx.Add(gl);
+                 fetched_countries.Add(gl);
             }
 
-            // Favourite entries only go into Countries, not into Countriesxxxx, so their leagues
+            // Favourite entries only go into Countries, not into fetched_countries, so their leagues
             // add no games to Games.
-            while (countries_indexer < Countriesxxxx.Count)
+            while (countries_indexer < fetched_countries.Count)
             {
-                Countries.Add(Countriesxxxx[countries_indexer]);
-                for (int leagueindexer = 0; leagueindexer < Countriesxxxx[countries_indexer].Leagues.Count; leagueindexer++)
+                Countries.Add(fetched_countries[countries_indexer]);
+                for (int leagueindexer = 0; leagueindexer < fetched_countries[countries_indexer].Leagues.Count; leagueindexer++)
                 {
                     ObservableCollection<GameListGame> Gamess = new ObservableCollection<GameListGame>();
-                    Gamess = Countriesxxxx[countries_indexer].Leagues[leagueindexer].Games;
+                    Gamess = fetched_countries[countries_indexer].Leagues[leagueindexer].Games;
 
                     for (int i = 0; i < Gamess.Count; i++)
                     {
@@ -162,9 +162,9 @@ namespace TalvaLor.ViewModels
                 // saved as "Country#League", for example "Serbia#Prva Liga".
                 if (favorite_leagues[i].Leagues != null && favorite_leagues[i].Leagues[0] != null)
                 {
-                    GameListLeague _xxxx = new GameListLeague();
-                    _xxxx.LeagueName = favorite_leagues[i].CountryName + "#" + favorite_leagues[i].Leagues[0].LeagueName;
-                    favoritecountry_.Leagues.Add(_xxxx);
+                    GameListLeague _favoriteleague = new GameListLeague();
+                    _favoriteleague.LeagueName = favorite_leagues[i].CountryName + "#" + favorite_leagues[i].Leagues[0].LeagueName;
+                    favoritecountry_.Leagues.Add(_favoriteleague);
                     Countries.Add(favoritecountry_);
                 }
             }
