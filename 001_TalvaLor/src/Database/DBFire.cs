@@ -65,89 +65,89 @@ namespace TalvaLor.Database
             GameDetailsObject _gamedetailsobject = new GameDetailsObject();
             string p = client.Child(gameid).AsObservable<GameDetailsFirebase>(null, "").ToString();
 
-            var dinos = await client.Child(gameid).OnceAsync<Object>();
-            foreach (var dino in dinos)
+            var items = await client.Child(gameid).OnceAsync<Object>();
+            foreach (var item in items)
             {
-                switch (dino.Key)
+                switch (item.Key)
                 {
                     case "awaylastgames":
-                        _gamedetails.awaylastgames = dino.Object.ToString();
-                        _gamedetailsobject.Awaylastgames = dino.Object.ToString();
+                        _gamedetails.awaylastgames = item.Object.ToString();
+                        _gamedetailsobject.Awaylastgames = item.Object.ToString();
                         break;
                     case "events":
-                        _gamedetails.events = dino.Object.ToString();
-                        _gamedetailsobject.Events = dino.Object.ToString();
+                        _gamedetails.events = item.Object.ToString();
+                        _gamedetailsobject.Events = item.Object.ToString();
                         break;
                     case "formation1":
-                        _gamedetails.formation1 = dino.Object.ToString();
-                        _gamedetailsobject.Formation1 = dino.Object.ToString();
+                        _gamedetails.formation1 = item.Object.ToString();
+                        _gamedetailsobject.Formation1 = item.Object.ToString();
                         break;
                     case "formation2":
-                        _gamedetails.formation2 = dino.Object.ToString();
-                        _gamedetailsobject.Formation2 = dino.Object.ToString();
+                        _gamedetails.formation2 = item.Object.ToString();
+                        _gamedetailsobject.Formation2 = item.Object.ToString();
                         break;
                     case "h2haway":
-                        _gamedetails.h2haway = dino.Object.ToString();
-                        _gamedetailsobject.H2haway = dino.Object.ToString();
+                        _gamedetails.h2haway = item.Object.ToString();
+                        _gamedetailsobject.H2haway = item.Object.ToString();
                         break;
 
                     case "h2hdraw":
-                        _gamedetails.h2hdraw = dino.Object.ToString();
-                        _gamedetailsobject.H2hdraw = dino.Object.ToString();
+                        _gamedetails.h2hdraw = item.Object.ToString();
+                        _gamedetailsobject.H2hdraw = item.Object.ToString();
                         break;
 
                     case "h2hhome":
-                        _gamedetails.h2hhome = dino.Object.ToString();
-                        _gamedetailsobject.H2hhome = dino.Object.ToString();
+                        _gamedetails.h2hhome = item.Object.ToString();
+                        _gamedetailsobject.H2hhome = item.Object.ToString();
                         break;
 
                     case "head2head":
-                        _gamedetails.head2head = dino.Object.ToString();
-                        _gamedetailsobject.Head2head = dino.Object.ToString();
+                        _gamedetails.head2head = item.Object.ToString();
+                        _gamedetailsobject.Head2head = item.Object.ToString();
                         break;
 
                     case "homelastgames":
-                        _gamedetails.homelastgames = dino.Object.ToString();
-                        _gamedetailsobject.Homelastgames = dino.Object.ToString();
+                        _gamedetails.homelastgames = item.Object.ToString();
+                        _gamedetailsobject.Homelastgames = item.Object.ToString();
                         break;
 
                     case "logo1":
-                        _gamedetails.logo1 = dino.Object.ToString();
-                        _gamedetailsobject.Logo1 = dino.Object.ToString();
+                        _gamedetails.logo1 = item.Object.ToString();
+                        _gamedetailsobject.Logo1 = item.Object.ToString();
                         break;
 
                     case "logo2":
-                        _gamedetails.logo2 = dino.Object.ToString();
-                        _gamedetailsobject.Logo2 = dino.Object.ToString();
+                        _gamedetails.logo2 = item.Object.ToString();
+                        _gamedetailsobject.Logo2 = item.Object.ToString();
                         break;
 
                     case "playerofthegame":
-                        _gamedetails.playerofthegame = dino.Object.ToString();
-                        _gamedetailsobject.Playerofthegame = dino.Object.ToString();
+                        _gamedetails.playerofthegame = item.Object.ToString();
+                        _gamedetailsobject.Playerofthegame = item.Object.ToString();
                         break;
 
                     case "referee":
-                        _gamedetails.referee = dino.Object.ToString();
+                        _gamedetails.referee = item.Object.ToString();
                         break;
 
                     case "score":
-                        _gamedetails.score = dino.Object.ToString();
+                        _gamedetails.score = item.Object.ToString();
                         break;
 
                     case "stadium":
-                        _gamedetails.stadium = dino.Object.ToString();
+                        _gamedetails.stadium = item.Object.ToString();
                         break;
 
                     case "timeingame":
-                        _gamedetails.timeingame = dino.Object.ToString();
+                        _gamedetails.timeingame = item.Object.ToString();
                         break;
 
                     case "timeline":
-                        _gamedetails.timeline = dino.Object.ToString();
+                        _gamedetails.timeline = item.Object.ToString();
                         break;
 
                     case "cupinfo":
-                            var cc = JObject.Parse(dino.Object.ToString());
+                            var cc = JObject.Parse(item.Object.ToString());
                             if (cc != null)
                             {
                             var _cupdetails = new CupDetails();
@@ -168,7 +168,7 @@ namespace TalvaLor.Database
                             break;
 
                     case "tv":
-                            var tv = JObject.Parse(dino.Object.ToString());
+                            var tv = JObject.Parse(item.Object.ToString());
                             if (tv != null)
                             {
                                 var _tv = new TV();

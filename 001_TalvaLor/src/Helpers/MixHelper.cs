@@ -17,12 +17,12 @@ namespace TalvaLor.Helpers
             // Input not in the five-character HH:mm form gives "", as does a non-numeric hour.
             if (text.IndexOf(":") ==2 && text.Length==5)
             {
-                string _yy = text.Substring(0,2);
-                int _resyyay = 0;
+                string _hourtext = text.Substring(0,2);
+                int _hour = 0;
 
-                if (int.TryParse(_yy,out _resyyay))
+                if (int.TryParse(_hourtext,out _hour))
                 {
-                    int _newsaat = _resyyay + timedifference;
+                    int _newsaat = _hour + timedifference;
                     // The double modulo keeps negative results in 0..23, e.g. 01 - 3 = -2, which
                     // becomes 22.
                     _newsaat = ((_newsaat % 24) + 24) % 24;

@@ -10,9 +10,9 @@ namespace TalvaLor.Helpers
         public async Task<int> getIDfromServer(string FBKey) {
             int NewUserID = 0;
             if (FBKey != null && FBKey != "") {
-                string asas = await Task.Run(() => GetID(FBKey)).ConfigureAwait(false);
+                string answer = await Task.Run(() => GetID(FBKey)).ConfigureAwait(false);
                 try {
-                    String temp = asas.ToString();
+                    String temp = answer.ToString();
                     NewUserID = Convert.ToInt32(temp);
                 }
                 catch (Exception ee)
@@ -31,9 +31,9 @@ namespace TalvaLor.Helpers
         public async Task<int> updateTokenAtServer(string FBKey,string userid) {
             int NewUserID = 0;
             if (FBKey != null && FBKey != "")  {                
-                string asas = await Task.Run(() => UpdateToken(FBKey,userid));
+                string answer = await Task.Run(() => UpdateToken(FBKey,userid));
                 try {
-                    String temp = asas.ToString();
+                    String temp = answer.ToString();
                     NewUserID = Convert.ToInt32(temp);
                 }
                 catch (Exception ee)
@@ -53,10 +53,10 @@ namespace TalvaLor.Helpers
         public int saveDeleteTeamfromServer(string FBKey,int userid,int teamid,String action)
         {
             int newuserid = 0;
-            string asas = Task.Run(() => TeamActionTOServer(FBKey,userid,teamid,action)).Result.ToString();
+            string answer = Task.Run(() => TeamActionTOServer(FBKey,userid,teamid,action)).Result.ToString();
             try
             {
-                newuserid = Convert.ToInt32(asas);
+                newuserid = Convert.ToInt32(answer);
                 if (newuserid == 0)
                 {
                     Device.BeginInvokeOnMainThread(() => {
@@ -76,9 +76,9 @@ namespace TalvaLor.Helpers
             HttpClient client = new HttpClient();
             try {
                 String txtUrl = Constants.getServerSaveUserUrl() + "?device=android&FB=" + FBKey;
-                string asd = await client.GetStringAsync(txtUrl);
-                if (asd != null && asd.ToString().Length < 9) {
-                    newid = asd.ToString(); 
+                string response = await client.GetStringAsync(txtUrl);
+                if (response != null && response.ToString().Length < 9) {
+                    newid = response.ToString(); 
                     return newid;
                 }
             }
@@ -96,9 +96,9 @@ namespace TalvaLor.Helpers
             HttpClient client = new HttpClient();
             try {
                 String txtUrl = Constants.getServerUpdateUserTokenUrl() + "?device=android&FB=" + FBKey+"&usd="+userid;
-                string asd = await client.GetStringAsync(txtUrl);
-                if (asd != null) {
-                    newid = asd.ToString();
+                string response = await client.GetStringAsync(txtUrl);
+                if (response != null) {
+                    newid = response.ToString();
                     return newid;
                 }
             }
@@ -117,10 +117,10 @@ namespace TalvaLor.Helpers
             try
             {
                 String txtUrl = Constants.getServerDeleteSaveUserTeamUrl() + "?device=android&FB=" + FBKey + "&rakkam=" + userid + "&Trakam=" + teamid+"&islem="+action;
-                string asd = await client.GetStringAsync(txtUrl);
-                if (asd != null && asd.ToString().Length < 5)
+                string response = await client.GetStringAsync(txtUrl);
+                if (response != null && response.ToString().Length < 5)
                 {
-                    newid = asd.ToString();
+                    newid = response.ToString();
                     return newid;
                 }
             }
@@ -137,10 +137,10 @@ namespace TalvaLor.Helpers
        public int activatedeactivateNotificationForUserAtServer(string FBKey, int userid, String action)
         {
             int newuserid = 0;
-            string asas = Task.Run(() => activateDeactiveNTFAtServer(FBKey, userid, action)).Result.ToString();
+            string answer = Task.Run(() => activateDeactiveNTFAtServer(FBKey, userid, action)).Result.ToString();
             try
             {
-                newuserid = Convert.ToInt32(asas);
+                newuserid = Convert.ToInt32(answer);
                 if (newuserid == 0)
                 {
                     Device.BeginInvokeOnMainThread(() => {
@@ -163,10 +163,10 @@ namespace TalvaLor.Helpers
                 Uri txtUrl = new Uri (Constants.getactivatedeactivateUserNTFUrl() + "?FB=" + FBKey + "&rakkam=" + userid + "&islem=" + action);
                 using (HttpClient client = new HttpClient())
                 {
-                    string asd = await client.GetStringAsync(txtUrl);
-                    if (asd != null && asd.ToString().Length < 9)
+                    string response = await client.GetStringAsync(txtUrl);
+                    if (response != null && response.ToString().Length < 9)
                     {
-                        newid = asd.ToString();
+                        newid = response.ToString();
                         return newid;
                     }
                 }
@@ -180,10 +180,10 @@ namespace TalvaLor.Helpers
         public int runChangesForNotificationAtServer(string FBKey, int userid, String action)
         {
             int newuserid = 0;
-            string asas = Task.Run(() => runChangesNTFAtServer(FBKey, userid, action)).Result.ToString();
+            string answer = Task.Run(() => runChangesNTFAtServer(FBKey, userid, action)).Result.ToString();
             try
             {
-                newuserid = Convert.ToInt32(asas);
+                newuserid = Convert.ToInt32(answer);
                 if (newuserid == 0)
                 {
                     Device.BeginInvokeOnMainThread(() => {
@@ -206,10 +206,10 @@ namespace TalvaLor.Helpers
                 Uri txtUrl = new Uri( Constants.getInnerNTFSettingsUrl() + "?FB=" + FBKey + "&rakkam=" + userid + "&islem=" + action);
                 using (HttpClient client = new HttpClient())
                 {
-                    string asd = await client.GetStringAsync(txtUrl);
-                    if (asd != null && asd.ToString().Length < 9)
+                    string response = await client.GetStringAsync(txtUrl);
+                    if (response != null && response.ToString().Length < 9)
                     {
-                        newid = asd.ToString();
+                        newid = response.ToString();
                         return newid;
                     }
                 }
@@ -223,10 +223,10 @@ namespace TalvaLor.Helpers
         public double getMinimumRequiredVersionAndroidAtServer()
         {
             double newversion = 0;
-            string asas = Task.Run(() => rungetMinimumRequiredVersionAndroidAtServer()).Result;
+            string answer = Task.Run(() => rungetMinimumRequiredVersionAndroidAtServer()).Result;
             try
             {
-                newversion = Convert.ToDouble(asas.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                newversion = Convert.ToDouble(answer.ToString(), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch (Exception e)
             {
@@ -244,10 +244,10 @@ namespace TalvaLor.Helpers
                 Uri txtUrl = new Uri(Constants.getAndroidMinimumVersionCheckUrl());
                 using (HttpClient client = new HttpClient())
                 {
-                    string asd = await client.GetStringAsync(txtUrl);
-                    if (asd != null && asd.ToString().Length < 9)
+                    string response = await client.GetStringAsync(txtUrl);
+                    if (response != null && response.ToString().Length < 9)
                     {
-                        newid = asd.ToString();
+                        newid = response.ToString();
                         return newid;
                     }
                 }

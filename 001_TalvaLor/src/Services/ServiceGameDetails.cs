@@ -205,14 +205,14 @@ namespace TalvaLor.Services {
 
                                 string iconimage, iconimage_away, minutes, timelineevent, minutes_away;
 
-                                string assistyogold = "";
+                                string extrainfo = "";
                                 string playername = eventsdata[3].ToString();
                                 TextAlignment _homeaway;
                                 // Any side other than "home", case-insensitive, is treated as away
                                 // and right-aligned.
                                 if (eventsdata[0].ToString().ToLower() == "home")
                                 {
-                                    assistyogold = "";
+                                    extrainfo = "";
                                     _homeaway = TextAlignment.Start;
                                     // Event types are matched case-insensitively; an unknown type
                                     // still adds a row, with a null icon and no extra text.
@@ -232,7 +232,7 @@ namespace TalvaLor.Services {
                                         // while the away branch trims and drops it.
                                         if (eventsdata.Length > 4 && eventsdata[4] != null && eventsdata[4].ToString() != "")
                                         {
-                                            assistyogold = "Asist:" + eventsdata[4].ToString();
+                                            extrainfo = "Asist:" + eventsdata[4].ToString();
                                         }
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "substitution")
@@ -242,28 +242,28 @@ namespace TalvaLor.Services {
                                         // localized "out" prefix with no name after it.
                                         if (eventsdata.Length > 4 && eventsdata[4] != null)
                                         {
-                                            assistyogold = (TimeLineTranslate("substitution_out") + eventsdata[4].ToString());
+                                            extrainfo = (TimeLineTranslate("substitution_out") + eventsdata[4].ToString());
                                         }
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "own goal")
                                     {
                                         iconimage = "goal.png";
-                                        assistyogold = TimeLineTranslate("own goal");
+                                        extrainfo = TimeLineTranslate("own goal");
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "penalty")
                                     {
                                         iconimage = "penalty.png";
-                                        assistyogold = TimeLineTranslate("penalty");
+                                        extrainfo = TimeLineTranslate("penalty");
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "2yellow")
                                     {
                                         iconimage = "red_yellow_card.png";
-                                        assistyogold = TimeLineTranslate("2nd yellow");
+                                        extrainfo = TimeLineTranslate("2nd yellow");
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "missed")
                                     {
                                         iconimage = "missed_penalty.png";
-                                        assistyogold = TimeLineTranslate("missed penalty");
+                                        extrainfo = TimeLineTranslate("missed penalty");
                                     }
                                     else
                                     {
@@ -292,7 +292,7 @@ namespace TalvaLor.Services {
                                         iconimage_away = "goal.png";
                                         if (eventsdata.Length > 4 && eventsdata[4] != null && eventsdata[4].ToString().Trim() != "")
                                         {
-                                            assistyogold = "Asist:" + eventsdata[4].ToString();
+                                            extrainfo = "Asist:" + eventsdata[4].ToString();
                                         }
 
                                     }
@@ -301,28 +301,28 @@ namespace TalvaLor.Services {
                                         iconimage_away = "substitution.png";
                                         if (eventsdata.Length > 4 && eventsdata[4] != null)
                                         {
-                                            assistyogold = (TimeLineTranslate("substitution_out") + eventsdata[4].ToString());
+                                            extrainfo = (TimeLineTranslate("substitution_out") + eventsdata[4].ToString());
                                         }
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "own goal")
                                     {
                                         iconimage_away = "goal.png";
-                                        assistyogold = TimeLineTranslate("own goal");
+                                        extrainfo = TimeLineTranslate("own goal");
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "penalty")
                                     {
                                         iconimage_away = "penalty.png";
-                                        assistyogold = TimeLineTranslate("penalty");
+                                        extrainfo = TimeLineTranslate("penalty");
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "2yellow")
                                     {
                                         iconimage_away = "red_yellow_card.png";
-                                        assistyogold = TimeLineTranslate("2nd yellow");
+                                        extrainfo = TimeLineTranslate("2nd yellow");
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "missed")
                                     {
                                         iconimage_away = "missed_penalty.png";
-                                        assistyogold = TimeLineTranslate("missed penalty");
+                                        extrainfo = TimeLineTranslate("missed penalty");
                                     }
                                     else
                                     {
@@ -336,7 +336,7 @@ namespace TalvaLor.Services {
 
                                 // Argument order is home icon, home minute, player, extra text,
                                 // away minute, away icon, alignment.
-                                TimeLineEvents timeline = new TimeLineEvents(iconimage, minutes, playername, assistyogold, minutes_away, iconimage_away, _homeaway);
+                                TimeLineEvents timeline = new TimeLineEvents(iconimage, minutes, playername, extrainfo, minutes_away, iconimage_away, _homeaway);
 
                                 _timelineevents.Add(timeline);
 
@@ -390,12 +390,12 @@ namespace TalvaLor.Services {
                                 //player
                                 string iconimage, iconimage_away, minutes, timelineevent, minutes_away;
 
-                                string assistyogold = "";
+                                string extrainfo = "";
                                 string playername = eventsdata[3].ToString();
                                 TextAlignment _homeaway;
                                 if (eventsdata[0].ToString().ToLower() == "home")
                                 {
-                                    assistyogold = "";
+                                    extrainfo = "";
                                     _homeaway = TextAlignment.Start;
                                     if (eventsdata[1].ToString().ToLower() == "yellow card")
                                     {
@@ -427,7 +427,7 @@ namespace TalvaLor.Services {
                                         // The out row shows the out player with the carried
                                         // in-player after the localized prefix; the name is then
                                         // cleared so it is not reused.
-                                        assistyogold = (TimeLineTranslate("substitution_out") + substitutionPlayerName);
+                                        extrainfo = (TimeLineTranslate("substitution_out") + substitutionPlayerName);
                                         substitutionPlayerName = "";
 
 
@@ -435,22 +435,22 @@ namespace TalvaLor.Services {
                                     else if (eventsdata[1].ToString().ToLower() == "own goal")
                                     {
                                         iconimage = "goal.png";
-                                        assistyogold = TimeLineTranslate("own goal");
+                                        extrainfo = TimeLineTranslate("own goal");
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "penalty")
                                     {
                                         iconimage = "penalty.png";
-                                        assistyogold = TimeLineTranslate("penalty");
+                                        extrainfo = TimeLineTranslate("penalty");
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "2yellow" || eventsdata[1].ToString().ToLower() =="2nd yellow card (red)" || eventsdata[1].ToString().ToLower() == "2nd yellow card(red)")
                                     {
                                         iconimage = "red_yellow_card.png";
-                                        assistyogold =  TimeLineTranslate("2nd yellow");
+                                        extrainfo =  TimeLineTranslate("2nd yellow");
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "missed penalty")
                                     {
                                         iconimage = "missed_penalty.png";
-                                        assistyogold = TimeLineTranslate("missed penalty");
+                                        extrainfo = TimeLineTranslate("missed penalty");
                                     }
 
                                     else
@@ -487,29 +487,29 @@ namespace TalvaLor.Services {
                                     {
                                         iconimage_away = "substitution_away.png";
                                         skip = false;
-                                        assistyogold = (TimeLineTranslate("substitution_out") + substitutionPlayerName);
+                                        extrainfo = (TimeLineTranslate("substitution_out") + substitutionPlayerName);
                                         substitutionPlayerName = "";
 
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "own goal")
                                     {
                                         iconimage_away = "goal.png";
-                                        assistyogold = TimeLineTranslate("own goal");
+                                        extrainfo = TimeLineTranslate("own goal");
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "penalty")
                                     {
                                         iconimage_away = "penalty.png";
-                                        assistyogold = TimeLineTranslate("penalty");
+                                        extrainfo = TimeLineTranslate("penalty");
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "2nd yellow card(red)" || eventsdata[1].ToString().ToLower() == "2nd yellow card (red)")
                                     {
                                         iconimage_away = "red_yellow_card.png";
-                                        assistyogold = TimeLineTranslate("2nd yellow");
+                                        extrainfo = TimeLineTranslate("2nd yellow");
                                     }
                                     else if (eventsdata[1].ToString().ToLower() == "missed penalty")
                                     {
                                         iconimage_away = "missed_penalty.png";
-                                        assistyogold = TimeLineTranslate("missed penalty");
+                                        extrainfo = TimeLineTranslate("missed penalty");
                                     }
 
                                     else
@@ -525,7 +525,7 @@ namespace TalvaLor.Services {
                                 // substitution_in, until a substitution_out clears it.
                                 if (!skip)
                                 {
-                                    TimeLineEvents timeline = new TimeLineEvents(iconimage, minutes, playername, assistyogold, minutes_away, iconimage_away, _homeaway);
+                                    TimeLineEvents timeline = new TimeLineEvents(iconimage, minutes, playername, extrainfo, minutes_away, iconimage_away, _homeaway);
 
                                     _timelineevents.Add(timeline);
                                 }
@@ -658,13 +658,13 @@ namespace TalvaLor.Services {
         }
         /// <summary>
         /// Fixed pixel heights by event count; zero or more than 40 events falls back to 200. The
-        /// values do not always increase, e.g. 21 gives 710 but 22 gives 660. xxx must not be null.
+        /// values do not always increase, e.g. 21 gives 710 but 22 gives 660. timelineevents must not be null.
         /// </summary>
-        public static int calculateTimeLineHeight(List<TimeLineEvents> xxx)
+        public static int calculateTimeLineHeight(List<TimeLineEvents> timelineevents)
         {
             int result = 200;
 
-            switch (xxx.Count)
+            switch (timelineevents.Count)
             {
                 case 1:
                     return 75;

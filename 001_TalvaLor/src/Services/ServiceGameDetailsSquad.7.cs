@@ -28,19 +28,19 @@ namespace TalvaLor.Services
             // The outer grid has four fixed 80-unit rows and four equal star columns, so the whole
             // line-up is 320 units tall. Every row's content must fit in 80 units: a 50-unit photo
             // plus one line of name text.
-            Grid griidid = new Grid();
+            Grid squadgrid = new Grid();
 
-            griidid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(80) });
-            griidid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(80) });
-            griidid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(80) });
-            griidid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(80) });
+            squadgrid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(80) });
+            squadgrid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(80) });
+            squadgrid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(80) });
+            squadgrid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(80) });
                                                      
 
 
-            griidid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-            griidid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-            griidid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-            griidid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
+            squadgrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
+            squadgrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
+            squadgrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
+            squadgrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
 
 
 
@@ -302,7 +302,7 @@ namespace TalvaLor.Services
             // The five-player row has more players than the outer grid has columns, so it gets its
             // own five-column grid in outer row 1. That grid spans all four outer columns so its
             // five star columns share the full width.
-            griidid.Children.Add(tblayout1, 0, 1);
+            squadgrid.Children.Add(tblayout1, 0, 1);
             Grid.SetColumnSpan(tblayout1, 4);
 
 
@@ -438,7 +438,7 @@ namespace TalvaLor.Services
             tblayout2.Children.Add(column9, 2, 0);
             // This row spans all four outer columns, like the five-player row, so its thirds are
             // measured against the full width.
-            griidid.Children.Add(tblayout2, 0, 2);
+            squadgrid.Children.Add(tblayout2, 0, 2);
             Grid.SetColumnSpan(tblayout2, 4);
 
 
@@ -522,7 +522,7 @@ namespace TalvaLor.Services
 
 
 
-            griidid.Children.Add(column1, 0, 0);
+            squadgrid.Children.Add(column1, 0, 0);
             // Spanning all four columns centres the single top player across the pitch. Because
             // the span is set after the child is added, the cell is (0, 0) with span 4.
             Grid.SetColumnSpan(column1, 4);
@@ -530,12 +530,12 @@ namespace TalvaLor.Services
 
             // The bottom pair sits in outer columns 1 and 2, the middle two of four equal columns,
             // so the two players are centred under the rows above without a nested grid.
-            griidid.Children.Add(column10, 1, 3);
-            griidid.Children.Add(column11, 2, 3);
+            squadgrid.Children.Add(column10, 1, 3);
+            squadgrid.Children.Add(column11, 2, 3);
 
             // The caller receives a new grid on every call. Nothing is cached or shared between
             // calls, so each call downloads or reuses cached photos independently.
-            return griidid;
+            return squadgrid;
 
         }
 
