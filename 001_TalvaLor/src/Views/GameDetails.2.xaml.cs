@@ -752,17 +752,17 @@ System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
-        public bool AddToFavoriteCountryCupNameList(FavoriteCountryCupNames xx)
+        public bool AddToFavoriteCountryCupNameList(FavoriteCountryCupNames favoritecup)
         {
 
-            _sqlmanager.insertFavoriteCountryCupNames(xx);
+            _sqlmanager.insertFavoriteCountryCupNames(favoritecup);
 
             return true;
         }
 
-        public bool RemoveToFavoriteCountryCupNameList(FavoriteCountryCupNames xx)
+        public bool RemoveToFavoriteCountryCupNameList(FavoriteCountryCupNames favoritecup)
         {
-            _sqlmanager.deleteFromTeamsFavorite(xx);
+            _sqlmanager.deleteFromTeamsFavorite(favoritecup);
             return true;
         }
 

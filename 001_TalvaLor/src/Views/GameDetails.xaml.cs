@@ -355,17 +355,17 @@ namespace TalvaLor.Views
         /// substitute stacks are added inside it. The tab view's height is set to the taller of the
         /// two substitute stacks, and when they are equal the away stack's height is used.
         /// </summary>
-        public void fillSquad(string sporttpe, GameDetailsObject ggmm)
+        public void fillSquad(string sporttpe, GameDetailsObject gamedetailsobject)
         {
-            if (sporttpe != null && sporttpe == "Football" && ggmm != null
-                                && ggmm.HomePlayerList != null && ggmm.AwayPlayerList != null)
+            if (sporttpe != null && sporttpe == "Football" && gamedetailsobject != null
+                                && gamedetailsobject.HomePlayerList != null && gamedetailsobject.AwayPlayerList != null)
             {
-                List<GameDetailsModel.FootballTeamPlayers> _homePlayerList = ggmm.HomePlayerList;
-                List<GameDetailsModel.FootballTeamPlayers> _awayPlayerList = ggmm.AwayPlayerList;
+                List<GameDetailsModel.FootballTeamPlayers> _homePlayerList = gamedetailsobject.HomePlayerList;
+                List<GameDetailsModel.FootballTeamPlayers> _awayPlayerList = gamedetailsobject.AwayPlayerList;
                 
-                stackteamssquadX.Children.Add(ServiceGameDetails.getSquad(_homePlayerList, _awayPlayerList, ggmm.Formation1, ggmm.Formation2));
-                StackLayout teamsubs1 = ServiceGameDetails.getSubsTeam(_homePlayerList, ggmm.Team1id);
-                StackLayout teamsubs2 = ServiceGameDetails.getSubsTeam(_awayPlayerList,ggmm.Team2id);
+                stackteamssquadX.Children.Add(ServiceGameDetails.getSquad(_homePlayerList, _awayPlayerList, gamedetailsobject.Formation1, gamedetailsobject.Formation2));
+                StackLayout teamsubs1 = ServiceGameDetails.getSubsTeam(_homePlayerList, gamedetailsobject.Team1id);
+                StackLayout teamsubs2 = ServiceGameDetails.getSubsTeam(_awayPlayerList,gamedetailsobject.Team2id);
                 Device.BeginInvokeOnMainThread(() =>
                     {
                         if (teamsubs2.HeightRequest >= teamsubs1.HeightRequest)
@@ -442,45 +442,45 @@ namespace TalvaLor.Views
         /// lastgamesteam1/2 and the W/D/L lists must already be filled by tabInfoPart, or they bind
         /// as they currently are.
         /// </summary>
-        public void setBindingContextsAtStart(GameDetailsObject _gamedetailsxxx)
+        public void setBindingContextsAtStart(GameDetailsObject _gamedetailsobject)
         {
-            if (_gamedetailsxxx != null)
+            if (_gamedetailsobject != null)
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {
                     ////info section
-                    lblscore1.BindingContext = _gamedetailsxxx;
-                    lblscore2.BindingContext = _gamedetailsxxx;
-                    lbltimer.BindingContext = _gamedetailsxxx;
-                    lblteam1.BindingContext = _gamedetailsxxx;
-                    lblteam2.BindingContext = _gamedetailsxxx;
-                    lbldateoftgame.BindingContext = _gamedetailsxxx;
+                    lblscore1.BindingContext = _gamedetailsobject;
+                    lblscore2.BindingContext = _gamedetailsobject;
+                    lbltimer.BindingContext = _gamedetailsobject;
+                    lblteam1.BindingContext = _gamedetailsobject;
+                    lblteam2.BindingContext = _gamedetailsobject;
+                    lbldateoftgame.BindingContext = _gamedetailsobject;
                     // An empty referee or stadium hides that row. Only "" is checked, not null.
-                    if (_gamedetailsxxx.Referee != "")
+                    if (_gamedetailsobject.Referee != "")
                     {
-                        lblreferee.BindingContext = _gamedetailsxxx;
+                        lblreferee.BindingContext = _gamedetailsobject;
                     }
                     else
                     {
                         stacklayoutReferee.IsVisible = false;
                     }
-                    if (_gamedetailsxxx.Stadium != "")
+                    if (_gamedetailsobject.Stadium != "")
                     {
-                        lblstadium.BindingContext = _gamedetailsxxx;
+                        lblstadium.BindingContext = _gamedetailsobject;
                     }
                     else
                     {
                         stacklayourstadium.IsVisible = false;
                     }
-                    lblstadium.BindingContext = _gamedetailsxxx;
-                    lblpagetitle.Text = _gamedetailsxxx.Country + " " + _gamedetailsxxx.Cupname;
+                    lblstadium.BindingContext = _gamedetailsobject;
+                    lblpagetitle.Text = _gamedetailsobject.Country + " " + _gamedetailsobject.Cupname;
                     ///last games
-                    lblteam1_lastgameX.BindingContext = _gamedetailsxxx;
-                    lblteam2_lastgameX.BindingContext = _gamedetailsxxx;
-                    imgteam1lstgameswdl.BindingContext = _gamedetailsxxx;
-                    imgteam2lstgameswdl.BindingContext = _gamedetailsxxx;
-                    imgteam1.BindingContext = _gamedetailsxxx;
-                    imgteam2.BindingContext = _gamedetailsxxx;
+                    lblteam1_lastgameX.BindingContext = _gamedetailsobject;
+                    lblteam2_lastgameX.BindingContext = _gamedetailsobject;
+                    imgteam1lstgameswdl.BindingContext = _gamedetailsobject;
+                    imgteam2lstgameswdl.BindingContext = _gamedetailsobject;
+                    imgteam1.BindingContext = _gamedetailsobject;
+                    imgteam2.BindingContext = _gamedetailsobject;
                     listviewLastFormsTeam1.BindingContext = team1_last_wdl_chararacters;
                     listviewLastFormsTeam2.BindingContext = team2_last_wdl_chararacters;
                     listviewLastGamesTeam1.BindingContext = lastgamesteam1;
@@ -491,18 +491,18 @@ namespace TalvaLor.Views
             }
         }
 
-        public async void setBindingContextsAtLater(GameDetailsObject _gamedetailsxxx)
+        public async void setBindingContextsAtLater(GameDetailsObject _gamedetailsobject)
         {
-            if (_gamedetailsxxx != null)
+            if (_gamedetailsobject != null)
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {
                     //news
-                    lblnewsteam1X.BindingContext = _gamedetailsxxx;
-                    lblnewsteam2X.BindingContext = _gamedetailsxxx;
+                    lblnewsteam1X.BindingContext = _gamedetailsobject;
+                    lblnewsteam2X.BindingContext = _gamedetailsobject;
                     //linesup
-                    lbl_sqaud_team1_name.BindingContext = _gamedetailsxxx;
-                    lbl_sqaud_team2_name.BindingContext = _gamedetailsxxx;
+                    lbl_sqaud_team1_name.BindingContext = _gamedetailsobject;
+                    lbl_sqaud_team2_name.BindingContext = _gamedetailsobject;
                 });
             }
         }
@@ -511,9 +511,9 @@ namespace TalvaLor.Views
         /// Timeline images and visibility depend on _gamedetails.Events being non-empty. The list
         /// view is bound to _timelineevents either way, and its height is derived from that list.
         /// </summary>
-        public async void setBindingContextsAtLaterForTimeline(GameDetailsObject _gamedetailsxxx)
+        public async void setBindingContextsAtLaterForTimeline(GameDetailsObject _gamedetailsobject)
         {
-            if (_gamedetailsxxx != null)
+            if (_gamedetailsobject != null)
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {
@@ -542,30 +542,30 @@ namespace TalvaLor.Views
 
         ///Used for setting the live timer and score + events
 
-        public void setBindingContextsLiveUpdate(GameDetailsObject _gamedetailsxxx, List<GameDetailsModel.TimeLineEvents> _timelinexxx)
+        public void setBindingContextsLiveUpdate(GameDetailsObject _gamedetailsobject, List<GameDetailsModel.TimeLineEvents> _newtimelineevents)
         {
             
-            if (_gamedetailsxxx != null)
+            if (_gamedetailsobject != null)
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    lbltimer.BindingContext = _gamedetailsxxx;
-                    lblscore1.BindingContext = _gamedetailsxxx;
-                    lblscore2.BindingContext = _gamedetailsxxx;
-                    lblnewsteam1X.BindingContext = _gamedetailsxxx;
-                    lblnewsteam2X.BindingContext = _gamedetailsxxx;
-                    lblscore1.BindingContext = _gamedetailsxxx;
-                    lblscore2.BindingContext = _gamedetailsxxx;
-                    // _timelinexxx is dereferenced without a null check, so callers must pass a
+                    lbltimer.BindingContext = _gamedetailsobject;
+                    lblscore1.BindingContext = _gamedetailsobject;
+                    lblscore2.BindingContext = _gamedetailsobject;
+                    lblnewsteam1X.BindingContext = _gamedetailsobject;
+                    lblnewsteam2X.BindingContext = _gamedetailsobject;
+                    lblscore1.BindingContext = _gamedetailsobject;
+                    lblscore2.BindingContext = _gamedetailsobject;
+                    // _newtimelineevents is dereferenced without a null check, so callers must pass a
                     // list, even an empty one.
-                    if (_timelinexxx.Count >0)
+                    if (_newtimelineevents.Count >0)
                     {
-                        if (_gamedetails.Events != _gamedetailsxxx.Events)
+                        if (_gamedetails.Events != _gamedetailsobject.Events)
                         {                            
-                            _gamedetails.Events = _gamedetailsxxx.Events;
-                            _timelineevents = _timelinexxx;
-                            listviewTimeLine.BindingContext = _timelinexxx;
-                            listviewTimeLine.HeightRequest = ServiceGameDetails.calculateTimeLineHeight(_timelinexxx);
+                            _gamedetails.Events = _gamedetailsobject.Events;
+                            _timelineevents = _newtimelineevents;
+                            listviewTimeLine.BindingContext = _newtimelineevents;
+                            listviewTimeLine.HeightRequest = ServiceGameDetails.calculateTimeLineHeight(_newtimelineevents);
                         }
                     }
                 });

@@ -86,8 +86,7 @@ namespace TalvaLor.Views
             lbltimelineclmn3_1.HeightRequest = 22;
             // The player and extra labels use separate Binding instances to the same property,
             // because one Binding object is not shared between two targets.
-            var timelinekkk2Horizantel = new Binding("TextplayerHorizantelOption");
-            lbltimelineclmn3_1.SetBinding(Label.HorizontalTextAlignmentProperty, timelinekkk2Horizantel);
+            lbltimelineclmn3_1.SetBinding(Label.HorizontalTextAlignmentProperty, new Binding("TextplayerHorizantelOption"));
             lbltimelineclmn3_1.VerticalTextAlignment = (TextAlignment)new TextAlignmentConverter().ConvertFromInvariantString("Center");
 
             stk.Children.Add(lbltimelineclmn3_1);
@@ -96,17 +95,14 @@ namespace TalvaLor.Views
             lbltimelineextrainfo.SetBinding(Label.TextProperty, new Binding("Extra", converter: null, converterParameter: null, source: null));
             lbltimelineextrainfo.BackgroundColor = Color.White;
             lbltimelineextrainfo.Margin = new Thickness(5, 0, 0, 0);
-            var lbltimelineextrainfoConverter = new Binding("PlayerExtraVisibility");
             // Visibility and height both come from the item. A hidden label whose height is still
             // bound can leave space in the stack, so the item is expected to set the two together.
-            lbltimelineextrainfo.SetBinding(Label.IsVisibleProperty, lbltimelineextrainfoConverter);
-            var lbltimelineextrainfoHeight = new Binding("PlayerExtraHeight");
-            lbltimelineextrainfo.SetBinding(Label.HeightRequestProperty, lbltimelineextrainfoHeight);
+            lbltimelineextrainfo.SetBinding(Label.IsVisibleProperty, new Binding("PlayerExtraVisibility"));
+            lbltimelineextrainfo.SetBinding(Label.HeightRequestProperty, new Binding("PlayerExtraHeight"));
             lbltimelineextrainfo.TextColor = Color.Red;
             lbltimelineextrainfo.FontSize = (double)new FontSizeConverter().ConvertFromInvariantString("10");
             lbltimelineextrainfo.VerticalOptions = LayoutOptions.Center;
-            var timelinekkk2HorizantelExtra = new Binding("TextplayerHorizantelOption");
-            lbltimelineextrainfo.SetBinding(Label.HorizontalTextAlignmentProperty, timelinekkk2HorizantelExtra);
+            lbltimelineextrainfo.SetBinding(Label.HorizontalTextAlignmentProperty, new Binding("TextplayerHorizantelOption"));
             lbltimelineextrainfo.VerticalTextAlignment = (TextAlignment)new TextAlignmentConverter().ConvertFromInvariantString("Center");
             stk.Children.Add(lbltimelineextrainfo);
             if (lbltimelineextrainfo.StyleId == null) lbltimelineextrainfo.StyleId = "lbltimelineextrainfo";

@@ -54,15 +54,15 @@ namespace TalvaLor.Views
                 // exception is caught below and rethrown.
                 if ((sender as Xamarin.Forms.Image).Source.ToString().Contains("icon_favorites_delete.png"))
                 {
-                    FavoriteCountryCupNames xxg = new FavoriteCountryCupNames();
-                    xxg.Country = _gamedetails.Country;
-                    xxg.Cupname = _gamedetails.Cupname;
-                    xxg.Sporttype = this.sporttype;
-                    xxg.Leagueid = 0;
+                    FavoriteCountryCupNames favoritecup = new FavoriteCountryCupNames();
+                    favoritecup.Country = _gamedetails.Country;
+                    favoritecup.Cupname = _gamedetails.Cupname;
+                    favoritecup.Sporttype = this.sporttype;
+                    favoritecup.Leagueid = 0;
                     // The lookup replaces the built object, so the delete works on the stored row
                     // rather than on the unsaved fields.
-                    xxg = _sqlmanager.getFavoriteCountryCupNames(xxg);
-                    RemoveToFavoriteCountryCupNameList(xxg);
+                    favoritecup = _sqlmanager.getFavoriteCountryCupNames(favoritecup);
+                    RemoveToFavoriteCountryCupNameList(favoritecup);
 
 
                     Device.BeginInvokeOnMainThread(() =>
@@ -84,14 +84,14 @@ namespace TalvaLor.Views
                 }
                 else
                 {
-                    FavoriteCountryCupNames xxg = new FavoriteCountryCupNames();
-                    xxg.Country = _gamedetails.Country;
-                    xxg.Cupname = _gamedetails.Cupname;
-                    xxg.Sporttype = this.sporttype;
-                    xxg.Leagueid = 0;
+                    FavoriteCountryCupNames favoritecup = new FavoriteCountryCupNames();
+                    favoritecup.Country = _gamedetails.Country;
+                    favoritecup.Cupname = _gamedetails.Cupname;
+                    favoritecup.Sporttype = this.sporttype;
+                    favoritecup.Leagueid = 0;
                     // The id comes from the database's current maximum before the insert.
-                    xxg.Id = _sqlmanager.getMaxFavoriteCountryCupNames();
-                    AddToFavoriteCountryCupNameList(xxg);
+                    favoritecup.Id = _sqlmanager.getMaxFavoriteCountryCupNames();
+                    AddToFavoriteCountryCupNameList(favoritecup);
 
                     Device.BeginInvokeOnMainThread(() =>
                     {
@@ -118,15 +118,15 @@ namespace TalvaLor.Views
             }
         }
 
-        public bool AddToFavoriteCountryCupNameList(FavoriteCountryCupNames xx)
+        public bool AddToFavoriteCountryCupNameList(FavoriteCountryCupNames favoritecup)
         {
-            _sqlmanager.insertFavoriteCountryCupNames(xx);
+            _sqlmanager.insertFavoriteCountryCupNames(favoritecup);
             return true;
         }
 
-        public bool RemoveToFavoriteCountryCupNameList(FavoriteCountryCupNames xx)
+        public bool RemoveToFavoriteCountryCupNameList(FavoriteCountryCupNames favoritecup)
         {
-            _sqlmanager.deleteFromTeamsFavorite(xx);
+            _sqlmanager.deleteFromTeamsFavorite(favoritecup);
             return true;
         }
 

@@ -21,7 +21,7 @@ namespace TalvaLor.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GameDetailsPage : BackbuttonContentPage
     {
-        public GameDetailsPage(string sport, string gmmid, bool comingfromPushNotification, DatabaseManager _sqlmanagerxxx)
+        public GameDetailsPage(string sport, string gmmid, bool comingfromPushNotification, DatabaseManager sqlmanager)
         {
             try
             {
@@ -43,7 +43,7 @@ namespace TalvaLor.Views
                     // is set to zero width so the toolbar does not leave an empty gap.
                     gridnavToolbar.ColumnDefinitions[0].Width = 0; //set column
                 }
-                    _sqlmanager = _sqlmanagerxxx;
+                    _sqlmanager = sqlmanager;
                     // The caller may pass no database manager, so a new one is created here. Later
                     // favourite lookups and team pages depend on _sqlmanager not being null.
                     if (_sqlmanager == null)
@@ -735,44 +735,44 @@ namespace TalvaLor.Views
 
         //linesup
 
-        public void fillSquad(string sporttpe, GameDetailsObject ggmm)
+        public void fillSquad(string sporttpe, GameDetailsObject gamedetailsobject)
         {
 
-            if (sporttpe != null && sporttpe == "Football" && ggmm != null && ggmm.HomePlayerList != null && ggmm.AwayPlayerList != null)
+            if (sporttpe != null && sporttpe == "Football" && gamedetailsobject != null && gamedetailsobject.HomePlayerList != null && gamedetailsobject.AwayPlayerList != null)
             {
                 //squad
-                List<FootballTeamPlayers> team1playerlist = ggmm.HomePlayerList;
-                List<FootballTeamPlayers> team2playerlist = ggmm.AwayPlayerList;
+                List<FootballTeamPlayers> team1playerlist = gamedetailsobject.HomePlayerList;
+                List<FootballTeamPlayers> team2playerlist = gamedetailsobject.AwayPlayerList;
 
                     // This Children.Add runs on whatever thread the caller is on, unlike the
                     // substitute lists below, which are added through the main thread.
                     stackteamssquadX.Children.Clear();
-                    stackteamssquadX.Children.Add(ServiceGameDetails.getSquad(team1playerlist, team2playerlist, ggmm.Formation1, ggmm.Formation2)); //finally , formations for teams are setted
+                    stackteamssquadX.Children.Add(ServiceGameDetails.getSquad(team1playerlist, team2playerlist, gamedetailsobject.Formation1, gamedetailsobject.Formation2)); //finally , formations for teams are setted
                 
 
-                StackLayout sss1 = ServiceGameDetails.getSubsTeam(team1playerlist, ggmm.Team1id);
-                StackLayout sss2 = ServiceGameDetails.getSubsTeam(team2playerlist, ggmm.Team2id);
+                StackLayout teamsubs1 = ServiceGameDetails.getSubsTeam(team1playerlist, gamedetailsobject.Team1id);
+                StackLayout teamsubs2 = ServiceGameDetails.getSubsTeam(team2playerlist, gamedetailsobject.Team2id);
 
                     Device.BeginInvokeOnMainThread(() =>
                     {
 
                         // The squad tab view takes the height of the taller substitutes list, so
                         // neither team's list gets cut off.
-                        if (sss2.HeightRequest >= sss1.HeightRequest)
+                        if (teamsubs2.HeightRequest >= teamsubs1.HeightRequest)
                         {
-                            sftabview_squadsTeams.HeightRequest = sss2.HeightRequest;
+                            sftabview_squadsTeams.HeightRequest = teamsubs2.HeightRequest;
                         }
                         else
                         {
 
-                            sftabview_squadsTeams.HeightRequest = sss1.HeightRequest;
+                            sftabview_squadsTeams.HeightRequest = teamsubs1.HeightRequest;
                         }
 
 
                         stackteam1subX.Children.Clear();
                         stackteam2subX.Children.Clear();
-                        stackteam1subX.Children.Add(sss1);
-                        stackteam2subX.Children.Add(sss2);
+                        stackteam1subX.Children.Add(teamsubs1);
+                        stackteam2subX.Children.Add(teamsubs2);
 
                         // ForceLayout is needed so the new height and the added children are
                         // measured again at once.
@@ -845,53 +845,53 @@ namespace TalvaLor.Views
 
 
 
-        public void setBindingContextsAtStart(GameDetailsObject _gamedetailsxxx)
+        public void setBindingContextsAtStart(GameDetailsObject _gamedetailsobject)
         {
 
             //-----------initial sets---------------------
-            if (_gamedetailsxxx != null)
+            if (_gamedetailsobject != null)
             {
                Device.BeginInvokeOnMainThread(() =>
                 {
-                    lblscore1.BindingContext = _gamedetailsxxx;
-                    lblscore2.BindingContext = _gamedetailsxxx;
-                    lbltimer.BindingContext = _gamedetailsxxx;
-                    lblteam1.BindingContext = _gamedetailsxxx;
-                    lblteam2.BindingContext = _gamedetailsxxx;
-                    lbldateoftgame.BindingContext = _gamedetailsxxx;
+                    lblscore1.BindingContext = _gamedetailsobject;
+                    lblscore2.BindingContext = _gamedetailsobject;
+                    lbltimer.BindingContext = _gamedetailsobject;
+                    lblteam1.BindingContext = _gamedetailsobject;
+                    lblteam2.BindingContext = _gamedetailsobject;
+                    lbldateoftgame.BindingContext = _gamedetailsobject;
                     // An empty referee or stadium hides the whole row, not only the label. A null
                     // value is not equal to "", so it is still bound.
-                    if (_gamedetailsxxx.Referee != "")
+                    if (_gamedetailsobject.Referee != "")
                     {
-                        lblreferee.BindingContext = _gamedetailsxxx;
+                        lblreferee.BindingContext = _gamedetailsobject;
                     }
                     else
                     {
                         stacklayoutReferee.SetValue(VisualElement.IsVisibleProperty, false);
                     }
 
-                    if (_gamedetailsxxx.Stadium != "")
+                    if (_gamedetailsobject.Stadium != "")
                     {
-                        lblstadium.BindingContext = _gamedetailsxxx;
+                        lblstadium.BindingContext = _gamedetailsobject;
                     }
                     else
                     {
                         stacklayourstadium.SetValue(VisualElement.IsVisibleProperty, false);
 
                     }
-                    lblstadium.BindingContext = _gamedetailsxxx;
+                    lblstadium.BindingContext = _gamedetailsobject;
 
                     // Title example: Country "Spain" and Cupname "LaLiga" give "Spain LaLiga".
-                    lblpagetitle.Text = _gamedetailsxxx.Country + " " + _gamedetailsxxx.Cupname;
+                    lblpagetitle.Text = _gamedetailsobject.Country + " " + _gamedetailsobject.Cupname;
 
-                    lblteam1_lastgameX.BindingContext = _gamedetailsxxx;
-                    lblteam2_lastgameX.BindingContext = _gamedetailsxxx;
+                    lblteam1_lastgameX.BindingContext = _gamedetailsobject;
+                    lblteam2_lastgameX.BindingContext = _gamedetailsobject;
 
-                    imgteam1lstgameswdl.BindingContext = _gamedetailsxxx;
-                    imgteam2lstgameswdl.BindingContext = _gamedetailsxxx;
+                    imgteam1lstgameswdl.BindingContext = _gamedetailsobject;
+                    imgteam2lstgameswdl.BindingContext = _gamedetailsobject;
 
-                    imgteam1.BindingContext = _gamedetailsxxx;
-                    imgteam2.BindingContext = _gamedetailsxxx;
+                    imgteam1.BindingContext = _gamedetailsobject;
+                    imgteam2.BindingContext = _gamedetailsobject;
 
                     listviewLastFormsTeam1.BindingContext = team1_last_wdl_chararacters;
                     listviewLastFormsTeam2.BindingContext = team2_last_wdl_chararacters;
@@ -903,19 +903,19 @@ namespace TalvaLor.Views
         }
 
 
-        public async void setBindingContextsAtLater(GameDetailsObject _gamedetailsxxx)
+        public async void setBindingContextsAtLater(GameDetailsObject _gamedetailsobject)
         {
 
             //-----------initial sets---------------------
-            if (_gamedetailsxxx != null)
+            if (_gamedetailsobject != null)
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    lblnewsteam1X.BindingContext = _gamedetailsxxx;
-                    lblnewsteam2X.BindingContext = _gamedetailsxxx;
+                    lblnewsteam1X.BindingContext = _gamedetailsobject;
+                    lblnewsteam2X.BindingContext = _gamedetailsobject;
 
-                    lbl_sqaud_team1_name.BindingContext = _gamedetailsxxx;
-                    lbl_sqaud_team2_name.BindingContext = _gamedetailsxxx;
+                    lbl_sqaud_team1_name.BindingContext = _gamedetailsobject;
+                    lbl_sqaud_team2_name.BindingContext = _gamedetailsobject;
 
 
                 });
@@ -926,11 +926,11 @@ namespace TalvaLor.Views
         }
 
 
-        public async void setBindingContextsAtLaterForTimeline(GameDetailsObject _gamedetailsxxx)
+        public async void setBindingContextsAtLaterForTimeline(GameDetailsObject _gamedetailsobject)
         {
 
             //-----------initial sets---------------------
-            if (_gamedetailsxxx != null)
+            if (_gamedetailsobject != null)
         { Device.BeginInvokeOnMainThread(() =>
             {
                 // An empty or null timeline hides the team logos header. The event list is bound
@@ -952,38 +952,38 @@ namespace TalvaLor.Views
             }
         }
 
-        public void setBindingContextsLiveUpdate(GameDetailsObject _gamedetailsxxx, List<TimeLineEvents> _timelinexxx)
+        public void setBindingContextsLiveUpdate(GameDetailsObject _gamedetailsobject, List<TimeLineEvents> _newtimelineevents)
         {
 
             //-----------initial sets---------------------
-            if (_gamedetailsxxx != null)
+            if (_gamedetailsobject != null)
             {
 
                 Device.BeginInvokeOnMainThread(() =>
                 {
 
-                    lbltimer.BindingContext = _gamedetailsxxx;
+                    lbltimer.BindingContext = _gamedetailsobject;
 
-                    lblscore1.BindingContext = _gamedetailsxxx;
-                    lblscore2.BindingContext = _gamedetailsxxx;
+                    lblscore1.BindingContext = _gamedetailsobject;
+                    lblscore2.BindingContext = _gamedetailsobject;
 
-                    lblnewsteam1X.BindingContext = _gamedetailsxxx;
-                    lblnewsteam2X.BindingContext = _gamedetailsxxx;
+                    lblnewsteam1X.BindingContext = _gamedetailsobject;
+                    lblnewsteam2X.BindingContext = _gamedetailsobject;
 
 
-                    lblscore1.BindingContext = _gamedetailsxxx;
-                    lblscore2.BindingContext = _gamedetailsxxx;
+                    lblscore1.BindingContext = _gamedetailsobject;
+                    lblscore2.BindingContext = _gamedetailsobject;
 
 
                     // The timeline list is rebound only when new events exist and the raw timeline
                     // string has changed. The stored string is updated first, so the same update
                     // is not applied twice.
-                    if (_timelinexxx.Count > 0 && _gamedetails.Timeline != _gamedetailsxxx.Timeline)
+                    if (_newtimelineevents.Count > 0 && _gamedetails.Timeline != _gamedetailsobject.Timeline)
                     {
-                        _gamedetails.Timeline = _gamedetailsxxx.Timeline;
+                        _gamedetails.Timeline = _gamedetailsobject.Timeline;
 
-                        listviewTimeLine.BindingContext = _timelinexxx;
-                        listviewTimeLine.HeightRequest = ServiceGameDetails.calculateTimeLineHeight(_timelinexxx);
+                        listviewTimeLine.BindingContext = _newtimelineevents;
+                        listviewTimeLine.HeightRequest = ServiceGameDetails.calculateTimeLineHeight(_newtimelineevents);
 
 
                     }

@@ -96,10 +96,10 @@ namespace TalvaLor.Views
                 var selected = listview.SelectedItem as GameListGame;
                 try
                 {
-                    GameDetailsPage gms = new GameDetailsPage("Football", selected.Gameid.ToString(), false, _sqlmanager);
-                    NavigationPage.SetHasBackButton(gms, true);
-                    NavigationPage.SetHasNavigationBar(gms, true);
-                    Navigation.PushAsync(gms);
+                    GameDetailsPage gamedetailspage = new GameDetailsPage("Football", selected.Gameid.ToString(), false, _sqlmanager);
+                    NavigationPage.SetHasBackButton(gamedetailspage, true);
+                    NavigationPage.SetHasNavigationBar(gamedetailspage, true);
+                    Navigation.PushAsync(gamedetailspage);
                     listview.SelectedItem = null;
                 }
                 catch (Exception ex)
@@ -110,7 +110,7 @@ namespace TalvaLor.Views
         }
 
 
-        public void setGameDetailsInfos(string sport, string gmmid, bool comingfromPushNotification, DatabaseManager _sqlmanagerxxx)
+        public void setGameDetailsInfos(string sport, string gmmid, bool comingfromPushNotification, DatabaseManager sqlmanager)
         {
         }
         private void Btnpopoutdownload_Clicked(object sender, EventArgs e)

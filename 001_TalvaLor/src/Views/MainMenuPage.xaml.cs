@@ -43,8 +43,8 @@ namespace TalvaLor.Views
             {
                 // This is the gap from the last sleep to the last resume. A gap over 60 seconds
                 // triggers resubscribing to live games.
-                TimeSpan _sleeselefirst = App._lastoperatedResume.Subtract(App._lastoperatedSleep);
-                if (_sleeselefirst.TotalSeconds > 60)
+                TimeSpan _sleepgap = App._lastoperatedResume.Subtract(App._lastoperatedSleep);
+                if (_sleepgap.TotalSeconds > 60)
                 {
                     UpdateLiveGamesAfterSleepResume();
                 }

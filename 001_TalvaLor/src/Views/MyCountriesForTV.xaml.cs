@@ -22,10 +22,10 @@ namespace TalvaLor.Views
         /// All countries and the favorited subset are loaded once here from the given database
         /// manager.
         /// </summary>
-        public MyCountriesForTV(DatabaseManager sqlitemanagerxxx)
+        public MyCountriesForTV(DatabaseManager sqlmanager)
         {
             InitializeComponent();
-            sqlitemanager = sqlitemanagerxxx;
+            sqlitemanager = sqlmanager;
 
 
             country_list = sqlitemanager.getALLCountryForTV();

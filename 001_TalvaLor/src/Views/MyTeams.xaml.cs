@@ -20,11 +20,11 @@ namespace TalvaLor.Views
         public DatabaseManager _sqlmanager;
         public TalvaLor.Model.DBModel.AppSettings _appsetting;
 
-        public MyTeams(DatabaseManager _sqlmanagerxxx, TalvaLor.Model.DBModel.AppSettings _appsettingxxx)
+        public MyTeams(DatabaseManager sqlmanager, TalvaLor.Model.DBModel.AppSettings appsetting)
         {
             InitializeComponent ();
-            _sqlmanager = _sqlmanagerxxx;
-            this._appsetting = _appsettingxxx;
+            _sqlmanager = sqlmanager;
+            this._appsetting = appsetting;
 
             teams_list_popular = getMainPopularTeams();
             teams_list_ALL = getAllTeams();

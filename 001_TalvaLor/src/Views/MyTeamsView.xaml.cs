@@ -261,8 +261,7 @@ namespace TalvaLor.Views
         {
             if (!String.IsNullOrEmpty(e.NewTextValue) && e.NewTextValue.Length > 2)
             {
-                var _hh = teams_list_ALL.Where(c => c.teamnamestandard.ToString().ToLower().Contains(e.NewTextValue.ToLower())).ToList();
-                lstviewteams.ItemsSource = _hh;
+                lstviewteams.ItemsSource = teams_list_ALL.Where(c => c.teamnamestandard.ToString().ToLower().Contains(e.NewTextValue.ToLower())).ToList();
                 return;
 
             }

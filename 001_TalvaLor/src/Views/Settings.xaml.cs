@@ -14,11 +14,11 @@ namespace TalvaLor.Views
         public Model.DBModel.AppSettings _appsetting;
         public Helpers.DatabaseManager _sqlmanager;
         public bool _firsttimeloading;
-        public Settings(Model.DBModel.AppSettings _appsettingxx, Helpers.DatabaseManager _sqlmanagerxxx)
+        public Settings(Model.DBModel.AppSettings appsetting, Helpers.DatabaseManager sqlmanager)
         {
             InitializeComponent();
-            _sqlmanager = _sqlmanagerxxx;
-            _appsetting = _appsettingxx;
+            _sqlmanager = sqlmanager;
+            _appsetting = appsetting;
             _firsttimeloading = true;
             language_list = new List<string>();
             timezones_list = new List<string>();

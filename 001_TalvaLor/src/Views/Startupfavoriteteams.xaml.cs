@@ -30,14 +30,14 @@ namespace TalvaLor.Views
         public DatabaseManager _sqlmanager;
         public AppSettings _appsetting;
 
-        public Startupfavoriteteams(AppSettings _appsettingx, List<TeamNames> teams_list_popularx)
+        public Startupfavoriteteams(AppSettings appsetting, List<TeamNames> popularteams)
         {
             InitializeComponent();
 
-            _appsetting = _appsettingx;
+            _appsetting = appsetting;
             _sqlmanager = new DatabaseManager();
 
-            teams_list_popular = teams_list_popularx;
+            teams_list_popular = popularteams;
 
             // All teams are read from the local database once, here, so searching runs in memory
             // with no further database calls.

@@ -22,7 +22,7 @@ namespace TalvaLor.Views
         public ObservableCollection<TeamsFavorite> myteams;
         public List<TeamNames> teams_list_ALL;
 
-        public TeamPage(string teamname,string teamid, string imglogo,DatabaseManager _sqlmanagerxxx)
+        public TeamPage(string teamname,string teamid, string imglogo,DatabaseManager sqlmanager)
         {
             InitializeComponent();
             this.teamid = teamid;
@@ -45,7 +45,7 @@ namespace TalvaLor.Views
 
             // A null manager gets a new DatabaseManager, so every later database call has an
             // instance to use.
-            _sqlmanager = _sqlmanagerxxx;
+            _sqlmanager = sqlmanager;
             if (_sqlmanager == null)
                 _sqlmanager = new DatabaseManager();
 
@@ -141,8 +141,8 @@ namespace TalvaLor.Views
 
                 // Matches by comparing the ids as strings, because teamid is kept as the page's
                 // string argument.
-                var sss = myteams.Where(c => c.teamid.ToString() == selected_id);
-                if (sss != null && sss.Count() == 0)
+                var alreadyfollowed = myteams.Where(c => c.teamid.ToString() == selected_id);
+                if (alreadyfollowed != null && alreadyfollowed.Count() == 0)
                 {
                     var currentTeamNames = teams_list_ALL.Where(c => c.id.ToString() == selected_id).FirstOrDefault();
                     // A match with id 0 is treated the same as no match, and nothing is added.
@@ -299,8 +299,8 @@ namespace TalvaLor.Views
 		{
 			// Only the first newly selected item is used. The game details page always opens with
 			// the sport set to "Football".
-			Model.Games dd = (e.AddedItems as System.Collections.IList)[0] as Model.Games;
-			GameDetailsPage page = new GameDetailsPage("Football", dd.Gameid.ToString(), false, _sqlmanager);
+			Model.Games selectedgame = (e.AddedItems as System.Collections.IList)[0] as Model.Games;
+			GameDetailsPage page = new GameDetailsPage("Football", selectedgame.Gameid.ToString(), false, _sqlmanager);
 			NavigationPage.SetHasBackButton(page, true);
 			NavigationPage.SetHasNavigationBar(page, true);
 			this.Navigation.PushAsync(page);
