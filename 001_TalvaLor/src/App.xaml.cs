@@ -59,10 +59,10 @@ namespace TalvaLor
                     // GameDetails is pushed onto an empty NavigationPage rather than set as its
                     // root.
                     MainPage = new NavigationPage();
-                    GameDetailsPage goWebPage = new GameDetailsPage(sporttype, gameid, true, _sqlmanager);
-                    NavigationPage.SetHasBackButton(goWebPage, true);
-                    NavigationPage.SetHasNavigationBar(goWebPage, true);
-                    MainPage.Navigation.PushAsync(goWebPage);
+                    GameDetailsPage goGameDetailsPage = new GameDetailsPage(sporttype, gameid, true, _sqlmanager);
+                    NavigationPage.SetHasBackButton(goGameDetailsPage, true);
+                    NavigationPage.SetHasNavigationBar(goGameDetailsPage, true);
+                    MainPage.Navigation.PushAsync(goGameDetailsPage);
                 }
                 else
                 if (uygulamasettings.FirstTime == 0)

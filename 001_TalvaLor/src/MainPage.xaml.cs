@@ -21,10 +21,10 @@ namespace TalvaLor
         {
             try
             {
-                Startuplanguage goMainmenu = new Startuplanguage();
-                NavigationPage.SetHasBackButton(goMainmenu, true);
-                NavigationPage.SetHasNavigationBar(goMainmenu, true);
-                Navigation.PushAsync(goMainmenu);
+                Startuplanguage goStartuplanguage = new Startuplanguage();
+                NavigationPage.SetHasBackButton(goStartuplanguage, true);
+                NavigationPage.SetHasNavigationBar(goStartuplanguage, true);
+                Navigation.PushAsync(goStartuplanguage);
             }
             catch (Exception ex)
             {

@@ -44,17 +44,17 @@ namespace TalvaLor.Helpers
 
         public AppSettings GetAllSettingsTest2()
         {
-            AppSettings _lst = new AppSettings();
+            AppSettings _aps = new AppSettings();
 
             var table = _sqliteconnection.Table<AppSettings>();
-            var _selectedcity = table.ToList();
+            var _allsettings = table.ToList();
             // ToList on an empty table returns an empty list, so the count is checked before
             // indexing [0] and the fallback is returned.
-            if (_selectedcity.Count != 0 && _selectedcity[0] != null)
+            if (_allsettings.Count != 0 && _allsettings[0] != null)
             {
-                return _selectedcity[0];
+                return _allsettings[0];
             }
-            return _lst;
+            return _aps;
 
         }
 

@@ -55,24 +55,24 @@ namespace TalvaLor.Services {
                     foreach (var item in data) {
                         if (item != null && item != "")
                         {
-                            string championstring = item.Replace("{", "").Replace("}", "");
+                            string lastgamestring = item.Replace("{", "").Replace("}", "");
 
-                            if (championstring.Contains("<"))
+                            if (lastgamestring.Contains("<"))
                             {
-                                string[] champdata = championstring.Split('<');
-                                if (champdata != null && champdata.Length == 6)
+                                string[] lastgamedata = lastgamestring.Split('<');
+                                if (lastgamedata != null && lastgamedata.Length == 6)
                                 {
                                     // Field order maps to the constructor as 0, 5, 1, 2, 3, 4, so
                                     // the sixth part is the second argument.
-                                    LastGamesforTeam _lastgame = new LastGamesforTeam(champdata[0].ToString(), champdata[5].ToString(), champdata[1].ToString(), champdata[2].ToString(), champdata[3].ToString(), champdata[4].ToString());
+                                    LastGamesforTeam _lastgame = new LastGamesforTeam(lastgamedata[0].ToString(), lastgamedata[5].ToString(), lastgamedata[1].ToString(), lastgamedata[2].ToString(), lastgamedata[3].ToString(), lastgamedata[4].ToString());
                                     lastGamesTeam.Add(_lastgame);
 
                                     // Only results with at least two characters produce a form
                                     // letter, so a one-letter fifth field adds a game row but no
                                     // W/D/L entry; e.g. "win" gives "W".
-                                    if (champdata[4].ToString().Length > 1)
+                                    if (lastgamedata[4].ToString().Length > 1)
                                     {
-                                        lastGamesTeamCharacter.Add(new LastGamesWDL { LastgameCharacter = champdata[4].ToString().Substring(0, 1).ToString().ToUpper() });
+                                        lastGamesTeamCharacter.Add(new LastGamesWDL { LastgameCharacter = lastgamedata[4].ToString().Substring(0, 1).ToString().ToUpper() });
                                     }
 
 

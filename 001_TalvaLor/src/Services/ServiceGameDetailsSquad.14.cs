@@ -291,8 +291,7 @@ namespace TalvaLor.Services
                 HorizontalOptions = LayoutOptions.Center
             };
 
-            // Despite its name, this is the photo for index 5, not a text element.
-            FFImageLoading.Forms.CachedImage txt5 = new FFImageLoading.Forms.CachedImage()
+            FFImageLoading.Forms.CachedImage img5 = new FFImageLoading.Forms.CachedImage()
             {
                 HorizontalOptions = LayoutOptions.Center,
                 VerticalOptions = LayoutOptions.Center,
@@ -309,10 +308,9 @@ namespace TalvaLor.Services
                 Transformations = { new CircleTransformation()  }
             };
 
-            slscorer5.Children.Add(txt5);
+            slscorer5.Children.Add(img5);
 
-            // This label carries index 5's name, not index 4's, despite its name.
-            Label txt4 = new Label
+            Label lbltxt5 = new Label
             {
                 Text = awaylinesup[5].Playername,
                 HorizontalOptions = LayoutOptions.Center,
@@ -320,7 +318,7 @@ namespace TalvaLor.Services
                 TextColor = Color.White
             };
 
-            slscorer5.Children.Add(txt4);
+            slscorer5.Children.Add(lbltxt5);
             g3.Children.Add(slscorer5, 0, 0);
             // Row 2 is the single middle player. The span set below centres the player across the
             // width.

@@ -136,13 +136,13 @@ namespace TalvaLor.Services
             midfield2.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
 
 
-            // Despite its name, this stack is the leftmost of the four players in the third row
+            // This stack is the leftmost of the four players in the third row
             // (index 8). It is attached to midfield_line, not to midfield2.
-            var anglaise = new StackLayout();
-            anglaise.HorizontalOptions = LayoutOptions.Center;
+            var midfield_left = new StackLayout();
+            midfield_left.HorizontalOptions = LayoutOptions.Center;
 
 
-            var anglaiec_image1 = new CachedImage()
+            var midfield_left_image1 = new CachedImage()
             {
                 HorizontalOptions = LayoutOptions.Center,
                 VerticalOptions = LayoutOptions.Center,
@@ -161,17 +161,17 @@ namespace TalvaLor.Services
                     new CircleTransformation()
                 }
             };
-            anglaise.Children.Add(anglaiec_image1);
+            midfield_left.Children.Add(midfield_left_image1);
 
-            var anglaiec_label1 = new Label()
+            var midfield_left_label1 = new Label()
             {
                 Text = awaylinesup[8].Playername,
                 HorizontalOptions = LayoutOptions.Center,
                 HorizontalTextAlignment = TextAlignment.Center,
                 TextColor = Color.White,
             };
-            anglaise.Children.Add(anglaiec_label1);
-            // The second row shows the index 9 player. The anglaise stack built just above belongs
+            midfield_left.Children.Add(midfield_left_label1);
+            // The second row shows the index 9 player. The midfield_left stack built just above belongs
             // to the next row.
             midfield2.Children.Add(midfield, 0, 0);
             pitch1.Children.Add(midfield2, 0, 1);
@@ -290,7 +290,7 @@ namespace TalvaLor.Services
             central2.Children.Add(central3_label1);
             // Left to right, indexes run 8, 7, 6, 5. Higher list indexes appear further left in
             // this row.
-            midfield_line.Children.Add(anglaise, 0, 0);
+            midfield_line.Children.Add(midfield_left, 0, 0);
             midfield_line.Children.Add(central, 1, 0);
             midfield_line.Children.Add(central1, 2, 0);
             midfield_line.Children.Add(central2, 3, 0);

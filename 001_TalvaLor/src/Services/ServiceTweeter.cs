@@ -20,7 +20,7 @@ namespace TalvaLor.Services
             // URL-encoded.
             string url = "http://www.sportsfeed.example/sfscr/getTweetsforGame.php?tid=" + team1id+","+team2id;
 
-            string getSocialTweets = "";
+            string tweetshtml = "";
             List<String> eventline = new List<string>();
             // A new HttpClient is created per call and disposed in finally, so no connection state
             // is kept between calls.
@@ -30,14 +30,14 @@ namespace TalvaLor.Services
                 using (HttpResponseMessage response = socialClient.GetAsync(url).Result)
                 using (HttpContent content = response.Content)
                 {
-                    getSocialTweets = content.ReadAsStringAsync().Result;
+                    tweetshtml = content.ReadAsStringAsync().Result;
                 }
 
                 // Bodies of 200 characters or fewer count as no content, and the result stays an
                 // empty list.
-                if (getSocialTweets != "" && getSocialTweets.Length > 200)
+                if (tweetshtml != "" && tweetshtml.Length > 200)
                 {
-                    eventline = splitWebRequestTweetforGame(getSocialTweets);
+                    eventline = splitWebRequestTweetforGame(tweetshtml);
 
                 }
 
@@ -62,7 +62,7 @@ namespace TalvaLor.Services
         {
             string url = "http://www.sportsfeed.example/sfscr/getTweetsforGame.php?tid=" + team1id + "," + team2id;
 
-            string getSocialTweets = "";
+            string tweetshtml = "";
             List<String> eventline = new List<string>();
             HttpClient socialClient = new HttpClient();
             try
@@ -70,12 +70,12 @@ namespace TalvaLor.Services
                 using (HttpResponseMessage response = socialClient.GetAsync(url).Result)
                 using (HttpContent content = response.Content)
                 {
-                    getSocialTweets = content.ReadAsStringAsync().Result;
+                    tweetshtml = content.ReadAsStringAsync().Result;
                 }
 
-                if (getSocialTweets != "" && getSocialTweets.Length > 200)
+                if (tweetshtml != "" && tweetshtml.Length > 200)
                 {
-                    eventline = splitWebRequestTweetforGame(getSocialTweets);
+                    eventline = splitWebRequestTweetforGame(tweetshtml);
 
                 }
 

@@ -119,19 +119,19 @@ namespace TalvaLor.Views
             lbltimelineclmn3_2.VerticalOptions = LayoutOptions.Center;
             lbltimelineclmn3_2.VerticalTextAlignment = (TextAlignment)new TextAlignmentConverter().ConvertFromInvariantString("Center");
             grid.Children.Add(lbltimelineclmn3_2);
-            Image lbltimelineclmn5 = new Image();
-            Grid.SetColumn(lbltimelineclmn5, 4);
-            Grid.SetRow(lbltimelineclmn5, 0);
-            lbltimelineclmn5.SetBinding(Image.SourceProperty, new Binding("Img2", converter: null, converterParameter: null, source: null));
-            lbltimelineclmn5.VerticalOptions = LayoutOptions.Center;
-            lbltimelineclmn5.HorizontalOptions = LayoutOptions.Center;
-            lbltimelineclmn5.WidthRequest = 30;
-            lbltimelineclmn5.HeightRequest = 30;
+            Image imgtimelineclmn5 = new Image();
+            Grid.SetColumn(imgtimelineclmn5, 4);
+            Grid.SetRow(imgtimelineclmn5, 0);
+            imgtimelineclmn5.SetBinding(Image.SourceProperty, new Binding("Img2", converter: null, converterParameter: null, source: null));
+            imgtimelineclmn5.VerticalOptions = LayoutOptions.Center;
+            imgtimelineclmn5.HorizontalOptions = LayoutOptions.Center;
+            imgtimelineclmn5.WidthRequest = 30;
+            imgtimelineclmn5.HeightRequest = 30;
 
-            grid.Children.Add(lbltimelineclmn5);
+            grid.Children.Add(imgtimelineclmn5);
             // The away image keeps a StyleId that differs from its variable name, and anything
             // looking it up by id depends on that string.
-            if (lbltimelineclmn5.StyleId == null) lbltimelineclmn5.StyleId = "imgtimelineclmn5";
+            if (imgtimelineclmn5.StyleId == null) imgtimelineclmn5.StyleId = "imgtimelineclmn5";
             // The grid sits inside a horizontal StackLayout that is the cell's root view.
             layout.Children.Add(grid);
             cell.View = layout;

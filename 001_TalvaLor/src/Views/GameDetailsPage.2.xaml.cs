@@ -560,7 +560,7 @@ namespace TalvaLor.Views
             Model.FirebaseModel.TweeterLastTweetUpdate _lastupdatetweeter_team1 = new Model.FirebaseModel.TweeterLastTweetUpdate();
             // There is one subscription for each team id. Any non-null push, including the first
             // snapshot, reloads the social view for both teams.
-            var _tweettxt1 = new FirebaseClient("https://scores-db.example/tweet/")
+            var _tweetsubscription1 = new FirebaseClient("https://scores-db.example/tweet/")
                                         .Child(this._team1id)
                                         .AsObservable<Model.FirebaseModel.TweeterLastTweetUpdate>(null, _team1id)
                                         .Subscribe((t) =>
@@ -577,7 +577,7 @@ namespace TalvaLor.Views
                                         });
 
             Model.FirebaseModel.TweeterLastTweetUpdate _lastupdatetweeter_team2 = new Model.FirebaseModel.TweeterLastTweetUpdate();
-            var _tweettxt2 = new FirebaseClient("https://scores-db.example/tweet/")
+            var _tweetsubscription2 = new FirebaseClient("https://scores-db.example/tweet/")
                                        .Child(this._team2id)
                                        .AsObservable<Model.FirebaseModel.TweeterLastTweetUpdate>(null, _team2id)
                                        .Subscribe((t) =>
@@ -592,8 +592,8 @@ namespace TalvaLor.Views
                                                });
                                            }
                                        });
-            _team1TweetListener = _tweettxt1;
-            _team2TweetListener = _tweettxt2;
+            _team1TweetListener = _tweetsubscription1;
+            _team2TweetListener = _tweetsubscription2;
 
 
         }
@@ -687,7 +687,7 @@ namespace TalvaLor.Views
             // The callback runs on the realtime client's thread for every pushed change to this
             // game, including the first snapshot. Updates are applied through
             // setBindingContextsLiveUpdate.
-            var _firebaseleague = new FirebaseClient("https://scores-db.example/games/" + sporttype + "/")
+            var _gamesubscription = new FirebaseClient("https://scores-db.example/games/" + sporttype + "/")
                                           .Child(gameid)
                                           .AsObservable<GameDetailsFirebase>(null, gameid)
                                           .Subscribe((t) =>
@@ -705,7 +705,7 @@ namespace TalvaLor.Views
                                               Console.WriteLine("OFFFFF" + _gamedetfirebase.referee?.ToString());
                                               setBindingContextsLiveUpdate(_gmm, _timelinetemp);
                                           });
-            _gameListener = _firebaseleague;
+            _gameListener = _gamesubscription;
 
             // This check runs right after Subscribe returns and before the callback has run, so it
             // reads whatever _gamedetfirebase holds at that moment.

@@ -116,23 +116,23 @@ namespace TalvaLor.Views
         void listView_menu_ItemSelected(object sender, SelectedItemChangedEventArgs e)
         {
             int selectedIndex = e.SelectedItemIndex;
-            Xamarin.Forms.Page _news_or_myteams = null;
+            Xamarin.Forms.Page _menupage = null;
             switch (selectedIndex)
             {
                 case 1:
-                    _news_or_myteams = new News();
+                    _menupage = new News();
                     break;
                 case 2:
-                    _news_or_myteams = new MyTeams(_sqlmanager, _appsetting);
+                    _menupage = new MyTeams(_sqlmanager, _appsetting);
                     break;
                 case 3:
-                    _news_or_myteams = new MyCountriesForTV(_sqlmanager);
+                    _menupage = new MyCountriesForTV(_sqlmanager);
                     break;
                 case 4:
-                    _news_or_myteams = new Settings(_appsetting, _sqlmanager);
+                    _menupage = new Settings(_appsetting, _sqlmanager);
                     break;
                 case 5:
-                    _news_or_myteams = new AboutUs();
+                    _menupage = new AboutUs();
                     break;
 
             }
@@ -140,9 +140,9 @@ namespace TalvaLor.Views
             {
                 if (selectedIndex != 0)
                 {
-                    NavigationPage.SetHasBackButton(_news_or_myteams, true);
-                    NavigationPage.SetHasNavigationBar(_news_or_myteams, true);
-                    Navigation.PushAsync(_news_or_myteams);
+                    NavigationPage.SetHasBackButton(_menupage, true);
+                    NavigationPage.SetHasNavigationBar(_menupage, true);
+                    Navigation.PushAsync(_menupage);
                 }
             }
             catch (Exception ex)
@@ -172,10 +172,10 @@ namespace TalvaLor.Views
                 GameListGame g_d = listView_2.SelectedItem as GameListGame;
                 try
                 {
-                    GameDetailsPage local_game = new GameDetailsPage("Football", g_d.Gameid.ToString(), false, _sqlmanager);
-                    NavigationPage.SetHasBackButton(local_game, true);
-                    NavigationPage.SetHasNavigationBar(local_game, true);
-                    Navigation.PushAsync(local_game);
+                    GameDetailsPage gamedetailspage = new GameDetailsPage("Football", g_d.Gameid.ToString(), false, _sqlmanager);
+                    NavigationPage.SetHasBackButton(gamedetailspage, true);
+                    NavigationPage.SetHasNavigationBar(gamedetailspage, true);
+                    Navigation.PushAsync(gamedetailspage);
                     // Clearing the selection lets the same game be opened again and keeps the row
                     // from staying selected.
                     listView_2.SelectedItem = null;

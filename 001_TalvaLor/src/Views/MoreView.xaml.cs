@@ -36,10 +36,10 @@ namespace TalvaLor.Views
         {
             // The same DatabaseManager is passed on, so the pushed page reads and writes through
             // this view's instance.
-            MyCountriesForTV aboutpage = new MyCountriesForTV(_sqlmanager);
-            NavigationPage.SetHasBackButton(aboutpage, true);
-            NavigationPage.SetHasNavigationBar(aboutpage, true);
-            Navigation.PushAsync(aboutpage);
+            MyCountriesForTV mycountriesfortv = new MyCountriesForTV(_sqlmanager);
+            NavigationPage.SetHasBackButton(mycountriesfortv, true);
+            NavigationPage.SetHasNavigationBar(mycountriesfortv, true);
+            Navigation.PushAsync(mycountriesfortv);
 
         }
 

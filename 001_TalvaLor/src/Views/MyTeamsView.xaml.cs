@@ -62,13 +62,13 @@ namespace TalvaLor.Views
         /// </summary>
         public ObservableCollection<GroupingTeams<string, TeamsFavorite>> bindingwithGrouping()
         {
-            var _sortedcontact = myteams.OrderBy(c => c.teamname);
-            var _groupedContacts = from c in _sortedcontact
+            var _sortedteams = myteams.OrderBy(c => c.teamname);
+            var _groupedTeams = from c in _sortedteams
                                    group c by c.sporttype.ToString() into k
                                    select new GroupingTeams<string, TeamsFavorite>(k.Key, k);
 
             return new
-                    ObservableCollection<GroupingTeams<string, TeamsFavorite>>(_groupedContacts);
+                    ObservableCollection<GroupingTeams<string, TeamsFavorite>>(_groupedTeams);
         }
 
         /// <summary>
@@ -112,18 +112,18 @@ namespace TalvaLor.Views
 
                     // Single throws if the tapped id is absent from teams_list_ALL or appears more
                     // than once; that exception reaches the catch and is rethrown.
-                    var _single_contact = teams_list_ALL.Where(c => c.id.ToString() == selected_id).Single();
+                    var _teamtoadd = teams_list_ALL.Where(c => c.id.ToString() == selected_id).Single();
                     // An id of zero is treated as no team, so nothing is inserted.
-                    if (_single_contact != null && _single_contact.id != 0)
+                    if (_teamtoadd != null && _teamtoadd.id != 0)
                     {
                         TeamsFavorite t = new TeamsFavorite();
-                        t.teamid = _single_contact.id;
+                        t.teamid = _teamtoadd.id;
                         t.active = 1;
-                        t.country = _single_contact.country;
-                        t.imagelogo = _single_contact.imagelogo;
+                        t.country = _teamtoadd.country;
+                        t.imagelogo = _teamtoadd.imagelogo;
                         t.league = "";
-                        t.sporttype = _single_contact.sporttype;
-                        t.teamname = _single_contact.teamnamestandard;
+                        t.sporttype = _teamtoadd.sporttype;
+                        t.teamname = _teamtoadd.teamnamestandard;
                         if (_sqlmanager.insertintoTeamsFavorite(t) == 1)
                         {
                             // The in-memory list is updated only after the database insert
@@ -131,7 +131,7 @@ namespace TalvaLor.Views
                             // shows the new team.
                             myteams.Add(t);
                             lstviewmyteams.BindingContext = bindingwithGrouping();
-                            UserDialogs.Instance.Toast(new ToastConfig(_single_contact.teamnamestandard + " " + TranslateExtension.Translate("added")) { Duration = TimeSpan.FromSeconds(1) });
+                            UserDialogs.Instance.Toast(new ToastConfig(_teamtoadd.teamnamestandard + " " + TranslateExtension.Translate("added")) { Duration = TimeSpan.FromSeconds(1) });
 
 
 

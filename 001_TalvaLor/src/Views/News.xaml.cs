@@ -14,16 +14,16 @@ namespace TalvaLor.Views
 	public partial class News : BackbuttonContentPage
 	{
         public List<TeamsFavorite> teams_list;
-        public DatabaseManager _sqlconnection;
+        public DatabaseManager _sqlmanager;
 
         public News ()
         {
             InitializeComponent();
-            _sqlconnection = new Helpers.DatabaseManager();
+            _sqlmanager = new Helpers.DatabaseManager();
 
             teams_list = new List<TeamsFavorite>();
             // Replaces the empty list made above.
-            teams_list = _sqlconnection.getAllFavoritedTeams();
+            teams_list = _sqlmanager.getAllFavoritedTeams();
 
             pickerteams.ItemsSource = teams_list;
             

@@ -13,7 +13,7 @@ namespace TalvaLor.Views
     public partial class SocialView : ContentView
     {
         public List<TeamsFavorite> teams_list;
-        public DatabaseManager _sqlconnection;
+        public DatabaseManager _sqlmanager;
         public String team_id;
  
         public SocialView()
@@ -21,9 +21,9 @@ namespace TalvaLor.Views
             InitializeComponent();
             // "0" stays the team id until the user picks a team.
             team_id = "0";
-            _sqlconnection = new DatabaseManager();
+            _sqlmanager = new DatabaseManager();
             teams_list = new List<TeamsFavorite>();
-            teams_list = _sqlconnection.getAllFavoritedTeamsFootball();
+            teams_list = _sqlmanager.getAllFavoritedTeamsFootball();
             pickerteams.ItemsSource = teams_list;
           
             String source_teamOne = Constants.getTwitterTeamHtmlSource();
@@ -40,8 +40,8 @@ namespace TalvaLor.Views
             {
                 return;
             }
-            TeamsFavorite selectedCurrency = (TeamsFavorite)picker.SelectedItem;
-            team_id = selectedCurrency.teamid.ToString();
+            TeamsFavorite selectedTeam = (TeamsFavorite)picker.SelectedItem;
+            team_id = selectedTeam.teamid.ToString();
             var res_sorucecode = await getSourceCodeFromServer(team_id);
             string fresultlink = "";
             // An empty reply, whether from a failed request, a non-success status or a thrown
@@ -90,7 +90,7 @@ namespace TalvaLor.Views
         {
             // Reloads favourites on each focus so teams saved elsewhere after construction appear
             // in the picker.
-            teams_list = _sqlconnection.getAllFavoritedTeamsFootball();
+            teams_list = _sqlmanager.getAllFavoritedTeamsFootball();
             pickerteams.ItemsSource = teams_list;
         }
 

@@ -79,8 +79,8 @@ namespace TalvaLor.Views
                 // ClassId carries the country Id as text, so matching is by string comparison of
                 // Id; a non-empty result means the country is already a favourite and the alert is
                 // shown instead.
-                var counters = mycountries.Where(c => c.Id.ToString() == selected_id);
-                if(counters != null && counters.Count() == 0)
+                var alreadyfavorited = mycountries.Where(c => c.Id.ToString() == selected_id);
+                if(alreadyfavorited != null && alreadyfavorited.Count() == 0)
                 {
                     // Single throws if the tapped Id is absent from country_list or appears twice;
                     // Favorited is set before the null check, so that check never guards this
@@ -133,19 +133,19 @@ namespace TalvaLor.Views
 
                 // The tapped Id comes from a row of lstviewmycountries, so it is looked up in
                 // mycountries; Single throws on no match or duplicates.
-                CountryForTV selectedTeam = mycountries.Where(c => c.Id.ToString() == selected_id).Single();
-                selectedTeam.Favorited = 0;
-                if (selectedTeam != null && selectedTeam.Country.ToString() != "")
+                CountryForTV selectedCountry = mycountries.Where(c => c.Id.ToString() == selected_id).Single();
+                selectedCountry.Favorited = 0;
+                if (selectedCountry != null && selectedCountry.Country.ToString() != "")
                 {
                     
-                    int result = sqlitemanager.updateCountryForTV(selectedTeam);
+                    int result = sqlitemanager.updateCountryForTV(selectedCountry);
                     if (result == 1)
                     {
                         // Removal happens only after the database reports one updated row; on any
                         // other count the item stays listed.
-                        mycountries.Remove(selectedTeam);
+                        mycountries.Remove(selectedCountry);
                         lstviewmycountries.BindingContext = mycountries;
-                        UserDialogs.Instance.Toast(selectedTeam.Country.ToString() + " " + TranslateExtension.Translate("removed") + "!", TimeSpan.FromSeconds(2));
+                        UserDialogs.Instance.Toast(selectedCountry.Country.ToString() + " " + TranslateExtension.Translate("removed") + "!", TimeSpan.FromSeconds(2));
                     }
                     else
                     {

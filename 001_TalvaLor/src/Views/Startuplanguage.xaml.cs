@@ -54,12 +54,12 @@ namespace TalvaLor.Views
                 _sqlmanager.updateAppSettings(_appsetting);
                 // The same settings object and preloaded popular teams are handed on, so the next
                 // page sees the updated Language without rereading the database.
-                var movedetails = new Startupfavoriteteams(_appsetting, teams_list_popular);
+                var favoriteteamspage = new Startupfavoriteteams(_appsetting, teams_list_popular);
                 // Back button and bar are hidden so the user cannot return to language selection
                 // from the team step.
-                NavigationPage.SetHasBackButton(movedetails, false);
-                NavigationPage.SetHasNavigationBar(movedetails, false);
-                Navigation.PushAsync(movedetails);
+                NavigationPage.SetHasBackButton(favoriteteamspage, false);
+                NavigationPage.SetHasNavigationBar(favoriteteamspage, false);
+                Navigation.PushAsync(favoriteteamspage);
             }
             catch (Exception e)
             {
@@ -74,10 +74,10 @@ namespace TalvaLor.Views
                 TranslateExtension.setLanguage("EN");
                 _appsetting.Language = "EN";
                 _sqlmanager.updateAppSettings(_appsetting);
-                var movedetails = new Startupfavoriteteams(_appsetting, teams_list_popular);
-                NavigationPage.SetHasBackButton(movedetails, false);
-                NavigationPage.SetHasNavigationBar(movedetails, false);
-                Navigation.PushAsync(movedetails);
+                var favoriteteamspage = new Startupfavoriteteams(_appsetting, teams_list_popular);
+                NavigationPage.SetHasBackButton(favoriteteamspage, false);
+                NavigationPage.SetHasNavigationBar(favoriteteamspage, false);
+                Navigation.PushAsync(favoriteteamspage);
             }
             catch (Exception e)
             {
@@ -98,10 +98,10 @@ namespace TalvaLor.Views
                 TranslateExtension.setLanguage("RU");
                 _appsetting.Language = "RU";
                 _sqlmanager.updateAppSettings(_appsetting);
-                var movedetails = new Startupfavoriteteams(_appsetting, teams_list_popular);
-                NavigationPage.SetHasBackButton(movedetails, false);
-                NavigationPage.SetHasNavigationBar(movedetails, false);
-                Navigation.PushAsync(movedetails);
+                var favoriteteamspage = new Startupfavoriteteams(_appsetting, teams_list_popular);
+                NavigationPage.SetHasBackButton(favoriteteamspage, false);
+                NavigationPage.SetHasNavigationBar(favoriteteamspage, false);
+                Navigation.PushAsync(favoriteteamspage);
             }
             catch (Exception e)
             {
@@ -117,10 +117,10 @@ namespace TalvaLor.Views
                 TranslateExtension.setLanguage("TR");
                 _appsetting.Language = "TR";
                 _sqlmanager.updateAppSettings(_appsetting);
-                var movedetails = new Startupfavoriteteams(_appsetting, teams_list_popular);
-                NavigationPage.SetHasBackButton(movedetails, false);
-                NavigationPage.SetHasNavigationBar(movedetails, false);
-                Navigation.PushAsync(movedetails);
+                var favoriteteamspage = new Startupfavoriteteams(_appsetting, teams_list_popular);
+                NavigationPage.SetHasBackButton(favoriteteamspage, false);
+                NavigationPage.SetHasNavigationBar(favoriteteamspage, false);
+                Navigation.PushAsync(favoriteteamspage);
             }
             catch (Exception e)
             {

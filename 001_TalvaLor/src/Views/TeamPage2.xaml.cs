@@ -53,8 +53,8 @@ namespace TalvaLor.Views
         {
             try
             {
-                ServiceFVTTeamGameList serviceCustomersList = new ServiceFVTTeamGameList();
-                var res = await serviceCustomersList.getGames(teamid);
+                ServiceFVTTeamGameList serviceGames = new ServiceFVTTeamGameList();
+                var res = await serviceGames.getGames(teamid);
                 // Only the first result's games are shown; a null result or first entry leaves the
                 // list empty.
                 lstviewteamgames.ItemsSource = res?[0]?.Games;
@@ -67,8 +67,8 @@ namespace TalvaLor.Views
 
         public async void fillNews(string teamid)
         {
-            ServiceNews serviceCustomersList = new ServiceNews();
-            var res = await serviceCustomersList.getNews(teamid);
+            ServiceNews serviceNews = new ServiceNews();
+            var res = await serviceNews.getNews(teamid);
             lstviewnews.ItemsSource = res;
         }
     }
