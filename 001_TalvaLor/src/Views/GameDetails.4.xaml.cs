@@ -4,7 +4,7 @@ namespace TalvaLor.Views
 {
     public partial class GameDetails : BackbuttonContentPage
     {
-        private sealed partial class ar
+        private sealed partial class LastGameRowTemplate
         {
             /// <summary>
             /// Builds one match-list row; returns a new ViewCell with its own controls each time it

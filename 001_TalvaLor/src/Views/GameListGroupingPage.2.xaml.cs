@@ -190,7 +190,7 @@ namespace TalvaLor.Views
 				Orientation = StackOrientation.Vertical,
 				BackgroundColor = Color.White
 			};
-			listView_live = CreateGamesListView("GamesLive", LoadDataTemplate, new dn().LoadDataTemplate);
+			listView_live = CreateGamesListView("GamesLive", LoadDataTemplate, new LiveGameRowTemplate().LoadDataTemplate);
 			liveGamesStack.Children.Add(listView_live);
 			sftabview_livegames.Content = liveGamesStack;
 			sf_tabview.Items.Add(sftabview_livegames);

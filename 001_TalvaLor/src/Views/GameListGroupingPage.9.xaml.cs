@@ -13,7 +13,7 @@ namespace TalvaLor.Views
 {
 	public partial class GameListGroupingPage : BackbuttonContentPage
 	{
-        private sealed partial class dn
+        private sealed partial class LiveGameRowTemplate
         {
             /// <summary>
             /// Builds the row template for one game. Every binding path must match a property name

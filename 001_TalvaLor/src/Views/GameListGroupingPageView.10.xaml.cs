@@ -4,7 +4,7 @@ namespace TalvaLor.Views
 {
     public partial class GameListGroupingPageView : ContentView
     {
-        private sealed partial class el
+        private sealed partial class LiveGameRowTemplate
         {
             /// <summary>
             /// Builds one fresh cell per list row, so every control here belongs to a single row

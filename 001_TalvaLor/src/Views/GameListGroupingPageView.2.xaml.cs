@@ -355,8 +355,8 @@ namespace TalvaLor.Views
             gamesDataSource.GroupDescriptors.Add (new Syncfusion.DataSource.GroupDescriptor { PropertyName = "Country" });
             gamesDataSource.GroupDescriptors.Add (new Syncfusion.DataSource.GroupDescriptor { PropertyName = "Cupname" });
             listView.DataSource = gamesDataSource;
-            listView.GroupHeaderTemplate = new DataTemplate (new eh { parentValues = new object[] { this } }.LoadDataTemplate);
-            listView.ItemTemplate = new DataTemplate (new ei ().LoadDataTemplate);
+            listView.GroupHeaderTemplate = new DataTemplate (new GroupHeaderTemplate { parentValues = new object[] { this } }.LoadDataTemplate);
+            listView.ItemTemplate = new DataTemplate (new GameRowTemplate ().LoadDataTemplate);
             tabview_one.Content = new StackLayout {
                 Orientation = StackOrientation.Vertical,
                 BackgroundColor = Color.White,
@@ -380,8 +380,8 @@ namespace TalvaLor.Views
             liveGamesDataSource.GroupDescriptors.Add (new Syncfusion.DataSource.GroupDescriptor { PropertyName = "Country" });
             liveGamesDataSource.GroupDescriptors.Add (new Syncfusion.DataSource.GroupDescriptor { PropertyName = "Cupname" });
             listView_live.DataSource = liveGamesDataSource;
-            listView_live.GroupHeaderTemplate = new DataTemplate (new eh { parentValues = new object[] { this } }.LoadDataTemplate);
-            listView_live.ItemTemplate = new DataTemplate (new el ().LoadDataTemplate);
+            listView_live.GroupHeaderTemplate = new DataTemplate (new GroupHeaderTemplate { parentValues = new object[] { this } }.LoadDataTemplate);
+            listView_live.ItemTemplate = new DataTemplate (new LiveGameRowTemplate ().LoadDataTemplate);
             sftabview_livegames.Content = new StackLayout {
                 Orientation = StackOrientation.Vertical,
                 BackgroundColor = Color.White,

@@ -4,7 +4,7 @@ using Xamarin.Forms.Internals;
 namespace TalvaLor.Views {
     [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views\\GameListGroupingPageView.xaml")]
     public partial class GameListGroupingPageView : global::Xamarin.Forms.ContentView {
-        private sealed partial class eh {
+        private sealed partial class GroupHeaderTemplate {
             // The loader's chain of parents for resource look-up (set by its creator); its declaration was missing.
             internal object[] parentValues;
 

@@ -4,7 +4,7 @@ namespace TalvaLor.Views
 	public partial class GameListGroupingPageView : global::Xamarin.Forms.ContentView
 	{
 		
-		private sealed partial class ei
+		private sealed partial class GameRowTemplate
 		{
 			/// <summary>
 			/// Builds one list row as a ViewCell holding a StackLayout, an outer two-row grid and
