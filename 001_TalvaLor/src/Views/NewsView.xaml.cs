@@ -15,7 +15,7 @@ using Xamarin.Forms.Xaml;
 
 namespace TalvaLor.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)] // carried by NewsView.2, which stays out
+    [XamlCompilation(XamlCompilationOptions.Compile)] // carried by NewsView.Usings, which stays out
     public partial class NewsView : ContentView
     {
         public List<TeamsFavorite> teams_list;

@@ -168,7 +168,7 @@ namespace TalvaLor.Views
 				// column grows as well.
 				global::CarouselView.FormsPlugin.Abstractions.CarouselViewControl t_4_1 = new global::CarouselView.FormsPlugin.Abstractions.CarouselViewControl {WidthRequest = 50d, HeightRequest = 40d, VerticalOptions = global::Xamarin.Forms.LayoutOptions.Center};
 				t_4_1.SetBinding (global::CarouselView.FormsPlugin.Abstractions.CarouselViewControl.ItemsSourceProperty, new global::Xamarin.Forms.Binding("Tv_logo_list"));
-				// Each carousel page is built by CreateImageItemTemplate (.7), which draws one item of Tv_logo_list;
+				// Each carousel page is built by CreateImageItemTemplate (TvLogo), which draws one item of Tv_logo_list;
 				// the loader this row called ("ej", with its parent chain) is that template under another name.
 				global::Xamarin.Forms.DataTemplate template_4_1 = CreateImageItemTemplate ();
 				t_4_1.SetValue (global::CarouselView.FormsPlugin.Abstractions.CarouselViewControl.ItemTemplateProperty, template_4_1);
