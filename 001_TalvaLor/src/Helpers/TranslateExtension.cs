@@ -11,7 +11,7 @@ namespace TalvaLor.Helpers
     public class TranslateExtension : IMarkupExtension
     {
        private const string ResourceId = "TalvaLor.Resources.AppResources";
-		static readonly Lazy<ResourceManager> resmgr = new Lazy<ResourceManager>(() =>new ResourceManager("TalvaLor.Resources.AppResources", typeof(TranslateExtension).GetTypeInfo().Assembly));
+		static readonly Lazy<ResourceManager> resmgr = new Lazy<ResourceManager>(() =>new ResourceManager(ResourceId, typeof(TranslateExtension).GetTypeInfo().Assembly));
         public string Text { get; set; }
         public static string Language_for_Text { get; set; }
             
