@@ -31,7 +31,7 @@ namespace Tests.Translations
         [Fact]
         public void EveryKeyTheXamlNamesIsInEveryLanguage()
         {
-            string src = Path.Combine(RepoRoot(), "001_TalvaLor", "src");
+            string src = Path.Combine(RepoRoot(), "TalvaLor", "src");
             var keys = Directory.GetFiles(src, "*.xaml", SearchOption.AllDirectories)
                 .SelectMany(f => Regex.Matches(File.ReadAllText(f), @"\{trslt:Translate (?:Text=)?(\w+)\}").Select(m => m.Groups[1].Value))
                 .Distinct().ToList();

@@ -1,4 +1,4 @@
-// Plays Android's part for the cards library (002_SyncfusionXFormsAndroidCards): an activity at density 2
+// Plays Android's part for the cards library (Syncfusion.XForms.Android.Cards): an activity at density 2
 // creates the renderers of a card and of a stack of cards, attaches them, sends them touches and prints what
 // the cards did. The animations are logged as the stand-in's animators apply them.
 using System;
