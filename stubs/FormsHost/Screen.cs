@@ -115,8 +115,7 @@ namespace FormsHost
             {
                 foreach (Page child in multi.Children)
                 {
-                    Page tab = child;
-                    Add(tab, 0, "Tab " + Quote(tab.Title) + (multi.CurrentPage == tab ? " (selected)" : ""), () => multi.CurrentPage = tab);
+                    Add(child, 0, "Tab " + Quote(child.Title) + (multi.CurrentPage == child ? " (selected)" : ""), () => multi.CurrentPage = child);
                 }
             }
             else if (page is FlyoutPage fp)
@@ -133,8 +132,7 @@ namespace FormsHost
             }
             foreach (ToolbarItem item in page.ToolbarItems)
             {
-                ToolbarItem t = item;
-                Add(t, 0, "ToolbarItem " + Quote(t.Text) + (t.IsEnabled ? "" : " (disabled)"), () => ((IMenuItemController)t).Activate());
+                Add(item, 0, "ToolbarItem " + Quote(item.Text) + (item.IsEnabled ? "" : " (disabled)"), () => ((IMenuItemController)item).Activate());
             }
         }
 

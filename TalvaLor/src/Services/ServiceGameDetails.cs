@@ -749,9 +749,7 @@ namespace TalvaLor.Services {
         {
 
                 int rowheigt = 37;
-                int result = (size * rowheigt);
-
-                return result;
+                return size * rowheigt;
 
 
 

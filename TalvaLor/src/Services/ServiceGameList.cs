@@ -224,8 +224,7 @@ namespace TalvaLor.Services
                                     // When the game has no entry for this country, Tv keeps the
                                     // full per-country JSON text rather than becoming null.
                                     if (joTVString[country_for_TV] != null) {
-                                        string tvchannels = joTVString[country_for_TV].ToString();
-                                        sportListingFirebaseGames.Tv = tvchannels;
+                                        sportListingFirebaseGames.Tv = joTVString[country_for_TV].ToString();
                                     }
                                 }
                                 
@@ -308,8 +307,7 @@ namespace TalvaLor.Services
                                 if (sportListingFirebaseGames.Tv != null) {
                                     var joTVString = JObject.Parse(sportListingFirebaseGames.Tv.ToString());
                                     if (joTVString[country_for_TV] != null) {
-                                        string tvchannels = joTVString[country_for_TV].ToString();
-                                        sportListingFirebaseGames.Tv = tvchannels;
+                                        sportListingFirebaseGames.Tv = joTVString[country_for_TV].ToString();
                                     }
                                 }
 

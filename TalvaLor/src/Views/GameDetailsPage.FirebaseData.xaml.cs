@@ -254,9 +254,7 @@ namespace TalvaLor.Views
         {
             // ConfigureAwait(false) lets setStatisticsDetails run off the UI thread. For that
             // reason every view change inside it is marshalled through BeginInvokeOnMainThread.
-            StatisticsGame statg = await ServiceGameDetailsFirebase.getGameStatiscitsINHERE(this.sporttype, this.gameid).ConfigureAwait(false);
-
-            this._statisticsgame = statg;
+            this._statisticsgame = await ServiceGameDetailsFirebase.getGameStatiscitsINHERE(this.sporttype, this.gameid).ConfigureAwait(false);
             setStatisticsDetails();
         }
 

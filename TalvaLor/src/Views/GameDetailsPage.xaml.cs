@@ -793,8 +793,7 @@ namespace TalvaLor.Views
         {
 
             ServiceGameDetails serviceGameDetails = new ServiceGameDetails();
-            ObservableCollection<StandingFootball> xx = await serviceGameDetails.getRankingForLeague(leagueid).ConfigureAwait(false);
-            ObservableCollection<StandingFootball> _list = xx;
+            ObservableCollection<StandingFootball> _list = await serviceGameDetails.getRankingForLeague(leagueid).ConfigureAwait(false);
 
             if (_list != null)
             {
@@ -815,8 +814,7 @@ namespace TalvaLor.Views
         {
 
             ServiceNews serviceNews = new ServiceNews();
-            ObservableCollection<NewsTeam> news1 = await serviceNews.getNewsForGameDetails(team1id).ConfigureAwait(false);
-            ObservableCollection<NewsTeam> _newstotal1 = news1;
+            ObservableCollection<NewsTeam> _newstotal1 = await serviceNews.getNewsForGameDetails(team1id).ConfigureAwait(false);
 
             if (_newstotal1 != null)
             {
@@ -829,8 +827,7 @@ namespace TalvaLor.Views
             }
 
             //======================================================================
-            ObservableCollection<NewsTeam> news2 = await serviceNews.getNewsForGameDetails(team2id).ConfigureAwait(false);
-            ObservableCollection<NewsTeam> _newstotal2 = news2;
+            ObservableCollection<NewsTeam> _newstotal2 = await serviceNews.getNewsForGameDetails(team2id).ConfigureAwait(false);
 
             if (_newstotal2 != null)
             {
