@@ -33,7 +33,7 @@ namespace TalvaLor.Views
 
         public bool InterstialAdStatus = false;
         IList<InAppBillingProductWithCurrency> serverProducts;
-        public new async void OnAppearing()
+        protected override async void OnAppearing()
         {
             base.OnAppearing();
             MessagingCenter.Instance.Send<object, string>(this, "SetAdViewA", AdMobServices.HomeAdBannerId);
@@ -120,7 +120,7 @@ namespace TalvaLor.Views
                 }
             }
         }
-        public new async void OnDisappearing()
+        protected override async void OnDisappearing()
         {
             base.OnDisappearing();
             // The dashboard position returns to "0" only when an interstitial was flagged as
@@ -137,16 +137,16 @@ namespace TalvaLor.Views
             {
                 result = sender;
                 InterstialAdStatus = false;
+
+                if (result)
+                {
+                    AdMobInterstitialService adMobIntrst = new AdMobInterstitialService();
+                    base.OnDisappearing();
+                    MessagingCenter.Instance.Send<object, string>(this, "SetAdViewA", null);
+
+                    AdMobServices.IsHomeAddScreenRecordFound = false;
+                }
             });
-
-            if (result)
-            {
-                AdMobInterstitialService adMobIntrst = new AdMobInterstitialService();
-                base.OnDisappearing();
-                MessagingCenter.Instance.Send<object, string>(this, "SetAdViewA", null);
-
-                AdMobServices.IsHomeAddScreenRecordFound = false;
-            }
         }
 
         private async void All_packageButton(object sender, EventArgs e)
